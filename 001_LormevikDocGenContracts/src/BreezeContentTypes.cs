@@ -1,0 +1,28 @@
+using System;
+using System.Collections.Generic;
+using System.Xml.Serialization;
+
+namespace Lormevik.DocGen.Contracts
+{
+    /// <summary>
+    /// Wrapper whose list serialises as repeated ContentType elements carrying a Name attribute.
+    /// </summary>
+    [Serializable]
+    public class BreezeContentTypes
+    {
+        public BreezeContentTypes()
+        {
+            this.ContentType = new List<BreezeContentType>();
+        }
+
+        [XmlElement]
+        public List<BreezeContentType> ContentType { get; set; }
+    }
+
+    [Serializable]
+    public class BreezeContentType
+    {
+        [XmlAttribute]
+        public string Name { get; set; }
+    }
+}

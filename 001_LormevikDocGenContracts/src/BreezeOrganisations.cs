@@ -1,0 +1,29 @@
+using System;
+using System.Collections.Generic;
+using System.Xml.Serialization;
+
+namespace Lormevik.DocGen.Contracts
+{
+    /// <summary>
+    /// Wrapper whose list serialises as repeated Organisation elements directly under
+    /// Organisations.
+    /// </summary>
+    [Serializable]
+    public class BreezeOrganisations
+    {
+        public BreezeOrganisations()
+        {
+            this.Organisation = new List<BreezeOrganisation>();
+        }
+
+        [XmlElement]
+        public List<BreezeOrganisation> Organisation { get; set; }
+    }
+
+    [Serializable]
+    public class BreezeOrganisation
+    {
+        [XmlAttribute]
+        public string Url { get; set; }
+    }
+}

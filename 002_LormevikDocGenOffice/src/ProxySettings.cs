@@ -1,0 +1,36 @@
+using System;
+using System.Net;
+using System.Web.Services.Protocols;
+
+namespace Lormevik.DocGen.Office
+{
+  public class ProxySettings
+  {
+    /// <summary>
+    /// Routes the client through the system proxy for its own URL, so Url must already be set; does
+    /// nothing when proxy use is off.
+    /// </summary>
+    public static void Apply(SoapHttpClientProtocol service)
+    {
+      UserSecurity US = UserSecurity.GetInstance();
+      if (US.UseProxySettings)
+      {
+        IWebProxy myProxy = WebRequest.DefaultWebProxy;
+        Uri uri = new Uri(service.Url);
+        Uri proxyURI = myProxy.GetProxy(uri);
+        WebProxy p = new WebProxy(proxyURI.ToString(), true);
+        service.Proxy = p;
+
+        // Basic credentials are bound to the proxy URI only, not sent to other hosts.
+        if (!US.UseDefaultCredentials)
+        {
+          CredentialCache wrCache = new CredentialCache();
+          wrCache.Add(new Uri(proxyURI.ToString()), "Basic", US.ProxyCredentials);
+          service.Proxy.Credentials = wrCache;
+        }
+        else
+          service.Proxy.Credentials = CredentialCache.DefaultCredentials;
+      }
+    }
+  }
+}

@@ -1,0 +1,51 @@
+using System;
+using System.Linq;
+using System.Windows.Forms;
+
+namespace Lormevik.SlideGen.Office.Dialogs {
+    public partial class WebserviceCredentialsDialog : Lormevik.SlideGen.Dialogs.DialogParent {
+        public string Username {
+            get {
+                if (LoginTextBox.Text.Contains("\\")) {
+                    return LoginTextBox.Text.Split(new String[] { @"\" }, StringSplitOptions.RemoveEmptyEntries)[1];
+                }
+                return LoginTextBox.Text;
+            }
+            set {
+                LoginTextBox.Text = value;
+            }
+        }
+
+        public string Password {
+            get {
+                return PasswordTextBox.Text;
+            }
+            set {
+                PasswordTextBox.Text = value;
+            }
+        }
+
+        public string Domain {
+            get {
+                if (LoginTextBox.Text.Contains(@"\")) {
+                    String[] spl = LoginTextBox.Text.Split(new String[] { @"\" }, StringSplitOptions.RemoveEmptyEntries);
+                    if ( spl.Any()) {
+                        return spl[0];
+                    }
+                }
+                // Without a backslash the whole login is the user name and the domain stays empty.
+                return String.Empty;
+            }
+        }
+
+        public WebserviceCredentialsDialog() {
+            InitializeComponent();
+        }
+
+        private void LoginTextBox_TextChanged(object sender, EventArgs e) {
+            // Runs on every text change, including assignments through Username, so the label
+            // follows the current login.
+            labelXDomain.Text = "Domain: " + Domain;
+        }
+    }
+}
