@@ -78,7 +78,7 @@ namespace Lormevik.Generation.Common
 		/// <param name="expression"></param>
 		/// <param name="field"></param>
 		/// <returns></returns>
-		public static object InvariantCompute(this DataTable dataTable, string expression, string field)
+		public static object InvariantCompute(this DataTable dataTable, string expression, string field = "")
 		{
 			object returnValue = null;
 			// The LCID is saved so the finally block restores the locale even when Compute throws.

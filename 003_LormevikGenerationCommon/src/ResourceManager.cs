@@ -131,6 +131,14 @@ namespace Lormevik.Generation.Common
         }
 
         /// <summary>
+        /// Retrieves the resource in the current culture.
+        /// </summary>
+        public static string GetGlobalResourceObject(string objectName)
+        {
+            return GetGlobalResourceObject(objectName, CultureInfo.CurrentCulture);
+        }
+
+        /// <summary>
         /// Function to return the resource string from resource dll file.
         /// </summary>
         /// <param name="resourceName">Name of the resource object.</param>
