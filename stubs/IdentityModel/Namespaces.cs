@@ -1,0 +1,14 @@
+// Stand-in for the WIF namespaces that 002's CredentialsDialog.cs imports and uses nothing from: each holds one internal marker so that it exists.
+namespace Microsoft.IdentityModel.SecurityTokenService
+{
+    internal static class NamespaceMarker
+    {
+    }
+}
+
+namespace Microsoft.IdentityModel.Protocols.WSTrust.Bindings
+{
+    internal static class NamespaceMarker
+    {
+    }
+}
