@@ -2,7 +2,11 @@ using System;
 using System.Collections.Generic;
 using System.Xml.Serialization;
 
+#if SLIDEGEN
+namespace Lormevik.SlideGen.Contracts
+#else
 namespace Lormevik.DocGen.Contracts
+#endif
 {
     /// <summary>
     /// Search criteria sent as XML; each collection is created empty in the constructor, so the

@@ -1,7 +1,11 @@
 using System;
 using System.Xml.Serialization;
 
+#if SLIDEGEN
+namespace Lormevik.SlideGen.Contracts
+#else
 namespace Lormevik.DocGen.Contracts
+#endif
 {
     /// <summary>
     /// Serialised under the element name StaticDocument regardless of the class name.

@@ -3,7 +3,11 @@ using System.Globalization;
 using System.Xml;
 using Lormevik.Generation.Common;
 
+#if SLIDEGEN
+namespace Lormevik.SlideGen.Contracts
+#else
 namespace Lormevik.DocGen.Contracts
+#endif
 {
     /// <summary>
     /// Represents a Collaborative Application Markup Language (CAML) query structure document.

@@ -4,7 +4,11 @@ using System.IO;
 using System.Xml;
 using System.Xml.Serialization;
 
+#if SLIDEGEN
+namespace Lormevik.SlideGen.Contracts
+#else
 namespace Lormevik.DocGen.Contracts
+#endif
 {
     [Serializable]
     [XmlRoot("DataSourceMetadata")]

@@ -7,7 +7,11 @@ using System.Xml;
 using System.Xml.Schema;
 using System.Xml.Serialization;
 
+#if SLIDEGEN
+namespace Lormevik.SlideGen.Contracts
+#else
 namespace Lormevik.DocGen.Contracts
+#endif
 {
     /// <summary>
     /// Base DataSource class for all docGeneration datasources

@@ -2,7 +2,11 @@ using System;
 using System.Collections.Generic;
 using System.Xml.Serialization;
 
+#if SLIDEGEN
+namespace Lormevik.SlideGen.Contracts
+#else
 namespace Lormevik.DocGen.Contracts
+#endif
 {
     [Serializable]
     [XmlRoot("DisplayFields")]

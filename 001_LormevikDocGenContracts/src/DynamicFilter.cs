@@ -1,6 +1,10 @@
 using System;
 
+#if SLIDEGEN
+namespace Lormevik.SlideGen.Contracts
+#else
 namespace Lormevik.DocGen.Contracts
+#endif
 {
     /// <summary>
     /// One dynamic filter clause. AndOr joins it to the previous rule and defaults to "And".

@@ -4,7 +4,11 @@ using System.Text;
 using System.Xml;
 using System.Xml.Serialization;
 
+#if SLIDEGEN
+namespace Lormevik.SlideGen.Contracts
+#else
 namespace Lormevik.DocGen.Contracts
+#endif
 {
    /// <summary>
    /// Base Excel definition
@@ -143,6 +147,14 @@ namespace Lormevik.DocGen.Contracts
             XmlSerializer serializer = new XmlSerializer(this.GetType());
             return serializer.Deserialize(memStream);
          }
+      }
+
+      /// <summary>
+      /// Derived providers fill the tags; the base version always throws.
+      /// </summary>
+      public virtual System.Collections.Generic.List<EngineTag> GetData(System.Collections.Generic.List<EngineTag> inputTags, System.Collections.Generic.List<Tag> tags, DataSourceBase parent, System.Globalization.CultureInfo cultureInfo)
+      {
+         throw new NotSupportedException();
       }
    }
 }

@@ -1,6 +1,6 @@
 using System;
 using System.Collections.Generic;
-using Lormevik.Generation.Common.Enumerations;
+using static Lormevik.Generation.Common.Enumerations;
 using System.Xml.Serialization;
 namespace Lormevik.DocGen.Contracts
 {

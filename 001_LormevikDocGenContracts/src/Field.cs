@@ -1,7 +1,11 @@
 using System.Xml.Serialization;
 using System;
 
+#if SLIDEGEN
+namespace Lormevik.SlideGen.Contracts
+#else
 namespace Lormevik.DocGen.Contracts
+#endif
 {
    /// <summary>
    /// Field info definition

@@ -7,7 +7,11 @@ using System.Xml.Serialization;
 
 #endregion
 
+#if SLIDEGEN
+namespace Lormevik.SlideGen.Contracts
+#else
 namespace Lormevik.DocGen.Contracts
+#endif
 {
     [XmlRoot("Section")]
     [Serializable]

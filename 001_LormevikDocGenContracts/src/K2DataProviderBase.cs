@@ -4,7 +4,11 @@ using System.Text;
 using System.Xml;
 using System.Xml.Serialization;
 
+#if SLIDEGEN
+namespace Lormevik.SlideGen.Contracts
+#else
 namespace Lormevik.DocGen.Contracts
+#endif
 {
     /// <summary>
     /// Data-provider settings serialised under the root element "DataSourceMetadata".
@@ -113,6 +117,14 @@ namespace Lormevik.DocGen.Contracts
                     return deserializer.Deserialize(xmlReader);
                 }
             }
+        }
+
+        /// <summary>
+        /// Derived providers fill the tags; the base version always throws.
+        /// </summary>
+        public virtual System.Collections.Generic.List<EngineTag> GetData(System.Collections.Generic.List<EngineTag> inputTags, System.Collections.Generic.List<Tag> tags, DataSourceBase parent, System.Globalization.CultureInfo cultureInfo)
+        {
+            throw new NotSupportedException();
         }
     }
 }

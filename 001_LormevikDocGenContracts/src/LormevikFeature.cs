@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
-using Lormevik.Generation.Common.Enumerations;
+using static Lormevik.Generation.Common.Enumerations;
 
 namespace Lormevik.DocGen.Contracts
 {

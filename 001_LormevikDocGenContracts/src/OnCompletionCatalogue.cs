@@ -1,5 +1,5 @@
 using System;
-using Lormevik.Generation.Common.Enumerations;
+using static Lormevik.Generation.Common.Enumerations;
 
 using System.Xml.Serialization;
 

@@ -2,7 +2,7 @@ using System;
 using Lormevik.Generation.Common;
 using System.Globalization;
 using Lormevik.SystemFramework.Exceptions;
-using Lormevik.Generation.Common.Enumerations;
+using static Lormevik.Generation.Common.Enumerations;
 
 namespace Lormevik.DocGen.Contracts
 {

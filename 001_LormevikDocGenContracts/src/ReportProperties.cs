@@ -1,7 +1,11 @@
 using System;
 using System.Collections.Generic;
 
+#if SLIDEGEN
+namespace Lormevik.SlideGen.Contracts
+#else
 namespace Lormevik.DocGen.Contracts
+#endif
 {
     [Serializable]
     public class DataProperties
@@ -25,6 +29,11 @@ namespace Lormevik.DocGen.Contracts
             public string Value { get; set; }
             public string Type { get; set; }
             public bool IsNumeric { get; set; }
+
+            /// <summary>
+            /// Position of the column in the table, counted from 0.
+            /// </summary>
+            public int ColumnId { get; set; }
 
             public override string ToString()
             {

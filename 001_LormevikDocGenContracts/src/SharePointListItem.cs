@@ -1,6 +1,10 @@
 using System;
 
+#if SLIDEGEN
+namespace Lormevik.SlideGen.Contracts
+#else
 namespace Lormevik.DocGen.Contracts
+#endif
 {
     [Serializable]
     public class SharePointListItem

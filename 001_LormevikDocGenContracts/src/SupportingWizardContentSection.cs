@@ -6,7 +6,11 @@ using System.Xml.Serialization;
 
 #endregion
 
+#if SLIDEGEN
+namespace Lormevik.SlideGen.Contracts
+#else
 namespace Lormevik.DocGen.Contracts
+#endif
 {
     [XmlRoot("Section")]
     [Serializable]

@@ -1,7 +1,11 @@
 using System;
 using Lormevik.Generation.Common;
 
+#if SLIDEGEN
+namespace Lormevik.SlideGen.Contracts
+#else
 namespace Lormevik.DocGen.Contracts
+#endif
 {
     /// <summary>
     /// XmlInclude lets derived associations serialise through a TemplateAssociation reference, with

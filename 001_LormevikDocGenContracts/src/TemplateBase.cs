@@ -2,13 +2,17 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text;
-using Lormevik.Generation.Common.Enumerations;
+using static Lormevik.Generation.Common.Enumerations;
 using System.Xml;
 using System.Xml.Serialization;
 using System.IO;
 using Lormevik.Generation.Common.Helpers;
 
+#if SLIDEGEN
+namespace Lormevik.SlideGen.Contracts
+#else
 namespace Lormevik.DocGen.Contracts
+#endif
 {
     /// <summary>
     /// Root description of a template, serialized as the "LormevikTemplate" element. Content is

@@ -7,7 +7,11 @@ using System.Xml.XPath;
 using System.Runtime.Serialization.Formatters.Binary;
 using System.Xml;
 
+#if SLIDEGEN
+namespace Lormevik.SlideGen.Contracts
+#else
 namespace Lormevik.DocGen.Contracts
+#endif
 {
     /// <summary>
     /// An object containing information regarding the content stream and layout of the Content Control Sections.

@@ -1,12 +1,15 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Lormevik.DocGen.Contracts;
 using System.Xml.Serialization;
 using System.Xml.Schema;
 using System.Xml;
 
+#if SLIDEGEN
+namespace Lormevik.SlideGen.Contracts
+#else
 namespace Lormevik.DocGen.Contracts
+#endif
 {
     /// <summary>
     /// A collection of data sources available to a given document. 

@@ -1,9 +1,12 @@
 using System;
 using System.Collections.Generic;
 using System.Xml.Serialization;
-using Lormevik.DocGen.Contracts.Enumerations;
 
+#if SLIDEGEN
+namespace Lormevik.SlideGen.Contracts
+#else
 namespace Lormevik.DocGen.Contracts
+#endif
 {
     /// <summary>
     /// An object containing information regarding the Content Control Section Properties in each Content Control Section in the Template
@@ -47,7 +50,11 @@ namespace Lormevik.DocGen.Contracts
         /// <summary>
         /// An indicator indicating whether a template is a base template.
         /// </summary>
+#if SLIDEGEN
+        public bool IsBaseTemplate
+#else
         public string IsBaseTemplate
+#endif
         {
             get;
             set;
@@ -69,7 +76,11 @@ namespace Lormevik.DocGen.Contracts
         /// This value is set on the Launch Conditions popup and specifies what conditions will be evaluated on the Launch popup.
         /// </summary>
         [System.Xml.Serialization.XmlElement("Conditions")]
+#if SLIDEGEN
+        public Conditions StartupConditions
+#else
         public TemplateConditionDefinition StartupConditions
+#endif
         {
             get;
             set;
@@ -79,7 +90,11 @@ namespace Lormevik.DocGen.Contracts
         /// An object containing definitions for conditions referenced by any Content Control Section also marked as Lock.
         /// 
         /// </summary>
+#if SLIDEGEN
+        public Conditions BreezeConditions
+#else
         public TemplateConditionDefinition BreezeConditions
+#endif
         {
             get;
             set;
@@ -131,7 +146,11 @@ namespace Lormevik.DocGen.Contracts
             // though the property's remarks describe a base name without one.
             this.MergedTemplateName = templateName + ".docx";
             // Stored as text, for example "True" or "False", as Boolean.ToString gives.
+#if SLIDEGEN
+            this.IsBaseTemplate = isBaseTemplate;
+#else
             this.IsBaseTemplate = isBaseTemplate.ToString();
+#endif
             this.Storage = new StorageElement();
             // The type is stored as the enum's numeric value in text form, for example "0" if
             // FileSystem is 0.
@@ -312,6 +331,30 @@ namespace Lormevik.DocGen.Contracts
             #endregion
         }
         #endregion
+
+#if SLIDEGEN
+        /// <summary>
+        /// The defaults applied to the content of a generated presentation.
+        /// </summary>
+        public DefaultsElement Defaults
+        {
+            get;
+            set;
+        } = new DefaultsElement();
+
+        /// <summary>
+        /// Whether refresh is allowed and empty stitches are preserved by default.
+        /// </summary>
+        [Serializable()]
+        public class DefaultsElement
+        {
+            [System.Xml.Serialization.XmlAttribute("AllowRefresh")]
+            public bool AllowRefresh { get; set; }
+
+            [System.Xml.Serialization.XmlAttribute("PreserveEmptyStitches")]
+            public bool PreserveEmptyStitches { get; set; }
+        }
+#endif
 
         #region OnCompletionElement
 

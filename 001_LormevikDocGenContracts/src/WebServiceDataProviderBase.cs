@@ -8,7 +8,11 @@ using System.Data.OleDb;
 using System.IO;
 using System.Globalization;
 
+#if SLIDEGEN
+namespace Lormevik.SlideGen.Contracts
+#else
 namespace Lormevik.DocGen.Contracts
+#endif
 {
     /// <summary>
     /// A WebService DataSource has Xml/Xsl attributes which determine where and how to 

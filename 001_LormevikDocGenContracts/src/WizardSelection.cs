@@ -4,7 +4,11 @@ using System.Linq;
 using System.Xml.Serialization;
 using System.Xml.Schema;
 
+#if SLIDEGEN
+namespace Lormevik.SlideGen.Contracts
+#else
 namespace Lormevik.DocGen.Contracts
+#endif
 {
     public enum WizardSelectionType
     {

@@ -1,6 +1,10 @@
 using System;
 
+#if SLIDEGEN
+namespace Lormevik.SlideGen.Contracts
+#else
 namespace Lormevik.DocGen.Contracts
+#endif
 {
     /// <summary>
     /// A static document offered by the wizard. IsMandatory and IsSelected are saved as XML

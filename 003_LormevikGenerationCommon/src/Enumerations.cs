@@ -46,6 +46,45 @@ namespace Lormevik.Generation.Common
 			/// </summary>
 			[XmlEnum(Name = "5")]
 			K2Process = 5,
+			// Other names the products give the startup options above, among them the names of the
+			// feature sets each option allows; XML keeps the numbers above
+			MergeItemInSharePoint = SharePointEvent,
+			SharePointList = SharePointEvent,
+			DOCGEN = SharePointEvent,
+			Interactive = SharePointEvent,
+			DirectAssemblyInSharePoint = SharePointAPI,
+			DOCGENWORD = SharePointAPI,
+			StandardBatch = SharePointAPI,
+			MergeItemOnDQSAServer = MergeServerAPI,
+			FULL = MergeServerAPI,
+			UpdateOrStandardBatch = MergeServerAPI,
+			Manual = None,
+			WIZARD = DocumentAssemblyWizard,
+			Wizard = DocumentAssemblyWizard,
+			Enterprise = DocumentAssemblyWizard,
+			SHAREFORM = K2Process,
+			InteractiveBatch = K2Process,
+			/// <summary>
+			/// Not chosen yet; a default is set from the license
+			/// </summary>
+			[XmlEnum(Name = "6")]
+			Unknown = 6,
+			/// <summary>
+			/// Startup when a new document is created from the template
+			/// </summary>
+			[XmlEnum(Name = "7")]
+			NewDocument = 7,
+			// Startup types of templates made for one purpose
+			[XmlEnum(Name = "8")] Overlay = 8,
+			[XmlEnum(Name = "9")] APProcess = 9,
+			[XmlEnum(Name = "10")] PDF = 10,
+			[XmlEnum(Name = "11")] PROPERTIES = 11,
+			[XmlEnum(Name = "12")] XMLPayloadBuilder = 12,
+			[XmlEnum(Name = "13")] DocumentEvent = 13,
+			[XmlEnum(Name = "14")] CustomWithoutDataSource = 14,
+			[XmlEnum(Name = "15")] ExcelExport = 15,
+			[XmlEnum(Name = "16")] ExcelImport = 16,
+			[XmlEnum(Name = "17")] API = 17,
 		}
 
 		/// <summary>
@@ -68,7 +107,22 @@ namespace Lormevik.Generation.Common
 			/// The k2 smart object basetype
 			/// </summary>
 			[XmlEnum(Name = "K2SmartObject")]
-			K2SmartObject = 2
+			K2SmartObject = 2,
+			// Other names the products give the same association types; XML keeps the names above
+			NONE = None,
+			Normal = None,
+			SharePoint = SharePointList,
+			SP_LIST = SharePointList,
+			Form = SharePointList,
+			K2 = K2SmartObject,
+			/// <summary>
+			/// The association that leaves only K2 data sources (Document Generation)
+			/// </summary>
+			SharepointList = 3,
+			/// <summary>
+			/// The association that leaves only K2 data sources (Slide Generation)
+			/// </summary>
+			K2EventWizard = 4
 		}
 
 		/// <summary>
@@ -87,7 +141,19 @@ namespace Lormevik.Generation.Common
 			/// <summary>
 			/// The condition applies on startup
 			/// </summary>
-			Startup = 2
+			Startup = 2,
+			/// <summary>
+			/// The condition applies to a list
+			/// </summary>
+			List = 3,
+			/// <summary>
+			/// The condition applies to several objects
+			/// </summary>
+			MultipleObjects = 4,
+			/// <summary>
+			/// The condition applies to one object
+			/// </summary>
+			SingleObject = 5
 		}
 
 		/// <summary>
@@ -111,6 +177,18 @@ namespace Lormevik.Generation.Common
 			/// Can stitch tags and use manual document generation
 			/// </summary>
 			Administrator = 2,
+			// Other names the products give the same permissions; XML keeps the names above
+			UNATTAINABLE = Unattainable,
+			Unauthaurised = Unattainable,
+			All = Unattainable,
+			NO_CODE_ACCESS = None,
+			DisableSite = None,
+			Others = None,
+			DESIGNER = Designer,
+			ADMINISTRATOR = Administrator,
+			Admin = Administrator,
+			Edit = Administrator,
+			EnableSiteAdmin = Administrator,
 		}
 
 		/// <summary>
@@ -146,6 +224,18 @@ namespace Lormevik.Generation.Common
 			/// Data source connected to a K2 smart object
 			/// </summary>
 			K2SmartObject = 6,
+			// Other names the products give the same data source types
+			SqlSP = SQLServer,
+			StoredProcedure = SQLServer,
+			K2UserWebService = K2SmartObject,
+			// Kinds of value the value entry dialogs are opened for
+			Sql = 7,
+			K2DataSource = 8,
+			NumberSource = 9,
+			SharePoint_List_Folder = 10,
+			SharePointList = 11,
+			Simple = 12,
+			Infopath2007 = 13,
 		}
 
 		/// <summary>
@@ -168,7 +258,11 @@ namespace Lormevik.Generation.Common
 			/// <summary>
 			/// The supporting documents content sections.  This will be returned only if the template has supporting wizard content sections.
 			/// </summary>
-			SupportingDocuments = 3
+			SupportingDocuments = 3,
+			/// <summary>
+			/// The search results content sections.
+			/// </summary>
+			SearchResults = 4
 		}
 
 		/// <summary>
@@ -276,6 +370,33 @@ namespace Lormevik.Generation.Common
 		}
 
 		/// <summary>
+		/// Word Automation Services save formats for Document Generation conversions
+		/// </summary>
+		public enum WASaveFormat
+		{
+			MHTML,
+			PDF,
+			RTF,
+			XML,
+			XPS,
+			XMLWORD2007
+		}
+
+		/// <summary>
+		/// Conversion types offered for a generated document; None means no conversion
+		/// </summary>
+		public enum LormevikConversionType
+		{
+			None,
+			MHTML,
+			PDF,
+			RTF,
+			XML,
+			XPS,
+			Formatted
+		}
+
+		/// <summary>
 		/// Stitch types for Document Generation
 		/// </summary>
 		[Serializable]
@@ -290,7 +411,10 @@ namespace Lormevik.Generation.Common
 			/// Lookup Field stitch type
 			/// </summary>
 			[XmlEnum(Name = "1")]
-			LookupField = 1
+			LookupField = 1,
+			// Other names Document Generation gives the lookup field stitch; XML keeps "1"
+			REPORT = LookupField,
+			LOOKUPMULTIPLE = LookupField
 		}
 
 		/// <summary>
@@ -305,7 +429,9 @@ namespace Lormevik.Generation.Common
 			/// <summary>
 			/// Lookup Field stitch type
 			/// </summary>
-			LookupField = 1
+			LookupField = 1,
+			// Other name Slide Generation gives the lookup field stitch
+			Lookup = LookupField
 		}
 
 		/// <summary>

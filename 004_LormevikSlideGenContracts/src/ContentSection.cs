@@ -1,4 +1,8 @@
+#if SLIDEGEN
 namespace Lormevik.SlideGen.Contracts
+#else
+namespace Lormevik.DocGen.Contracts
+#endif
 {
     using System;
     using System.Xml.Serialization;
@@ -20,6 +24,7 @@ namespace Lormevik.SlideGen.Contracts
         /// <summary>
         /// Type of the content (For Filtered Content this would be 'FilteredWizard')
         /// </summary>
+        [XmlAttribute]
         public string Type;
 
         /// <summary>

@@ -1,7 +1,11 @@
 using System;
 using System.Globalization;
 
+#if SLIDEGEN
 namespace Lormevik.SlideGen.Contracts
+#else
+namespace Lormevik.DocGen.Contracts
+#endif
 {
     [Flags]
     public enum ExpressionType

@@ -3,7 +3,11 @@ using System.Collections.Generic;
 using System.Xml.Serialization;
 using System.Xml.Schema;
 
+#if SLIDEGEN
 namespace Lormevik.SlideGen.Contracts
+#else
+namespace Lormevik.DocGen.Contracts
+#endif
 
 {
     public interface IDataProvider

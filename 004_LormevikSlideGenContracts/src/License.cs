@@ -14,12 +14,22 @@ using Lormevik.SystemFramework.Exceptions;
 
 #endregion
 
+#if SLIDEGEN
 namespace Lormevik.SlideGen.Contracts
+#else
+namespace Lormevik.DocGen.Contracts
+#endif
 {
 	[Serializable]
 	public class License
 	{
 		#region Attributes
+
+#if SLIDEGEN
+		private const string Application = "Lormevik SlideGeneration";
+#else
+		private const string Application = "Lormevik DocGeneration";
+#endif
 
 		private string _provider = String.Empty;
 		private string _issuedBy = String.Empty;
@@ -347,7 +357,7 @@ namespace Lormevik.SlideGen.Contracts
 			{
 				// Anything not already a Lormevik exception is wrapped with the method's full name
 				// as its location.
-				throw new LormevikSystemException(exception, MethodBase.GetCurrentMethod().DeclaringType + "." + MethodBase.GetCurrentMethod().Name, "", "Lormevik SlideGeneration");
+				throw new LormevikSystemException(exception, MethodBase.GetCurrentMethod().DeclaringType + "." + MethodBase.GetCurrentMethod().Name, "", Application);
 			}
 		}
 
@@ -365,7 +375,11 @@ namespace Lormevik.SlideGen.Contracts
 			try
 			{
 				RSACryptoServiceProvider certificate = new RSACryptoServiceProvider();
+#if SLIDEGEN
 				certificate.FromXmlString(@"<RSAKeyValue><Modulus>yUYNw9xXtvWnhhCqmiSjZpUGux1g2W+lrAsJZXegXZHgWiHNTfs3xG/+2z+FnUTEn6fK591B8zD/np6U0p4fQ9p30IP2zyZg2G1DlKFKmN/mRZtRB3EhIfYkb8UKLHKLEk6/aoXEeXHz1/b4iG7ZxQQBiWxkuyYynIJPCWc6y8E=</Modulus><Exponent>AQAB</Exponent></RSAKeyValue>");
+#else
+				certificate.FromXmlString(Lormevik.Generation.Common.Constants.License.PublicKeyDocGen);
+#endif
 
 				string licenseString = Encoding.Unicode.GetString(Convert.FromBase64String(base64License));
 				XmlDocument licenseDocument = new XmlDocument();
@@ -430,7 +444,7 @@ namespace Lormevik.SlideGen.Contracts
 			}
 			catch (Exception exception)
 			{
-				throw new LormevikSystemException(exception, MethodBase.GetCurrentMethod().DeclaringType + "." + MethodBase.GetCurrentMethod().Name, "", "Lormevik SlideGeneration");
+				throw new LormevikSystemException(exception, MethodBase.GetCurrentMethod().DeclaringType + "." + MethodBase.GetCurrentMethod().Name, "", Application);
 			}
 		}
 

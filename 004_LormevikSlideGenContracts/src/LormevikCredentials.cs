@@ -6,7 +6,11 @@ using Lormevik.Generation.Common;
 
 #endregion
 
+#if SLIDEGEN
 namespace Lormevik.SlideGen.Contracts
+#else
+namespace Lormevik.DocGen.Contracts
+#endif
 {
 	/// <summary>
 	/// Used to keep the Lormevik username, password and domain

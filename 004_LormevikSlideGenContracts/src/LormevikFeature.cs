@@ -2,7 +2,7 @@
 
 using System.Collections.Generic;
 using System.Linq;
-using Lormevik.Generation.Common.Enumerations;
+using static Lormevik.Generation.Common.Enumerations;
 
 #endregion
 

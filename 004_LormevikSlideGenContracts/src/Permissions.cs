@@ -5,7 +5,7 @@ using System.Globalization;
 using Lormevik.Generation.Common;
 using Lormevik.SlideGen.Contracts;
 using Lormevik.SystemFramework.Exceptions;
-using Lormevik.Generation.Common.Enumerations;
+using static Lormevik.Generation.Common.Enumerations;
 
 #endregion
 

@@ -13,7 +13,11 @@ using System.Data;
 using Lormevik.SystemFramework.Exceptions;
 using System.Xml.Linq;
 
+#if SLIDEGEN
 namespace Lormevik.SlideGen.Contracts
+#else
+namespace Lormevik.DocGen.Contracts
+#endif
 {
     [Serializable]
     public class Tag
@@ -545,7 +549,10 @@ namespace Lormevik.SlideGen.Contracts
                 [XmlEnum(Name = "CustomNumeric")]
                 CustomNumeric,
                 [XmlEnum(Name = "CustomString")]
-                CustomString
+                CustomString,
+                // Other names the add-ins give the aggregate calculation; XML keeps "Aggregate"
+                Total = Aggregate,
+                Sum = Aggregate
             }
 
             [XmlAttribute]

@@ -1,4 +1,8 @@
+#if SLIDEGEN
 namespace Lormevik.SlideGen.Contracts
+#else
+namespace Lormevik.DocGen.Contracts
+#endif
 {
     /// <summary>
     /// Used to specify the token types.
