@@ -2,7 +2,11 @@ using System;
 using System.Net;
 using System.Web.Services.Protocols;
 
+#if SLIDEGEN
+namespace Lormevik.SlideGen.Office
+#else
 namespace Lormevik.DocGen.Office
+#endif
 {
   public class ProxySettings
   {

@@ -16,9 +16,17 @@ using System.Web;
 using Lormevik.Generation.Common.Contract;
 using Lormevik.Generation.Common;
 using exc = Lormevik.SystemFramework.Exceptions;
+#if SLIDEGEN
 using Lormevik.SlideGen.Contracts;
+#else
+using Lormevik.DocGen.Contracts;
+#endif
 
+#if SLIDEGEN
 namespace Lormevik.SlideGen.Office
+#else
+namespace Lormevik.DocGen.Office
+#endif
 {
     public class AppDomainLoader
     {
@@ -34,7 +42,11 @@ namespace Lormevik.SlideGen.Office
                 AppDomainSetup setupInfo = new AppDomainSetup();
 
                 string codeBase = Assembly.GetExecutingAssembly().Location;
+#if SLIDEGEN
                 setupInfo.ApplicationBase = Regex.Replace(codeBase, "Lormevik.SlideGen.Office.dll", string.Empty, RegexOptions.IgnoreCase);
+#else
+                setupInfo.ApplicationBase = Regex.Replace(codeBase, "Lormevik.DocGen.Office.dll", string.Empty, RegexOptions.IgnoreCase);
+#endif
 
                 PermissionSet permissionSet = new PermissionSet(PermissionState.Unrestricted);
                 domain = AppDomain.CreateDomain(Guid.NewGuid().ToString(), null, setupInfo, permissionSet, null);
@@ -46,7 +58,11 @@ namespace Lormevik.SlideGen.Office
             catch (WebException ex)
             {
                 throw new exc.LormevikExternalWebServiceException(ex,
+#if SLIDEGEN
                     "Lormevik SlideGeneration",
+#else
+                    "Lormevik DocGeneration",
+#endif
                     webServiceUrl,
                     string.Empty);
             }
@@ -57,21 +73,33 @@ namespace Lormevik.SlideGen.Office
                    "",
                    "WebServiceURL",
                    webServiceUrl,
+#if SLIDEGEN
                    "Lormevik SlideGeneration");
+#else
+                   "Lormevik DocGeneration");
+#endif
             }
             catch (TypeLoadException ex)
             {
                 throw new exc.LormevikAssemblyLoadException(ex,
                     MethodBase.GetCurrentMethod().DeclaringType + "." + MethodBase.GetCurrentMethod().Name,
                     "",
+#if SLIDEGEN
                     "Lormevik SlideGeneration");
+#else
+                    "Lormevik DocGeneration");
+#endif
             }
             catch (Exception ex)
             {
                 throw new exc.LormevikSystemException(ex,
                     MethodBase.GetCurrentMethod().DeclaringType + "." + MethodBase.GetCurrentMethod().Name,
                     "",
+#if SLIDEGEN
                     "Lormevik SlideGeneration");
+#else
+                    "Lormevik DocGeneration");
+#endif
             }
             finally
             {

@@ -6,7 +6,7 @@ using System.Xml;
 using DevComponents.DotNetBar;
 using Microsoft.Office.Interop.PowerPoint;
 using Lormevik.Generation.Common;
-using Lormevik.Generation.Common.Enumerations;
+using static Lormevik.Generation.Common.Enumerations;
 using Lormevik.SlideGen.Contracts;
 using Lormevik.SlideGen.Office.Dialogs;
 using Lormevik.SlideGen.Office.UtilPowerPoint;

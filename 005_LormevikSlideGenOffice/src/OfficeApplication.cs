@@ -13,7 +13,7 @@ using Lormevik.SlideGen.Office.Panels;
 using Lormevik.SlideGen.Office.Dialogs;
 using Lormevik.SlideGen.Office.UtilPowerPoint;
 using Lormevik.Generation.Common;
-using Lormevik.Generation.Common.Enumerations;
+using static Lormevik.Generation.Common.Enumerations;
 using ResourceManager = Lormevik.Generation.Common.ResourceManager;
 using Lormevik.Generation.Common.Contract;
 

@@ -2,8 +2,14 @@ using System;
 using System.Net;
 using System.Security.Principal;
 using Lormevik.Generation;
+#if SLIDEGEN
 namespace Lormevik.SlideGen.Office
+#else
+namespace Lormevik.DocGen.Office
+#endif
 {
+    using Common = Lormevik.Generation.Common;
+
     /// <summary>
     /// Holds the sign-in, authentication mode, token service address and proxy settings. They are
     /// loaded from the encrypted SecuritySettings and written back by Save.

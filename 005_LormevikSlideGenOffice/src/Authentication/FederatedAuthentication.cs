@@ -3,7 +3,11 @@ using System.Net;
 using System.Text;
 using System.Runtime.InteropServices;
 
+#if SLIDEGEN
 namespace Lormevik.SlideGen.Office.Authentication
+#else
+namespace Lormevik.DocGen.Office.Authentication
+#endif
 {
     
     /// <summary>

@@ -3,9 +3,17 @@ using System.Net;
 using System.Net.Security;
 using System.Security.Cryptography.X509Certificates;
 using Lormevik.Generation.Common;
+#if SLIDEGEN
 using Lormevik.SlideGen.Office.WSAuthentication;
+#else
+using Lormevik.DocGen.Office.WSAuthentication;
+#endif
 
+#if SLIDEGEN
 namespace Lormevik.SlideGen.Office.Authentication
+#else
+namespace Lormevik.DocGen.Office.Authentication
+#endif
 {
     /// <summary>
     /// Gets the forms-login cookie through the authentication web service, using the user name and

@@ -12,7 +12,11 @@ using System.ServiceModel.Description;
 using System.ServiceModel.Security;
 using System.ServiceModel;
 
+#if SLIDEGEN
 namespace Lormevik.SlideGen.Office.Authentication
+#else
+namespace Lormevik.DocGen.Office.Authentication
+#endif
 {
     public class PingFederatedAuthentication
     {

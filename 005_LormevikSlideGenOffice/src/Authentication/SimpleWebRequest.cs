@@ -6,7 +6,11 @@ using System.Reflection;
 using System.Text;
 using System.Web;
 
+#if SLIDEGEN
 namespace Lormevik.SlideGen.Office.Authentication
+#else
+namespace Lormevik.DocGen.Office.Authentication
+#endif
 {
 	/// <summary>
 	/// Allows easy repeated execution of Http web requests to handle the lack of web requests, or client libraries.

@@ -1,7 +1,11 @@
 using System;
 using System.Runtime.Serialization;
 
+#if SLIDEGEN
 namespace Lormevik.SlideGen.Office.Authentication
+#else
+namespace Lormevik.DocGen.Office.Authentication
+#endif
 {
 	/// <summary>
 	/// The exception that is thrown when an attempt to authenticate against a SiteMinder site fails.

@@ -309,7 +309,7 @@ namespace Lormevik.SlideGen.Office.DataSourceBuilders
                 // The provider type is stored as the invariant string of the enum's integer value.
                 var provider = new ExcelDataProviderBase
                                    {
-                                       Type = ((int)CommonDataSourceType.ExcelFile).ToString(CultureInfo.InvariantCulture),
+                                       Type = ((int)DataProviderType.Excel).ToString(CultureInfo.InvariantCulture),
                                        DocumentUrl = txtExcelFile.Text,
                                    };
                 _dataSource.DataProvider = provider;

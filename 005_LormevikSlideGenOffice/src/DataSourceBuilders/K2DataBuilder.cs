@@ -13,7 +13,7 @@ using System.Windows.Forms;
 
 using DevComponents.DotNetBar;
 using Lormevik.Generation.Common;
-using Lormevik.Generation.Common.Enumerations;
+using static Lormevik.Generation.Common.Enumerations;
 using Lormevik.SlideGen.Contracts;
 using Lormevik.SlideGen.Office.Dialogs;
 using Lormevik.SlideGen.Office.Properties;

@@ -793,7 +793,7 @@ namespace Lormevik.SlideGen.Office.DataSourceBuilders
 					tag.DataSourceBase = dataSourceBase;
 					dataSourceBase.Tags.Add(tag);
 				}
-				IEnumerator enumerator = FieldGridView.Rows.GetEnumerator();
+				IEnumerator enumerator = ((IEnumerable)FieldGridView.Rows).GetEnumerator();
 				try
 				{
 					while (enumerator.MoveNext())
@@ -869,7 +869,7 @@ namespace Lormevik.SlideGen.Office.DataSourceBuilders
 						(enumerator as IDisposable).Dispose();
 					}
 				}
-				IEnumerator enumerator2 = CriteriaGridView.Rows.GetEnumerator();
+				IEnumerator enumerator2 = ((IEnumerable)CriteriaGridView.Rows).GetEnumerator();
 				try
 				{
 					while (enumerator2.MoveNext())
@@ -878,7 +878,7 @@ namespace Lormevik.SlideGen.Office.DataSourceBuilders
 						bool flag2 = false;
 						if (dataGridViewRow2.Cells["ExpressionColumn"].Value != null && dataGridViewRow2.Cells["OperatorColumn"].Value != null && dataGridViewRow2.Cells["CriteriaColumn"].Value != null)
 						{
-							IEnumerator enumerator3 = FieldGridView.Rows.GetEnumerator();
+							IEnumerator enumerator3 = ((IEnumerable)FieldGridView.Rows).GetEnumerator();
 							try
 							{
 								while (enumerator3.MoveNext())
@@ -901,7 +901,7 @@ namespace Lormevik.SlideGen.Office.DataSourceBuilders
 							string text = string.Empty;
 							string text2 = string.Empty;
 							string text3 = string.Empty;
-							IEnumerator enumerator4 = FieldGridView.Rows.GetEnumerator();
+							IEnumerator enumerator4 = ((IEnumerable)FieldGridView.Rows).GetEnumerator();
 							try
 							{
 								while (enumerator4.MoveNext())

@@ -5,7 +5,7 @@ using System.Linq;
 using System.Web.Services.Protocols;
 using System.Windows.Forms;
 using Lormevik.Generation.Common;
-using Lormevik.Generation.Common.Enumerations;
+using static Lormevik.Generation.Common.Enumerations;
 using Lormevik.SlideGen.Contracts;
 using Lormevik.SlideGen.Dialogs;
 using Lormevik.SlideGen.Office.Client;

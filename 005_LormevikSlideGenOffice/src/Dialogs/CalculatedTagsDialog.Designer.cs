@@ -1,8 +1,16 @@
 using System.Windows.Forms;
 using DevComponents.DotNetBar;
+#if SLIDEGEN
 using Lormevik.SlideGen.Dialogs;
+#else
+using Lormevik.DocGen.Dialogs;
+#endif
 
+#if SLIDEGEN
 namespace Lormevik.SlideGen.Office.Dialogs
+#else
+namespace Lormevik.DocGen.Office.Dialogs
+#endif
 {
     partial class CalculatedTagsDialog : DialogParent
     {
@@ -97,7 +105,11 @@ namespace Lormevik.SlideGen.Office.Dialogs
             // 
             // HeaderPictureBox
             // 
+#if SLIDEGEN
             this.HeaderPictureBox.Image = global::Lormevik.SlideGen.Office.Properties.Resources.Tables_64;
+#else
+            this.HeaderPictureBox.Image = global::Lormevik.DocGen.Office.Properties.Resources.Tables_64;
+#endif
             // 
             // HeaderLabel
             // 
@@ -136,7 +148,11 @@ namespace Lormevik.SlideGen.Office.Dialogs
             // 
             // BannerPictureBox
             // 
+#if SLIDEGEN
             this.BannerPictureBox.BackgroundImage = global::Lormevik.SlideGen.Office.Properties.Resources.Ribbon57x395;
+#else
+            this.BannerPictureBox.BackgroundImage = global::Lormevik.DocGen.Office.Properties.Resources.Ribbon_57x395;
+#endif
             this.BannerPictureBox.Location = new System.Drawing.Point(177, 0);
             this.BannerPictureBox.Size = new System.Drawing.Size(398, 57);
             // 

@@ -8,13 +8,25 @@ using System.Linq;
 using System.Text.RegularExpressions;
 using System.Web.Services.Protocols;
 using System.Windows.Forms;
+#if SLIDEGEN
 using Lormevik.SlideGen.Contracts;
+#else
+using Lormevik.DocGen.Contracts;
+#endif
+#if SLIDEGEN
 using Lormevik.SlideGen.Dialogs;
+#else
+using Lormevik.DocGen.Dialogs;
+#endif
 using Lormevik.SystemFramework.Exceptions;
 using Lormevik.Generation.Common;
 using ResourceManager = Lormevik.Generation.Common.ResourceManager;
 
+#if SLIDEGEN
 namespace Lormevik.SlideGen.Office.Dialogs
+#else
+namespace Lormevik.DocGen.Office.Dialogs
+#endif
 {
     public partial class CalculatedTagsDialog : DialogParent
     {
@@ -89,7 +101,7 @@ namespace Lormevik.SlideGen.Office.Dialogs
 
                 // When editing, the tag's kind is fixed. The other kind's panel and side-bar
                 // button are disabled.
-                if (tag.Calculation.Type == Tag.TagCalculation.TagCalculationType.Total)
+                if (tag.Calculation.Type == Contracts.Tag.TagCalculation.TagCalculationType.Total)
                 {
                     btnTotal_Click(null, null);
                     panelTotalTag.Enabled = true;
@@ -116,11 +128,11 @@ namespace Lormevik.SlideGen.Office.Dialogs
                 Tag.TagCalculation calculation = tag.Calculation;
                 // The custom view is filled only for custom types. Every other type is treated as
                 // a total.
-                if (calculation.Type == Tag.TagCalculation.TagCalculationType.CustomNumeric ||
-                    calculation.Type == Tag.TagCalculation.TagCalculationType.CustomString)
+                if (calculation.Type == Contracts.Tag.TagCalculation.TagCalculationType.CustomNumeric ||
+                    calculation.Type == Contracts.Tag.TagCalculation.TagCalculationType.CustomString)
                 {
                     tabControlCalculations.SelectedTab = CustomTabItem;
-                    if (calculation.Type == Tag.TagCalculation.TagCalculationType.CustomString)
+                    if (calculation.Type == Contracts.Tag.TagCalculation.TagCalculationType.CustomString)
                     {
                         // Selecting the text type raises comboBoxDataType_SelectedIndexChanged,
                         // which clears the formula, the regex boxes and the name map. The stored
@@ -278,11 +290,11 @@ namespace Lormevik.SlideGen.Office.Dialogs
                 {
                     if (comboBoxDataType.SelectedItem.ToString() == ResourceManager.GetGlobalResourceObject("Calculation_DataTypeString", CultureInfo.CurrentCulture))
                     {
-                        calculation.Type = Tag.TagCalculation.TagCalculationType.CustomString;
+                        calculation.Type = Contracts.Tag.TagCalculation.TagCalculationType.CustomString;
                     }
                     else
                     {
-                        calculation.Type = Tag.TagCalculation.TagCalculationType.CustomNumeric;
+                        calculation.Type = Contracts.Tag.TagCalculation.TagCalculationType.CustomNumeric;
                     }
 
                     string newValue = richtxtCustomCalculations.Text;
@@ -309,7 +321,7 @@ namespace Lormevik.SlideGen.Office.Dialogs
                 }
                 else
                 {
-                    calculation.Type = Tag.TagCalculation.TagCalculationType.Total;
+                    calculation.Type = Contracts.Tag.TagCalculation.TagCalculationType.Total;
                     calculation.CustomCalculation = string.Empty;
                     calculation.CustomCalculationMatch = string.Empty;
                     calculation.CustomCalculationReplaceWith = string.Empty;
@@ -547,8 +559,8 @@ namespace Lormevik.SlideGen.Office.Dialogs
             {
                 // Calculable tags exclude custom calculated tags, image tags and table tags. In
                 // numeric mode, only numeric tags are offered.
-                if ((tag.Calculation == null || (tag.Calculation.Type != Tag.TagCalculation.TagCalculationType.CustomNumeric &&
-                    tag.Calculation.Type != Tag.TagCalculation.TagCalculationType.CustomString)) &&
+                if ((tag.Calculation == null || (tag.Calculation.Type != Contracts.Tag.TagCalculation.TagCalculationType.CustomNumeric &&
+                    tag.Calculation.Type != Contracts.Tag.TagCalculation.TagCalculationType.CustomString)) &&
                     !Convert.ToBoolean(tag.IsImageTag) && !Convert.ToBoolean(tag.IsTable))
                 {
                     // This reads comboBoxDataType.SelectedItem, so PopulateAvailableDataTypes must
@@ -557,7 +569,7 @@ namespace Lormevik.SlideGen.Office.Dialogs
                         comboBoxDataType.SelectedItem.ToString() ==
                         ResourceManager.GetGlobalResourceObject("Calculation_DataTypeNumeric", CultureInfo.CurrentCulture))
                     {
-                        if (Tag.IsTagNumeric(tag))
+                        if (Contracts.Tag.IsTagNumeric(tag))
                         {
                             _availableCalcTags.Add(tag);
                         }
@@ -622,7 +634,7 @@ namespace Lormevik.SlideGen.Office.Dialogs
             {
                 if (!Convert.ToBoolean(tag.IsImageTag))
                 {
-                    if (!isNumber || Tag.IsTagNumeric(tag))
+                    if (!isNumber || Contracts.Tag.IsTagNumeric(tag))
                     {
                         comboBoxAggregatedFields.Items.Add(tag);
                     }

@@ -9,7 +9,7 @@ using System.Runtime.InteropServices;
 using System.Globalization;
 using Lormevik.SlideGen.Contracts;
 using Lormevik.Generation.Common;
-using Lormevik.Generation.Common.Enumerations;
+using static Lormevik.Generation.Common.Enumerations;
 using Lormevik.SystemFramework.Exceptions;
 
 namespace Lormevik.SlideGen.Office.Dialogs

@@ -6,6 +6,7 @@ using Lormevik.SlideGen.Contracts;
 using Lormevik.SlideGen.Dialogs;
 using System.Globalization;
 using Lormevik.SlideGen.Office.Properties;
+using static Lormevik.Generation.Common.Enumerations;
 
 namespace Lormevik.SlideGen.Office.Dialogs
 {

@@ -5,7 +5,7 @@ using System.Reflection;
 using System.Windows.Forms;
 using DevComponents.DotNetBar;
 using Lormevik.Generation.Common;
-using Lormevik.Generation.Common.Enumerations;
+using static Lormevik.Generation.Common.Enumerations;
 using Lormevik.SlideGen.Contracts;
 using Lormevik.SlideGen.Dialogs;
 using Lormevik.SlideGen.Office.DataSourceBuilders;

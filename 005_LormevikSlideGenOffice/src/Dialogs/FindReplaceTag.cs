@@ -64,6 +64,21 @@ namespace Lormevik.SlideGen.Office.Dialogs
         public event OnEndReplaceAllHandler EndReplaceAll;
 
         /// <summary>
+        /// Searches start at slide 1, shape 1; Replace follows the window's text selection.
+        /// </summary>
+        public FindReplaceTag(TemplateMetadata templateMetadata)
+        {
+            this.InitializeComponent();
+            _templateMetadata = templateMetadata;
+            _presentation = templateMetadata.OwnerPresentation;
+            _currentSlide = 1;
+            _currentShape = 1;
+            _presentation.Application.WindowSelectionChange += Application_WindowSelectionChange;
+            this.FormClosed += (sender, e) => _presentation.Application.WindowSelectionChange -= Application_WindowSelectionChange;
+            ToggleReplaceButton(_presentation.Application.ActiveWindow.Selection);
+        }
+
+        /// <summary>
         /// Fired when the user clicked the OK button.
         /// </summary>
         /// <returns><c>True</c> if the form should close, false if it should stay open.</returns> 

@@ -1,7 +1,11 @@
 using System.Drawing;
 using DevComponents.DotNetBar;
 
+#if SLIDEGEN
 namespace Lormevik.SlideGen.Office.Dialogs
+#else
+namespace Lormevik.DocGen.Office.Dialogs
+#endif
 {
     partial class ImageTagDialog
     {
@@ -64,7 +68,11 @@ namespace Lormevik.SlideGen.Office.Dialogs
             // 
             // HeaderPictureBox
             // 
+#if SLIDEGEN
             this.HeaderPictureBox.Image = Lormevik.SlideGen.Office.Properties.Resources.ImageTag_16;
+#else
+            this.HeaderPictureBox.Image = Lormevik.DocGen.Office.Properties.Resources.ImageTag_16;
+#endif
             resources.ApplyResources(this.HeaderPictureBox, "HeaderPictureBox");
             // 
             // HeaderLabel
@@ -81,7 +89,11 @@ namespace Lormevik.SlideGen.Office.Dialogs
             // 
             // BannerPictureBox
             // 
+#if SLIDEGEN
             this.BannerPictureBox.BackgroundImage = Lormevik.SlideGen.Office.Properties.Resources.Ribbon57x395;
+#else
+            this.BannerPictureBox.BackgroundImage = Lormevik.DocGen.Office.Properties.Resources.Ribbon_57x395;
+#endif
             resources.ApplyResources(this.BannerPictureBox, "BannerPictureBox");
             // 
             // OKButton

@@ -1,8 +1,16 @@
 using System;
 using System.Windows.Forms;
+#if SLIDEGEN
 using Lormevik.SlideGen.Dialogs;
+#else
+using Lormevik.DocGen.Dialogs;
+#endif
 
+#if SLIDEGEN
 namespace Lormevik.SlideGen.Office.Dialogs
+#else
+namespace Lormevik.DocGen.Office.Dialogs
+#endif
 {
     public partial class ImageTagDialog : DialogParent
     {

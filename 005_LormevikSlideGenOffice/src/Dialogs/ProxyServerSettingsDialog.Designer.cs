@@ -1,6 +1,10 @@
 using DevComponents.DotNetBar;
 
+#if SLIDEGEN
 namespace Lormevik.SlideGen.Office.Dialogs
+#else
+namespace Lormevik.DocGen.Office.Dialogs
+#endif
 {
     partial class ProxyServerSettingsDialog
     {
@@ -68,7 +72,11 @@ namespace Lormevik.SlideGen.Office.Dialogs
             // 
             // HeaderPictureBox
             // 
+#if SLIDEGEN
             this.HeaderPictureBox.Image = global::Lormevik.SlideGen.Office.Properties.Resources.SignIn_64;
+#else
+            this.HeaderPictureBox.Image = global::Lormevik.DocGen.Office.Properties.Resources.Sign_In_64;
+#endif
             // 
             // HeaderLabel
             // 
@@ -88,7 +96,11 @@ namespace Lormevik.SlideGen.Office.Dialogs
             // 
             // BannerPictureBox
             // 
+#if SLIDEGEN
             this.BannerPictureBox.Image = global::Lormevik.SlideGen.Office.Properties.Resources.Ribbon57x395;
+#else
+            this.BannerPictureBox.Image = global::Lormevik.DocGen.Office.Properties.Resources.Ribbon_57x395;
+#endif
             resources.ApplyResources(this.BannerPictureBox, "BannerPictureBox");
             // 
             // txtPassword

@@ -2,10 +2,18 @@ using System;
 using System.Globalization;
 using System.Windows.Forms;
 using Lormevik.Generation.Common;
+#if SLIDEGEN
 using Lormevik.SlideGen.Dialogs;
+#else
+using Lormevik.DocGen.Dialogs;
+#endif
 using Lormevik.SystemFramework.Exceptions;
 
+#if SLIDEGEN
 namespace Lormevik.SlideGen.Office.Dialogs
+#else
+namespace Lormevik.DocGen.Office.Dialogs
+#endif
 {
     public partial class ProxyServerSettingsDialog : DialogParent
     {

@@ -1,4 +1,8 @@
+#if SLIDEGEN
 namespace Lormevik.SlideGen.Office.Dialogs
+#else
+namespace Lormevik.DocGen.Office.Dialogs
+#endif
 {
     partial class ResultsList
     {
@@ -35,7 +39,11 @@ namespace Lormevik.SlideGen.Office.Dialogs
             // 
             // HeaderPictureBox
             // 
+#if SLIDEGEN
             this.HeaderPictureBox.InitialImage = global::Lormevik.SlideGen.Office.Properties.Resources.SharepointLibrary_64;
+#else
+            this.HeaderPictureBox.InitialImage = global::Lormevik.DocGen.Office.Properties.Resources.SharepointLibrary_64;
+#endif
             // 
             // HeaderLabel
             // 

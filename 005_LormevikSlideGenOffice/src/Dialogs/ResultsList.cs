@@ -1,12 +1,22 @@
 using System.Collections.Generic;
 using System.Windows.Forms;
 using HtmlAgilityPack;
+#if SLIDEGEN
 using Lormevik.SlideGen.Common;
+#endif
 using Lormevik.Generation.Common;
 
+#if SLIDEGEN
 namespace Lormevik.SlideGen.Office.Dialogs
+#else
+namespace Lormevik.DocGen.Office.Dialogs
+#endif
 {
+#if SLIDEGEN
     public partial class ResultsList : Lormevik.SlideGen.Dialogs.DialogParent
+#else
+    public partial class ResultsList : Lormevik.DocGen.Dialogs.DialogParent
+#endif
     {
         public ResultsList()
         {

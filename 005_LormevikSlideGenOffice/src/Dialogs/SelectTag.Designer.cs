@@ -1,4 +1,8 @@
+#if SLIDEGEN
 namespace Lormevik.SlideGen.Office.Dialogs
+#else
+namespace Lormevik.DocGen.Office.Dialogs
+#endif
 {
     partial class SelectTag
     {
@@ -18,7 +22,11 @@ namespace Lormevik.SlideGen.Office.Dialogs
         private void InitializeComponent()
         {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(SelectTag));
+#if SLIDEGEN
             this.TagsTreeView = new Lormevik.SlideGen.Office.UserControls.TagTreeView();
+#else
+            this.TagsTreeView = new Lormevik.DocGen.Office.UserControls.TagTreeView();
+#endif
             this.panel4 = new System.Windows.Forms.Panel();
             this.ContentPanel.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.HeaderPictureBox)).BeginInit();
@@ -39,7 +47,11 @@ namespace Lormevik.SlideGen.Office.Dialogs
             // 
             // HeaderPictureBox
             // 
+#if SLIDEGEN
             this.HeaderPictureBox.Image = global::Lormevik.SlideGen.Office.Properties.Resources.Data_Tags_64;
+#else
+            this.HeaderPictureBox.Image = global::Lormevik.DocGen.Office.Properties.Resources.Data_Tags_64;
+#endif
             // 
             // HeaderLabel
             // 
@@ -55,7 +67,11 @@ namespace Lormevik.SlideGen.Office.Dialogs
             // 
             // BannerPictureBox
             // 
+#if SLIDEGEN
             this.BannerPictureBox.BackgroundImage = global::Lormevik.SlideGen.Office.Properties.Resources.Ribbon57x395;
+#else
+            this.BannerPictureBox.BackgroundImage = global::Lormevik.DocGen.Office.Properties.Resources.Ribbon_57x395;
+#endif
             resources.ApplyResources(this.BannerPictureBox, "BannerPictureBox");
             // 
             // TagsTreeView
@@ -68,7 +84,11 @@ namespace Lormevik.SlideGen.Office.Dialogs
             this.TagsTreeView.ShowChildTableTags = false;
             this.TagsTreeView.TablesOnly = false;
             this.TagsTreeView.TemplateMetadata = null;
+#if SLIDEGEN
             this.TagsTreeView.NodeMouseDoubleClick += new Lormevik.SlideGen.Office.UserControls.TagTreeView.OnNodeMouseDoubleClick(this.TagsTreeView_NodeMouseDoubleClick);
+#else
+            this.TagsTreeView.NodeMouseDoubleClick += new Lormevik.DocGen.Office.UserControls.TagTreeView.OnNodeMouseDoubleClick(this.TagsTreeView_NodeMouseDoubleClick);
+#endif
             // 
             // panel4
             // 
@@ -92,7 +112,11 @@ namespace Lormevik.SlideGen.Office.Dialogs
 
         #endregion
 
+#if SLIDEGEN
         private Lormevik.SlideGen.Office.UserControls.TagTreeView TagsTreeView;
+#else
+        private Lormevik.DocGen.Office.UserControls.TagTreeView TagsTreeView;
+#endif
         private System.Windows.Forms.Panel panel4;
     }
 }

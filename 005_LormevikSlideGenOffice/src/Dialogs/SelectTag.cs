@@ -4,11 +4,27 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.Windows.Forms;
 using Lormevik.Generation.Common;
+#if SLIDEGEN
 using Lormevik.SlideGen.Contracts;
+#else
+using Lormevik.DocGen.Contracts;
+#endif
+#if SLIDEGEN
 using Lormevik.SlideGen.Dialogs;
+#else
+using Lormevik.DocGen.Dialogs;
+#endif
+#if SLIDEGEN
 using Lormevik.SlideGen.Office.Properties;
+#else
+using Lormevik.DocGen.Office.Properties;
+#endif
 
+#if SLIDEGEN
 namespace Lormevik.SlideGen.Office.Dialogs
+#else
+namespace Lormevik.DocGen.Office.Dialogs
+#endif
 {
     public partial class SelectTag : DialogParent
     {

@@ -2,11 +2,19 @@ using System;
 using System.ComponentModel;
 using System.Windows.Forms;
 using System.Data.SqlClient;
+#if SLIDEGEN
 using Lormevik.SlideGen.Dialogs;
+#else
+using Lormevik.DocGen.Dialogs;
+#endif
 using Lormevik.Generation.Common;
 using System.Globalization;
 
+#if SLIDEGEN
 namespace Lormevik.SlideGen.Office.Dialogs
+#else
+namespace Lormevik.DocGen.Office.Dialogs
+#endif
 {
     public class SqlCredentialsDialog : DialogParent
     {
@@ -184,7 +192,11 @@ namespace Lormevik.SlideGen.Office.Dialogs
             // 
             // HeaderPictureBox
             // 
+#if SLIDEGEN
             this.HeaderPictureBox.Image = global::Lormevik.SlideGen.Office.Properties.Resources.SignIn_64;
+#else
+            this.HeaderPictureBox.Image = global::Lormevik.DocGen.Office.Properties.Resources.Sign_In_64;
+#endif
             // 
             // HeaderLabel
             // 
@@ -215,7 +227,11 @@ namespace Lormevik.SlideGen.Office.Dialogs
             // 
             // BannerPictureBox
             // 
+#if SLIDEGEN
             this.BannerPictureBox.BackgroundImage = global::Lormevik.SlideGen.Office.Properties.Resources.Ribbon57x395;
+#else
+            this.BannerPictureBox.BackgroundImage = global::Lormevik.DocGen.Office.Properties.Resources.Ribbon_57x395;
+#endif
             resources.ApplyResources(this.BannerPictureBox, "BannerPictureBox");
             // 
             // PasswordTextBox

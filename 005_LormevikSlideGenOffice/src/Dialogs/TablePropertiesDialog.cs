@@ -263,7 +263,7 @@ namespace Lormevik.SlideGen.Office.Dialogs
 
                 // Only the filtered child tags become columns. The unfiltered ChildTags count
                 // below decides whether the table is dynamic.
-                List<Tag> tableFields = Tag.GetChildTagFiltered(tableTag.ChildTags, true, true);
+                List<Tag> tableFields = Contracts.Tag.GetChildTagFiltered(tableTag.ChildTags, true, true);
 
                 btnTableProperties_Click(btnColumns, null);
 
@@ -457,8 +457,8 @@ namespace Lormevik.SlideGen.Office.Dialogs
             List<TableProperties.Column> allColumns = new List<TableProperties.Column>();
             allColumns.AddRange(_tableProperties.AvailableColumns);
             allColumns.AddRange(_tableProperties.SelectedColumns);
-            List<Tag> tableFields = Tag.GetChildTagFiltered(_tableTag.ChildTags, true, true);
-            List<Tag> dataSourceFields = Tag.GetChildTagFiltered(_tableTag.DataSourceBase.Tags, true, true);
+            List<Tag> tableFields = Contracts.Tag.GetChildTagFiltered(_tableTag.ChildTags, true, true);
+            List<Tag> dataSourceFields = Contracts.Tag.GetChildTagFiltered(_tableTag.DataSourceBase.Tags, true, true);
 
             foreach (Tag childTag in tableFields)
             {
@@ -650,7 +650,7 @@ namespace Lormevik.SlideGen.Office.Dialogs
         /// </summary>
         private List<Tag> GetTotalTags()
         {
-            return _tableTag.DataSourceBase.Tags.Where(t => t.Calculation != null && t.Calculation.Type == Tag.TagCalculation.TagCalculationType.Total).ToList();
+            return _tableTag.DataSourceBase.Tags.Where(t => t.Calculation != null && t.Calculation.Type == Contracts.Tag.TagCalculation.TagCalculationType.Total).ToList();
         }
 
         /// <summary>
@@ -730,7 +730,7 @@ namespace Lormevik.SlideGen.Office.Dialogs
             {
                 column.Type = tag.Type;
                 // IsNumeric is recalculated together with the type so the two never disagree.
-                column.IsNumeric = Tag.IsTagNumeric(tag);
+                column.IsNumeric = Contracts.Tag.IsTagNumeric(tag);
             }
         }
 

@@ -15,6 +15,7 @@ using Lormevik.SlideGen.Office.WSSharePointAdmin;
 using Lormevik.SlideGen.Dialogs;
 
 using ResourceManager= Lormevik.Generation.Common.ResourceManager;
+using License = Lormevik.SlideGen.Contracts.License;
 
 namespace Lormevik.SlideGen.Office.Dialogs
 {

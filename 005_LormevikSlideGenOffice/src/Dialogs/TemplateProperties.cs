@@ -14,7 +14,7 @@ namespace Lormevik.SlideGen.Office.Dialogs
 	using Lormevik.SystemFramework.Exceptions;
 	using Lormevik.SlideGen.Contracts;
 	using Lormevik.Generation.Common;
-	using Lormevik.Generation.Common.Enumerations;
+	using static Lormevik.Generation.Common.Enumerations;
 	using Lormevik.SlideGen.Dialogs;
 	using Lormevik.SlideGen.Office.WSTemplates;
 	using Lormevik.SlideGen.Office.WSSharePoint;

@@ -1,4 +1,8 @@
+#if SLIDEGEN
 namespace Lormevik.SlideGen.Office.Dialogs {
+#else
+namespace Lormevik.DocGen.Office.Dialogs {
+#endif
     partial class WebserviceCredentialsDialog {
         /// <summary> 
         /// Required designer variable.
@@ -55,7 +59,11 @@ namespace Lormevik.SlideGen.Office.Dialogs {
             // 
             // HeaderPictureBox
             // 
+#if SLIDEGEN
             this.HeaderPictureBox.Image = global::Lormevik.SlideGen.Office.Properties.Resources.SignIn_64;
+#else
+            this.HeaderPictureBox.Image = global::Lormevik.DocGen.Office.Properties.Resources.Sign_In_64;
+#endif
             resources.ApplyResources(this.HeaderPictureBox, "HeaderPictureBox");
             // 
             // HeaderLabel
@@ -72,7 +80,11 @@ namespace Lormevik.SlideGen.Office.Dialogs {
             // 
             // BannerPictureBox
             // 
+#if SLIDEGEN
             this.BannerPictureBox.BackgroundImage = global::Lormevik.SlideGen.Office.Properties.Resources.Ribbon57x395;
+#else
+            this.BannerPictureBox.BackgroundImage = global::Lormevik.DocGen.Office.Properties.Resources.Ribbon_57x395;
+#endif
             resources.ApplyResources(this.BannerPictureBox, "BannerPictureBox");
             // 
             // PasswordTextBox

@@ -2,8 +2,16 @@ using System;
 using System.Linq;
 using System.Windows.Forms;
 
+#if SLIDEGEN
 namespace Lormevik.SlideGen.Office.Dialogs {
+#else
+namespace Lormevik.DocGen.Office.Dialogs {
+#endif
+#if SLIDEGEN
     public partial class WebserviceCredentialsDialog : Lormevik.SlideGen.Dialogs.DialogParent {
+#else
+    public partial class WebserviceCredentialsDialog : Lormevik.DocGen.Dialogs.DialogParent {
+#endif
         public string Username {
             get {
                 if (LoginTextBox.Text.Contains("\\")) {

@@ -1,4 +1,8 @@
+#if SLIDEGEN
 namespace Lormevik.SlideGen.Office.UserControls
+#else
+namespace Lormevik.DocGen.Office.UserControls
+#endif
 {
     partial class BreezeContent
     {
@@ -55,7 +59,11 @@ namespace Lormevik.SlideGen.Office.UserControls
             this.RemoveContentButton.BackColor = System.Drawing.Color.Transparent;
             this.RemoveContentButton.Cursor = System.Windows.Forms.Cursors.Hand;
             this.RemoveContentButton.Enabled = false;
+#if SLIDEGEN
             this.RemoveContentButton.Image = global::Lormevik.SlideGen.Office.Properties.Resources.DeleteTag_16;
+#else
+            this.RemoveContentButton.Image = global::Lormevik.DocGen.Office.Properties.Resources.DeleteTag_16;
+#endif
             this.RemoveContentButton.ImageAlign = System.Drawing.ContentAlignment.MiddleLeft;
             this.RemoveContentButton.ImeMode = System.Windows.Forms.ImeMode.NoControl;
             this.RemoveContentButton.Location = new System.Drawing.Point(421, 65);
@@ -69,7 +77,11 @@ namespace Lormevik.SlideGen.Office.UserControls
             // 
             this.AddContentButton.BackColor = System.Drawing.Color.Transparent;
             this.AddContentButton.Cursor = System.Windows.Forms.Cursors.Hand;
+#if SLIDEGEN
             this.AddContentButton.Image = global::Lormevik.SlideGen.Office.Properties.Resources.AddTag_16;
+#else
+            this.AddContentButton.Image = global::Lormevik.DocGen.Office.Properties.Resources.AddTag_16;
+#endif
             this.AddContentButton.ImageAlign = System.Drawing.ContentAlignment.MiddleLeft;
             this.AddContentButton.ImeMode = System.Windows.Forms.ImeMode.NoControl;
             this.AddContentButton.Location = new System.Drawing.Point(421, 45);
@@ -82,7 +94,11 @@ namespace Lormevik.SlideGen.Office.UserControls
             // DocumentsDownButton
             // 
             this.DocumentsDownButton.Cursor = System.Windows.Forms.Cursors.Hand;
+#if SLIDEGEN
             this.DocumentsDownButton.Image = global::Lormevik.SlideGen.Office.Properties.Resources.Move_Down_32;
+#else
+            this.DocumentsDownButton.Image = global::Lormevik.DocGen.Office.Properties.Resources.Move_Down_32;
+#endif
             this.DocumentsDownButton.ImeMode = System.Windows.Forms.ImeMode.NoControl;
             this.DocumentsDownButton.Location = new System.Drawing.Point(421, 203);
             this.DocumentsDownButton.Name = "DocumentsDownButton";
@@ -95,7 +111,11 @@ namespace Lormevik.SlideGen.Office.UserControls
             // DocumentsUpButton
             // 
             this.DocumentsUpButton.Cursor = System.Windows.Forms.Cursors.Hand;
+#if SLIDEGEN
             this.DocumentsUpButton.Image = global::Lormevik.SlideGen.Office.Properties.Resources.Move_Up_32;
+#else
+            this.DocumentsUpButton.Image = global::Lormevik.DocGen.Office.Properties.Resources.Move_Up_32;
+#endif
             this.DocumentsUpButton.ImeMode = System.Windows.Forms.ImeMode.NoControl;
             this.DocumentsUpButton.Location = new System.Drawing.Point(421, 165);
             this.DocumentsUpButton.Name = "DocumentsUpButton";

@@ -5,13 +5,29 @@ using System.Windows.Forms;
 
 using DevComponents.DotNetBar.Controls;
 using Lormevik.Generation.Common;
+#if SLIDEGEN
 using Lormevik.SlideGen.Contracts;
+#else
+using Lormevik.DocGen.Contracts;
+#endif
+#if SLIDEGEN
 using Lormevik.SlideGen.Office.Dialogs;
+#else
+using Lormevik.DocGen.Office.Dialogs;
+#endif
+#if SLIDEGEN
 using Lormevik.SlideGen.Office.Properties;
+#else
+using Lormevik.DocGen.Office.Properties;
+#endif
 
 using ResourceManager = Lormevik.Generation.Common.ResourceManager;
 
+#if SLIDEGEN
 namespace Lormevik.SlideGen.Office.UserControls
+#else
+namespace Lormevik.DocGen.Office.UserControls
+#endif
 {
     public partial class BreezeContent : UserControl
     {
@@ -120,12 +136,20 @@ namespace Lormevik.SlideGen.Office.UserControls
             return conditions;
         }
 
+#if SLIDEGEN
         public void PopulateConditionsDropDown(Conditions breezeConditions)
+#else
+        public void PopulateConditionsDropDown(TemplateConditionDefinition breezeConditions)
+#endif
         {
             List<string> conditions = new List<string>();
             if (breezeConditions != null)
             {
+#if SLIDEGEN
                 foreach (Condition condition in breezeConditions.Condition)
+#else
+                foreach (Condition condition in breezeConditions.ConditionList)
+#endif
                 {
                     conditions.Add(condition.Name);
                 }

@@ -8,7 +8,7 @@ using System.Windows.Forms;
 using DevComponents.DotNetBar;
 using Lormevik.Generation.Common;
 using Lormevik.SlideGen.Contracts;
-using Lormevik.SlideGen.Contracts.TemplatePropertiesDefinition.StorageElement.FieldMappingElement;
+using static Lormevik.SlideGen.Contracts.TemplatePropertiesDefinition.StorageElement.FieldMappingElement;
 using Lormevik.SlideGen.Office.Dialogs;
 using Lormevik.SlideGen.Office.Properties;
 using Lormevik.SystemFramework.Exceptions;

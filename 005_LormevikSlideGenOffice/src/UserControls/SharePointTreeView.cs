@@ -7,12 +7,20 @@ using System.Linq;
 
 using System.Windows.Forms;
 
+#if SLIDEGEN
 using Lormevik.SlideGen.Office.WSSharePoint;
+#else
+using Lormevik.DocGen.Office.WSSharePoint;
+#endif
 using Lormevik.Generation.Common;
 
 #endregion
 
+#if SLIDEGEN
 namespace Lormevik.SlideGen.Office.UserControls
+#else
+namespace Lormevik.DocGen.Office.UserControls
+#endif
 {
     /// <summary>
     /// SharePoint tree view
@@ -27,7 +35,11 @@ namespace Lormevik.SlideGen.Office.UserControls
 
         private string _SPServerUrl = String.Empty;
 
+#if SLIDEGEN
         private Lormevik.SlideGen.Office.WSSharePoint.SharePoint _service = null;
+#else
+        private Lormevik.DocGen.Office.WSSharePoint.SharePoint _service = null;
+#endif
         private string _listTypeFilter = String.Empty;
         private bool _showOnlyWebs = false;
         private bool _showSubWebs = true;

@@ -11,6 +11,10 @@ using System.IO;
 using System.Web.UI;
 namespace Lormevik.SlideGen.Office.UserControls
 {
+    using Common = Lormevik.Generation.Common;
+    using Control = System.Windows.Forms.Control;
+    using UserControl = System.Windows.Forms.UserControl;
+
     public partial class UserDefinedDataSourceInput : UserControl
     {
         public bool HotTrackRows { get; set; }
