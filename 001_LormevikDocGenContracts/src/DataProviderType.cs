@@ -43,4 +43,14 @@ namespace Lormevik.DocGen.Contracts
         public const string Excel = "5";
         public const string K2 = "6";
     }
+
+#if !SLIDEGEN
+    /// <summary>
+    /// The kinds of SharePoint data provider; a list or folder of a list has the SharePoint code.
+    /// </summary>
+    public enum SharePointDataSourceType
+    {
+        SPS_List_Folder = 0
+    }
+#endif
 }

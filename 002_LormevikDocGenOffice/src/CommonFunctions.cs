@@ -254,9 +254,9 @@ namespace Lormevik.DocGen.Office
         /// Shows a modal dialog that stays on top, so it is not hidden behind the Word window. The
         /// dialog is disposed when it closes.
         /// </summary>
-        public static void ShowError(string errorType, string errorMessage)
+        public static void ShowError(string source, string message)
         {
-            using (ErrorDialog dlg = new ErrorDialog(errorType, errorMessage))
+            using (ErrorDialog dlg = new ErrorDialog(source, message))
             {
                 dlg.TopMost = true;
                 dlg.ShowDialog();
@@ -521,7 +521,7 @@ namespace Lormevik.DocGen.Office
         /// fields are searched, using column 0 as the name and column 2 as the type. It returns an
         /// empty string if neither matches.
         /// </summary>
-        public static string GetTagDataType(TemplateMetadata templateMetadata, string tagName, string[][] listFields)
+        public static string GetTagDataType(TemplateMetadata templateMetadata, string tagName, string[][] listFields = null)
         {
             var sources = templateMetadata.Properties.DataSourcesDefinition;
 

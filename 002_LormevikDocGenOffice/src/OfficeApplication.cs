@@ -15,11 +15,10 @@ using Microsoft.Office.Tools;
 using Lormevik.DocGen.Contracts;
 using Lormevik.DocGen.Office.Dialogs;
 using Lormevik.DocGen.Office.Panels;
-using Lormevik.DocGen.Office.Resources;
 using Lormevik.DocGen.Office.UtilWord;
 
 using Lormevik.Generation.Common;
-using Lormevik.Generation.Common.Enumerations;
+using static Lormevik.Generation.Common.Enumerations;
 
 using ResourceManager = Lormevik.Generation.Common.ResourceManager;
 

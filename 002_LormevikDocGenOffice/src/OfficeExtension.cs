@@ -12,6 +12,16 @@ namespace Lormevik.DocGen.Office
 {
     public static class OfficeExtension
     {
+        public static string EncodeXmlString(this string value)
+        {
+            return Tools.EncodeXmlString(value);
+        }
+
+        public static string DecodeXmlString(this string value)
+        {
+            return Tools.DecodeXmlString(value);
+        }
+
         /// <summary>
         /// Each known authentication type maps to a localized display name, and an unknown type
         /// gives an empty string. The cultureInfo parameter is not used; CurrentCulture is.

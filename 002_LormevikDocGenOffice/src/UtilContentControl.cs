@@ -161,6 +161,53 @@ namespace Lormevik.DocGen.Office {
             }
         }
 
+        /// <summary>
+        /// The short form used by the content sections: fonts keep their colour and underline, and
+        /// the control and its contents are locked.
+        /// </summary>
+        public static void UpdateContentControl(Msword.Document document, Word.ContentControl contentControl, string title, string tag, string text, bool addCurrentCulture) {
+            UpdateContentControl(document, contentControl, title, tag, text, addCurrentCulture, false, false, true, true);
+        }
+
+        public static Word.ContentControl InsertContentControl(TemplateMetadata templateMetadata, Msword.Range insertRange, string text, string tag, string title, bool trim) {
+            return InsertContentControl(templateMetadata, insertRange, text, tag, title, trim, null);
+        }
+
+        /// <summary>
+        /// Wraps the range in a rich text control. Non-empty text replaces the range's text and is
+        /// shown in the tag colours; trim leaves trailing spaces and paragraph marks outside the
+        /// control. Null when Word refuses the control there.
+        /// </summary>
+        public static Word.ContentControl InsertContentControl(TemplateMetadata templateMetadata, Msword.Range insertRange, string text, string tag, string title, bool trim, Msword.Font rangeFont) {
+            try {
+                if (trim) {
+                    while (insertRange.End > insertRange.Start && char.IsWhiteSpace(insertRange.Text[insertRange.Text.Length - 1])) {
+                        insertRange.End = insertRange.End - 1;
+                    }
+                }
+
+                object range = insertRange;
+                Word.ContentControl contentControl = templateMetadata.OwnerDocument.ContentControls.Add(WdContentControlType.wdContentControlRichText, ref range);
+                contentControl.Tag = tag;
+                if (!string.IsNullOrEmpty(title)) {
+                    contentControl.Title = title;
+                }
+
+                if (!string.IsNullOrEmpty(text)) {
+                    contentControl.Range.Text = text;
+                    if (rangeFont != null) {
+                        contentControl.Range.Font = rangeFont;
+                    }
+                    contentControl.Range.Font.Color = DefaultColor;
+                    contentControl.Range.Font.Underline = DefaultUnderline;
+                }
+
+                return contentControl;
+            } catch (System.Runtime.InteropServices.COMException) {
+                return null;
+            }
+        }
+
         public static void UpdateNestedControls(Word.Document document, ContentControl contentControl, bool lockContents, bool lockControl) {
 
             // The outer control's locks are set here; nested ones come from the first container's

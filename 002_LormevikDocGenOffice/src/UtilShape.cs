@@ -104,6 +104,11 @@ namespace Lormevik.DocGen.Office
 
 		#region Nahrání klíčů z textu
 
+		public static List<Word.InlineShape> LoadInlineShapes(TemplateMetadata templateMetadata)
+		{
+			return LoadInlineShapes(templateMetadata.OwnerDocument.InlineShapes);
+		}
+
 		public static List<Word.InlineShape> LoadInlineShapes(InlineShapes inlineShapes)
 		{
 			List<Microsoft.Office.Interop.Word.InlineShape> result = new List<InlineShape>();

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Windows.Forms;
 using Lormevik.SlideGen.Office.Dialogs;
 using Lormevik.SlideGen.Office.Panels;
 using Microsoft.Office.Interop.PowerPoint;
@@ -17,6 +18,11 @@ namespace Lormevik.SlideGen.Office
     {
         private readonly List<TemplateMetadata> _templates = new List<TemplateMetadata>();
 
+        /// <summary>
+        /// The presentation whose pre-checks decided ToolbarAllowed.
+        /// </summary>
+        private Presentation _checkedPresentation;
+
         public Microsoft.Office.Interop.PowerPoint.Application Application;
 
         public CustomTaskPaneCollection CustomTaskPanes;
@@ -29,6 +35,12 @@ namespace Lormevik.SlideGen.Office
         public FindReplaceTag FindReplaceDialog;
 
         public string[][] ListFields;
+
+        /// <summary>
+        /// What the pre-checks decided for the active presentation; the ribbon enables its
+        /// template commands by it.
+        /// </summary>
+        public bool ToolbarAllowed;
 
         public ThisAddIn(Microsoft.Office.Interop.PowerPoint.Application application, CustomTaskPaneCollection customTaskPanes)
         {
@@ -43,6 +55,7 @@ namespace Lormevik.SlideGen.Office
         {
             Globals.ThisAddIn = this;
             Application.WindowSelectionChange += Application_WindowSelectionChange;
+            CheckActivePresentation();
         }
 
         public void Shutdown()
@@ -58,14 +71,8 @@ namespace Lormevik.SlideGen.Office
         /// </summary>
         public TemplateMetadata GetTemplateMetadata()
         {
-            var templateMetadata = new TemplateMetadata(Application.ActivePresentation);
-            int index = _templates.IndexOf(templateMetadata);
-            if (index >= 0)
-                templateMetadata = _templates[index];
-            else
-                _templates.Add(templateMetadata);
-
-            if (!templateMetadata.Initialized)
+            TemplateMetadata templateMetadata = FindTemplateMetadata();
+            if (templateMetadata != null && !templateMetadata.Initialized)
             {
                 try
                 {
@@ -74,18 +81,80 @@ namespace Lormevik.SlideGen.Office
                 }
                 catch (UnauthorizedAccessException)
                 {
-                    using (var credentialsDialog = new CredentialsDialog(templateMetadata))
-                        credentialsDialog.ShowDialog();
+                    ShowCredentials(templateMetadata);
+                }
+                catch (Exception ex)
+                {
+                    CommonFunctions.ManageException(ex);
                 }
             }
             return templateMetadata;
         }
 
         /// <summary>
-        /// Follows the selection in the business rules pane.
+        /// Opens the credentials dialog for the active presentation (the ribbon's Sign In); new
+        /// credentials read its metadata and run its pre-checks again.
+        /// </summary>
+        public void SignIn()
+        {
+            TemplateMetadata templateMetadata = FindTemplateMetadata();
+            if (ShowCredentials(templateMetadata) && templateMetadata != null)
+            {
+                _templates.Remove(templateMetadata);
+                CheckActivePresentation();
+            }
+        }
+
+        private bool ShowCredentials(TemplateMetadata templateMetadata)
+        {
+            using (var credentialsDialog = new CredentialsDialog(templateMetadata))
+                return credentialsDialog.ShowDialog() == DialogResult.OK;
+        }
+
+        /// <summary>
+        /// The active presentation's metadata as the presentation holds it, kept per presentation.
+        /// </summary>
+        private TemplateMetadata FindTemplateMetadata()
+        {
+            Presentation presentation = Application.ActivePresentation;
+            if (presentation == null)
+                return null;
+
+            var templateMetadata = new TemplateMetadata(presentation);
+            int index = _templates.IndexOf(templateMetadata);
+            if (index >= 0)
+                return _templates[index];
+            _templates.Add(templateMetadata);
+            return templateMetadata;
+        }
+
+        /// <summary>
+        /// On start-up and whenever another presentation is the active one: a template reads its
+        /// metadata from the server and runs the pre-checks (server, template, add-in version,
+        /// licence) and then reads its list fields; the ribbon is enabled as they decide.
+        /// </summary>
+        private void CheckActivePresentation()
+        {
+            _checkedPresentation = Application.ActivePresentation;
+            ToolbarAllowed = false;
+            TemplateMetadata templateMetadata = FindTemplateMetadata();
+            if (CommonFunctions.IsPresentationTemplate(templateMetadata))
+            {
+                GetTemplateMetadata();
+                ToolbarAllowed = OfficeApplication.IsToolbarAllowed(templateMetadata) && OfficeApplication.GetListFields(templateMetadata, ref ListFields);
+            }
+            if (Globals.Ribbon != null)
+                Globals.Ribbon.EnableCommands(ToolbarAllowed);
+        }
+
+        /// <summary>
+        /// Checks a presentation that has become the active one, and follows the selection in the
+        /// business rules pane.
         /// </summary>
         private void Application_WindowSelectionChange(Selection selection)
         {
+            if (Application.ActivePresentation != _checkedPresentation)
+                CheckActivePresentation();
             try
             {
                 ConditionsPanel conditionsPanel = CurrentTaskPane != null && CurrentTaskPane.Visible ? CurrentTaskPane.Control as ConditionsPanel : null;
@@ -101,5 +170,7 @@ namespace Lormevik.SlideGen.Office
     internal static class Globals
     {
         public static ThisAddIn ThisAddIn;
+
+        public static Ribbon Ribbon;
     }
 }

@@ -9,7 +9,7 @@ using System.Windows.Forms;
 using Lormevik.DocGen.Contracts;
 using Lormevik.DocGen.Office.UserControls;
 using Lormevik.Generation.Common;
-using Lormevik.Generation.Common.Enumerations;
+using static Lormevik.Generation.Common.Enumerations;
 using Lormevik.SystemFramework.Exceptions;
 using DevComponents.DotNetBar;
 using DevComponents.DotNetBar.Controls;

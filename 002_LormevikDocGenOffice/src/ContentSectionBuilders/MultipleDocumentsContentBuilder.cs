@@ -7,7 +7,7 @@ using System.Xml.Serialization;
 using DevComponents.DotNetBar;
 using Lormevik.DocGen.Contracts;
 using Lormevik.Generation.Common;
-using Lormevik.Generation.Common.Enumerations;
+using static Lormevik.Generation.Common.Enumerations;
 using Lormevik.SystemFramework.Exceptions;
 using ResourceManager = Lormevik.Generation.Common.ResourceManager;
 

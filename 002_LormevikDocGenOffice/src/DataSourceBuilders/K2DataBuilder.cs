@@ -12,7 +12,7 @@ using Lormevik.DocGen.Office.Properties;
 using Lormevik.DocGen.Office.UserControls;
 using Lormevik.DocGen.Office.WSDataSources;
 using Lormevik.Generation.Common;
-using Lormevik.Generation.Common.Enumerations;
+using static Lormevik.Generation.Common.Enumerations;
 using Lormevik.SystemFramework.Exceptions;
 using System.Web.Services.Protocols;
 using DataSourceBuilder = Lormevik.DocGen.Office.Dialogs.DataSourceBuilder;

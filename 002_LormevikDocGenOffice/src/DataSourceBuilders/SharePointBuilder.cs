@@ -14,7 +14,7 @@ using Lormevik.DocGen.Office.WSSharePoint;
 using Lormevik.DocGen.Office.WSSharePointAdmin;
 using Lormevik.DocGen.Office.WSTemplates;
 using Lormevik.Generation.Common;
-using Lormevik.Generation.Common.Enumerations;
+using static Lormevik.Generation.Common.Enumerations;
 using Lormevik.SystemFramework.Exceptions;
 using Tools = Lormevik.Generation.Common.Tools;
 using System.Globalization;

@@ -6,7 +6,7 @@ using System.Linq;
 using System.Web.Services.Protocols;
 using System.Windows.Forms;
 using Lormevik.Generation.Common;
-using Lormevik.Generation.Common.Enumerations;
+using static Lormevik.Generation.Common.Enumerations;
 using Lormevik.DocGen.Dialogs;
 using Lormevik.DocGen.Office.WSTemplates;
 using Lormevik.SystemFramework.Exceptions;

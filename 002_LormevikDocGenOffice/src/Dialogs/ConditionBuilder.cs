@@ -25,7 +25,7 @@ namespace Lormevik.DocGen.Office.Dialogs
     /// <summary>
     /// ConditionBuilder class
     /// </summary>
-    public class ConditionBuilder : DialogParent
+    public partial class ConditionBuilder : DialogParent
     {
         #region Private Member Variables
         const int MaxNameLength = 64;

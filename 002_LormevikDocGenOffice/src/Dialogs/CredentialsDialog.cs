@@ -6,6 +6,7 @@ using System.Windows.Forms;
 using DevComponents.DotNetBar;
 using Lormevik.Generation.Common;
 using Lormevik.DocGen.Contracts;
+using PermissionType = Lormevik.Generation.Common.Enumerations.TemplatePermission;
 using System.ServiceModel;
 using System.ServiceModel.Security;
 using Microsoft.IdentityModel.SecurityTokenService;

@@ -8,7 +8,7 @@ using System.Linq;
 using System.Web.Services.Protocols;
 using System.Reflection;
 using Lormevik.Generation.Common;
-using Lormevik.Generation.Common.Enumerations;
+using static Lormevik.Generation.Common.Enumerations;
 using Lormevik.DocGen.Contracts;
 using Lormevik.DocGen.Office.WSSharePointAdmin;
 using Lormevik.DocGen.Office.DataSourceBuilders;

@@ -2,7 +2,7 @@ using System.Windows;
 using DevComponents.DotNetBar;
 using Lormevik.DocGen.Dialogs;
 using System.Windows.Forms;
-using Lormevik.Generation.Common.Enumerations;
+using static Lormevik.Generation.Common.Enumerations;
 
 namespace Lormevik.DocGen.Office.Dialogs
 {

@@ -31,6 +31,12 @@ namespace Lormevik.DocGen.Office.Dialogs
         private DevComponents.DotNetBar.Controls.TextBoxX ErrorTextBox;
 
         /// <summary>
+        /// The parent dialog's OK and Cancel buttons, under the names this dialog uses
+        /// </summary>
+        private DevComponents.DotNetBar.ButtonX btnSave { get { return this.OKButton; } }
+        private DevComponents.DotNetBar.ButtonX btnCancel { get { return this.CancelButton; } }
+
+        /// <summary>
         /// Initializes a new instance of the <see cref="ErrorDialog"/> class.
         /// </summary>
         public ErrorDialog()

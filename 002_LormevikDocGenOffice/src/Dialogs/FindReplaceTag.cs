@@ -36,6 +36,21 @@ namespace Lormevik.DocGen.Office.Dialogs
         #endregion
 
         #region Constructors
+        /// <summary>
+        /// Searches start in the main story; Replace follows the window's text selection.
+        /// </summary>
+        public FindReplaceTag(TemplateMetadata templateMetadata)
+        {
+            this.InitializeComponent();
+            _templateMetadata = templateMetadata;
+            _document = templateMetadata.OwnerDocument;
+            _currentStoryType = WdStoryType.wdMainTextStory;
+            _searchRange = _document.StoryRanges[_currentStoryType];
+            _currentViewType = _document.ActiveWindow.View.Type;
+            _document.Application.WindowSelectionChange += Application_WindowSelectionChange;
+            this.FormClosed += (sender, e) => _document.Application.WindowSelectionChange -= Application_WindowSelectionChange;
+            ToggleReplaceButton(_document.ActiveWindow.Selection);
+        }
         #endregion
 
        #region IDialog Implementation

@@ -1,7 +1,7 @@
 using System.Windows.Forms;
 using Lormevik.DocGen.Contracts.Engine;
 using Lormevik.Generation.Common;
-using Lormevik.Generation.Common.Format;
+using static Lormevik.Generation.Common.Format;
 using Lormevik.SystemFramework.Exceptions;
 using System;
 using System.Web.Services.Protocols;

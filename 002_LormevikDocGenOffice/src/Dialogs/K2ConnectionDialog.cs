@@ -37,6 +37,8 @@ namespace Lormevik.DocGen.Office.Dialogs
     /// SmartObject service url
     /// </summary>
     private TextBox SmartObjectServiceTextBox;
+    private DevComponents.DotNetBar.ButtonX buttonOkay;
+    private DevComponents.DotNetBar.ButtonX buttonCancel;
     #endregion
 
     #region Constructor

@@ -456,7 +456,7 @@ namespace Lormevik.DocGen.Office.Dialogs
             if (tag != null && tag.Type != typeof(Microsoft.Office.Interop.Word.DataTable).ToString())
             {
                 column.Type = tag.Type;
-                column.IsNumeric = Tag.IsTagNumeric(tag);
+                column.IsNumeric = Contracts.Tag.IsTagNumeric(tag);
             }
         }
 

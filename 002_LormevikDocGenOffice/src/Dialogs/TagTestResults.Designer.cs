@@ -9,6 +9,8 @@ namespace Lormevik.DocGen.Office.Dialogs
         private System.Windows.Forms.ColumnHeader columnHeader2;
         private System.Windows.Forms.ImageList imageList1;
         private DevComponents.DotNetBar.LabelX MergedTagsLabel;
+        private System.Windows.Forms.ComboBox templateListCombo = new System.Windows.Forms.ComboBox();
+        private System.Windows.Forms.Label templateLabel = new System.Windows.Forms.Label();
 
         /// <summary>
         /// Clean up any resources being used.

@@ -9,7 +9,7 @@ using System.Collections.Generic;
 using System.Linq;
 using Lormevik.SystemFramework.Exceptions;
 using Lormevik.Generation.Common;
-using Lormevik.Generation.Common.Enumerations;
+using static Lormevik.Generation.Common.Enumerations;
 using System.Globalization;
 
 namespace Lormevik.DocGen.Office.Dialogs

@@ -13,7 +13,7 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.Runtime.InteropServices;
 using Lormevik.Generation.Common;
-using Lormevik.Generation.Common.Enumerations;
+using static Lormevik.Generation.Common.Enumerations;
 using Lormevik.DocGen.Contracts;
 using Lormevik.DocGen.Dialogs;
 using Lormevik.DocGen.Office.WSEngine;

@@ -1,6 +1,6 @@
 using DevComponents.DotNetBar;
 using Lormevik.DocGen.Contracts;
-using Lormevik.DocGen.Contracts.TemplatePropertiesDefinition.StorageElement.FieldMappingElement;
+using static Lormevik.DocGen.Contracts.TemplatePropertiesDefinition.StorageElement.FieldMappingElement;
 using Lormevik.DocGen.Office.Dialogs;
 using Lormevik.SystemFramework.Exceptions;
 using System;

@@ -24,6 +24,10 @@ namespace Lormevik.DocGen.Office.UtilWord {
             return charts;
         }
 
+        public static List<Word.Chart> LoadCharts(TemplateMetadata templateMetadata) {
+            return LoadCharts(templateMetadata.OwnerDocument.InlineShapes);
+        }
+
         /// <summary>
         /// Returns the first chart whose inline shape range contains the selection, or null when
         /// none does.

@@ -8,6 +8,7 @@ namespace Microsoft.Office.Interop.Word
     public interface ContentControls : IEnumerable
     {
         int Count { get; }
+        ContentControl Add(WdContentControlType Type, [Optional] ref object Range);
     }
 
     [ComImport, Guid("56BD82D5-922C-4AE6-9ECB-9BCD5D994E9F"), TypeIdentifier]

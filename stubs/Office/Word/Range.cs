@@ -9,12 +9,12 @@ namespace Microsoft.Office.Interop.Word
     {
         Document Document { get; }
         int Start { get; }
-        int End { get; }
+        int End { get; set; }
         string Text { get; set; }
         int StoryLength { get; }
         WdStoryType StoryType { get; }
         Range NextStoryRange { get; }
-        Font Font { get; }
+        Font Font { get; set; }
         WdLanguageID LanguageID { set; }
         Find Find { get; }
         ContentControls ContentControls { get; }
