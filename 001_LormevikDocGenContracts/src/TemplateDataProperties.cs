@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Xml.Serialization;
 
 #if SLIDEGEN
 namespace Lormevik.SlideGen.Contracts
@@ -11,6 +12,7 @@ namespace Lormevik.DocGen.Contracts
     /// The tables and charts of a template, kept in its "TemplateTableProperties" part.
     /// </summary>
     [Serializable]
+    [XmlRoot("TemplateTableProperties")]
     public class TemplateDataProperties
     {
         public TemplateDataProperties()

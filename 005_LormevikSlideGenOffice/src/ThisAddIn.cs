@@ -66,13 +66,13 @@ namespace Lormevik.SlideGen.Office
 
         /// <summary>
         /// The metadata of the active presentation, read from the server on first use. A sign-in
-        /// refused by the server (401) opens the credentials dialog and the read is tried again on
-        /// the next call.
+        /// refused by the server (401) opens the credentials dialog and, once the user signs in,
+        /// the read is tried again.
         /// </summary>
         public TemplateMetadata GetTemplateMetadata()
         {
             TemplateMetadata templateMetadata = FindTemplateMetadata();
-            if (templateMetadata != null && !templateMetadata.Initialized)
+            while (templateMetadata != null && !templateMetadata.Initialized)
             {
                 try
                 {
@@ -81,11 +81,13 @@ namespace Lormevik.SlideGen.Office
                 }
                 catch (UnauthorizedAccessException)
                 {
-                    ShowCredentials(templateMetadata);
+                    if (!ShowCredentials(templateMetadata))
+                        break;
                 }
                 catch (Exception ex)
                 {
                     CommonFunctions.ManageException(ex);
+                    break;
                 }
             }
             return templateMetadata;
@@ -130,18 +132,19 @@ namespace Lormevik.SlideGen.Office
 
         /// <summary>
         /// On start-up and whenever another presentation is the active one: a template reads its
-        /// metadata from the server and runs the pre-checks (server, template, add-in version,
-        /// licence) and then reads its list fields; the ribbon is enabled as they decide.
+        /// metadata from the server, runs the pre-checks (server, template, add-in version,
+        /// licence) and reads its list fields; the ribbon is enabled as they decide.
         /// </summary>
         private void CheckActivePresentation()
         {
             _checkedPresentation = Application.ActivePresentation;
             ToolbarAllowed = false;
+            ListFields = null;
             TemplateMetadata templateMetadata = FindTemplateMetadata();
-            if (CommonFunctions.IsPresentationTemplate(templateMetadata))
+            if (CommonFunctions.IsPresentationTemplate(templateMetadata) && GetTemplateMetadata().Initialized)
             {
-                GetTemplateMetadata();
-                ToolbarAllowed = OfficeApplication.IsToolbarAllowed(templateMetadata) && OfficeApplication.GetListFields(templateMetadata, ref ListFields);
+                ToolbarAllowed = OfficeApplication.IsToolbarAllowed(templateMetadata);
+                ToolbarAllowed = OfficeApplication.GetListFields(templateMetadata, ref ListFields) && ToolbarAllowed;
             }
             if (Globals.Ribbon != null)
                 Globals.Ribbon.EnableCommands(ToolbarAllowed);

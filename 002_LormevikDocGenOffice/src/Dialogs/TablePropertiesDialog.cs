@@ -835,7 +835,7 @@ namespace Lormevik.DocGen.Office.Dialogs
         {
             try
             {
-                foreach (ListViewItem item in AvailableTagsListBox.Items)
+                foreach (ListViewItem item in AvailableTagsListBox.Items.Cast<ListViewItem>().ToList())
                 {
                     DataProperties.Column column = (DataProperties.Column)item.Tag;
                     SelectTag(column);
@@ -871,7 +871,7 @@ namespace Lormevik.DocGen.Office.Dialogs
         {
             try
             {
-                foreach (ListViewItem item in AvailableTagsListBox.SelectedItems)
+                foreach (ListViewItem item in AvailableTagsListBox.SelectedItems.Cast<ListViewItem>().ToList())
                 {
                     DataProperties.Column column = (DataProperties.Column)item.Tag;
                     SelectTag(column);
@@ -907,7 +907,7 @@ namespace Lormevik.DocGen.Office.Dialogs
         {
             try
             {
-                foreach (ListViewItem item in SelectedTagsListBox.SelectedItems)
+                foreach (ListViewItem item in SelectedTagsListBox.SelectedItems.Cast<ListViewItem>().ToList())
                 {
                     DataProperties.Column column = (DataProperties.Column)item.Tag;
                     UnselectTag(column);
@@ -943,7 +943,7 @@ namespace Lormevik.DocGen.Office.Dialogs
         {
             try
             {
-                foreach (ListViewItem item in SelectedTagsListBox.Items)
+                foreach (ListViewItem item in SelectedTagsListBox.Items.Cast<ListViewItem>().ToList())
                 {
                     DataProperties.Column column = (DataProperties.Column)item.Tag;
                     UnselectTag(column);

@@ -10,6 +10,8 @@ using DocumentFormat.OpenXml.CustomProperties;
 using DocumentFormat.OpenXml.Packaging;
 using DocumentFormat.OpenXml.VariantTypes;
 using A = DocumentFormat.OpenXml.Drawing;
+using C = DocumentFormat.OpenXml.Drawing.Charts;
+using DW = DocumentFormat.OpenXml.Drawing.Wordprocessing;
 using P = DocumentFormat.OpenXml.Presentation;
 using S = DocumentFormat.OpenXml.Spreadsheet;
 using W = DocumentFormat.OpenXml.Wordprocessing;
@@ -20,7 +22,8 @@ namespace Lormevik.Server
     /// A template (an item with a Product) gets the custom document properties SPServerURL, SPSiteID,
     /// SPWebID and SPListID that point the add-in at this server and its associated list, and one
     /// tag per field of that list: a content control (Tag = field name, Title = display name) in a
-    /// Word template, a text box with the shape tags TAG and TITLE in a PowerPoint template.
+    /// Word template, a text box with the shape tags TAG and TITLE in a PowerPoint template. A Word
+    /// template ends with a bar chart of order amounts, its data in the chart's embedded workbook.
     /// </summary>
     public static class SampleFiles
     {
@@ -79,10 +82,47 @@ namespace Lormevik.Server
                         new W.SdtContentRun(new W.Run(new W.Text(SampleSite.Attr(field, "DisplayName")))));
                     body.Append(new W.Paragraph(new W.Run(new W.Text(SampleSite.Attr(field, "DisplayName") + ": ") { Space = SpaceProcessingModeValues.Preserve }), control));
                 }
+                var main = document.AddMainDocumentPart();
+                if (properties != null)
+                    body.Append(new W.Paragraph(new W.Run(new W.Text("Order amounts:"))), new W.Paragraph(new W.Run(Chart(main))));
                 body.Append(new W.SectionProperties());
-                document.AddMainDocumentPart().Document = new W.Document(body);
+                main.Document = new W.Document(body);
                 AddProperties(document.AddCustomFilePropertiesPart(), properties);
             }
+        }
+
+        /// <summary>An inline bar chart: categories in column A of its workbook, the series "Amount" in column B.</summary>
+        private static W.Drawing Chart(MainDocumentPart main)
+        {
+            object[][] rows = { new object[] { string.Empty, "Amount" }, new object[] { "SO-2024-0101", 18250 }, new object[] { "SO-2024-0117", 7400.75 }, new object[] { "SO-2024-0142", 3120 } };
+            var chart = main.AddNewPart<ChartPart>();
+            var workbook = chart.AddEmbeddedPackagePart(EmbeddedPackagePartType.Xlsx);
+            using (var data = new MemoryStream())
+            {
+                using (var book = SpreadsheetDocument.Create(data, SpreadsheetDocumentType.Workbook))
+                    WriteSheet(book, "Sheet1", rows);
+                data.Position = 0;
+                workbook.FeedData(data);
+            }
+            var categories = new C.StringCache(new C.PointCount { Val = 3U });
+            var values = new C.NumberingCache(new C.FormatCode("General"), new C.PointCount { Val = 3U });
+            for (int i = 1; i < rows.Length; i++)
+            {
+                categories.Append(new C.StringPoint(new C.NumericValue((string)rows[i][0])) { Index = (uint)i - 1 });
+                values.Append(new C.NumericPoint(new C.NumericValue(Convert.ToString(rows[i][1], CultureInfo.InvariantCulture))) { Index = (uint)i - 1 });
+            }
+            chart.ChartSpace = new C.ChartSpace(new C.Chart(new C.PlotArea(new C.Layout(),
+                new C.BarChart(new C.BarDirection { Val = C.BarDirectionValues.Column }, new C.BarGrouping { Val = C.BarGroupingValues.Clustered },
+                    new C.BarChartSeries(new C.Index { Val = 0U }, new C.Order { Val = 0U },
+                        new C.SeriesText(new C.StringReference(new C.Formula("Sheet1!$B$1"), new C.StringCache(new C.PointCount { Val = 1U }, new C.StringPoint(new C.NumericValue("Amount")) { Index = 0U }))),
+                        new C.CategoryAxisData(new C.StringReference(new C.Formula("Sheet1!$A$2:$A$4"), categories)),
+                        new C.Values(new C.NumberReference(new C.Formula("Sheet1!$B$2:$B$4"), values))),
+                    new C.AxisId { Val = 1U }, new C.AxisId { Val = 2U }),
+                new C.CategoryAxis(new C.AxisId { Val = 1U }, new C.Scaling(new C.Orientation { Val = C.OrientationValues.MinMax }), new C.AxisPosition { Val = C.AxisPositionValues.Bottom }, new C.CrossingAxis { Val = 2U }),
+                new C.ValueAxis(new C.AxisId { Val = 2U }, new C.Scaling(new C.Orientation { Val = C.OrientationValues.MinMax }), new C.AxisPosition { Val = C.AxisPositionValues.Left }, new C.CrossingAxis { Val = 1U }))),
+                new C.ExternalData { Id = chart.GetIdOfPart(workbook) });
+            return new W.Drawing(new DW.Inline(new DW.Extent { Cx = 4572000, Cy = 2743200 }, new DW.DocProperties { Id = 1U, Name = "Chart 1" },
+                new A.Graphic(new A.GraphicData(new C.ChartReference { Id = main.GetIdOfPart(chart) }) { Uri = "http://schemas.openxmlformats.org/drawingml/2006/chart" })));
         }
 
         private static void AddProperties(CustomFilePropertiesPart part, string[][] properties)
@@ -183,26 +223,29 @@ namespace Lormevik.Server
                 new object[] { "PL-03", "Pilotage", 950 },
             };
             using (var document = SpreadsheetDocument.Create(file, SpreadsheetDocumentType.Workbook))
+                WriteSheet(document, "Prices", rows);
+        }
+
+        private static void WriteSheet(SpreadsheetDocument document, string name, object[][] rows)
+        {
+            var workbook = document.AddWorkbookPart();
+            var sheet = workbook.AddNewPart<WorksheetPart>("rId1");
+            var data = new S.SheetData();
+            for (int r = 0; r < rows.Length; r++)
             {
-                var workbook = document.AddWorkbookPart();
-                var sheet = workbook.AddNewPart<WorksheetPart>("rId1");
-                var data = new S.SheetData();
-                for (int r = 0; r < rows.Length; r++)
+                var row = new S.Row { RowIndex = (uint)r + 1 };
+                for (int c = 0; c < rows[r].Length; c++)
                 {
-                    var row = new S.Row { RowIndex = (uint)r + 1 };
-                    for (int c = 0; c < rows[r].Length; c++)
-                    {
-                        string reference = (char)('A' + c) + (r + 1).ToString(CultureInfo.InvariantCulture);
-                        var value = rows[r][c];
-                        row.Append(value is string
-                            ? new S.Cell(new S.InlineString(new S.Text((string)value))) { CellReference = reference, DataType = S.CellValues.InlineString }
-                            : new S.Cell(new S.CellValue(Convert.ToString(value, CultureInfo.InvariantCulture))) { CellReference = reference });
-                    }
-                    data.Append(row);
+                    string reference = (char)('A' + c) + (r + 1).ToString(CultureInfo.InvariantCulture);
+                    var value = rows[r][c];
+                    row.Append(value is string
+                        ? new S.Cell(new S.InlineString(new S.Text((string)value))) { CellReference = reference, DataType = S.CellValues.InlineString }
+                        : new S.Cell(new S.CellValue(Convert.ToString(value, CultureInfo.InvariantCulture))) { CellReference = reference });
                 }
-                sheet.Worksheet = new S.Worksheet(data);
-                workbook.Workbook = new S.Workbook(new S.Sheets(new S.Sheet { Name = "Prices", SheetId = 1U, Id = "rId1" }));
+                data.Append(row);
             }
+            sheet.Worksheet = new S.Worksheet(data);
+            workbook.Workbook = new S.Workbook(new S.Sheets(new S.Sheet { Name = name, SheetId = 1U, Id = "rId1" }));
         }
 
         private static void WritePicture(string file, string text)

@@ -25,7 +25,7 @@ namespace OfficeHost
         void Save();
     }
 
-    internal sealed class HostWindow : Form
+    public sealed class HostWindow : Form
     {
         readonly IHostedDocument _document;
         readonly FlowLayoutPanel _ribbon = new FlowLayoutPanel { Dock = DockStyle.Top, AutoSize = true, WrapContents = true, BackColor = Color.FromArgb(235, 240, 248), Padding = new Padding(4) };
@@ -36,8 +36,14 @@ namespace OfficeHost
         object _addIn;
         RibbonBase _ribbonBase;
 
+        /// <summary>The add-in's ThisAddIn, as Office created it.</summary>
+        public object AddIn => _addIn;
+
+        /// <summary>The add-in's ribbon.</summary>
+        public RibbonBase Ribbon => _ribbonBase;
+
         /// <summary>With an add-in assembly, creates its ThisAddIn (handing it the application, a factory and the task panes) and its ribbon, as Office does.</summary>
-        public HostWindow(IHostedDocument document, object application, Assembly addIn)
+        internal HostWindow(IHostedDocument document, object application, Assembly addIn)
         {
             _document = document;
             Text = document.Title + " (OfficeHost)";

@@ -8,7 +8,7 @@ using OfficeHost.Word;
 
 namespace OfficeHost
 {
-    internal static class Program
+    public static class Program
     {
         [STAThread]
         static int Main(string[] args)
@@ -20,21 +20,24 @@ namespace OfficeHost
                 return 1;
             }
             Application.EnableVisualStyles();
+            Application.Run(Open(kind, args[1]));
+            return 0;
+        }
+
+        /// <summary>Opens the file in Word or PowerPoint with its add-in loaded, in a window not yet shown.</summary>
+        public static HostWindow Open(string kind, string path)
+        {
             if (kind == "word")
             {
                 var word = new WordApplication();
-                var document = word.OpenDocument(args[1]);
+                var document = word.OpenDocument(path);
                 // Documents the add-in opens later get a window of their own.
                 word.DocumentOpened += d => new HostWindow(new HostedWordDocument(new WordTextView(d)), word, null).Show();
-                Application.Run(new HostWindow(new HostedWordDocument(new WordTextView(document)), word, AddIn("Lormevik.DocGen.Office")));
+                return new HostWindow(new HostedWordDocument(new WordTextView(document)), word, AddIn("Lormevik.DocGen.Office"));
             }
-            else
-            {
-                var powerPoint = new PowerPointApplication();
-                var presentation = powerPoint.Open(Path.GetFullPath(args[1]));
-                Application.Run(new HostWindow(new SlidesView(presentation), powerPoint, AddIn("Lormevik.SlideGen.Office")));
-            }
-            return 0;
+            var powerPoint = new PowerPointApplication();
+            var presentation = powerPoint.Open(Path.GetFullPath(path));
+            return new HostWindow(new SlidesView(presentation), powerPoint, AddIn("Lormevik.SlideGen.Office"));
         }
 
         /// <summary>The add-in's assembly beside this program, or null when it is not there.</summary>

@@ -6,6 +6,8 @@ namespace Microsoft.Office.Interop.Word
 {
     public delegate void ApplicationEvents4_WindowSelectionChangeEventHandler(Selection Sel);
 
+    public delegate void ApplicationEvents4_DocumentChangeEventHandler();
+
     [ComImport, Guid("02B87A2A-9888-4320-8B8F-015E113FAD27"), TypeIdentifier]
     public interface Application
     {
@@ -20,6 +22,7 @@ namespace Microsoft.Office.Interop.Word
         float MillimetersToPoints(float Millimeters);
         float PicasToPoints(float Picas);
         event ApplicationEvents4_WindowSelectionChangeEventHandler WindowSelectionChange;
+        event ApplicationEvents4_DocumentChangeEventHandler DocumentChange;
     }
 
     [ComImport, Guid("24959799-CA48-4D66-9102-3C0A53A3F96D"), TypeIdentifier]

@@ -41,6 +41,9 @@ namespace OfficeHost.Word
 
         public event ApplicationEvents4_WindowSelectionChangeEventHandler WindowSelectionChange;
 
+        /// <summary>Raised when a document opens or closes or another one becomes the active one.</summary>
+        public event ApplicationEvents4_DocumentChangeEventHandler DocumentChange;
+
         /// <summary>Raised for each document opened, so that the host can show it.</summary>
         public event Action<WordDocument> DocumentOpened;
 
@@ -53,6 +56,7 @@ namespace OfficeHost.Word
             Open.Add(document);
             _active = document;
             DocumentOpened?.Invoke(document);
+            DocumentChange?.Invoke();
             return document;
         }
 
@@ -60,6 +64,7 @@ namespace OfficeHost.Word
         {
             _active = document;
             DocumentActivated?.Invoke(document);
+            DocumentChange?.Invoke();
         }
 
         internal void Close(WordDocument document)
@@ -67,6 +72,7 @@ namespace OfficeHost.Word
             Open.Remove(document);
             if (_active == document)
                 _active = Open.LastOrDefault();
+            DocumentChange?.Invoke();
         }
 
         /// <summary>Called by the host when the user moves the caret.</summary>
