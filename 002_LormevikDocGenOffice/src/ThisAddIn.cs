@@ -69,9 +69,9 @@ namespace Lormevik.DocGen.Office
         }
 
         /// <summary>
-        /// The active document's template, its licence, properties and permission read from the
-        /// server on first use. A sign-in refused by the server (401) opens the credentials dialog
-        /// and the next command tries again.
+        /// The active document's template, its licence, properties, permission and list fields
+        /// read from the server on first use. A sign-in refused by the server (401) opens the
+        /// credentials dialog and the next command tries again.
         /// </summary>
         public TemplateMetadata GetTemplateMetadata()
         {
@@ -81,7 +81,7 @@ namespace Lormevik.DocGen.Office
                 try
                 {
                     templateMetadata.GetInfoFromServer();
-                    templateMetadata.Initialized = true;
+                    templateMetadata.Initialized = OfficeApplication.GetListFields(templateMetadata, ref ListFields);
                 }
                 catch (UnauthorizedAccessException)
                 {
@@ -132,8 +132,8 @@ namespace Lormevik.DocGen.Office
 
         /// <summary>
         /// On start-up and whenever another document is the active one: a template passes the
-        /// pre-checks (server, template, add-in version, licence), then reads its template from the
-        /// server and its list fields; the ribbon is enabled as they decide.
+        /// pre-checks (server, template, add-in version, licence), then reads its template and list
+        /// fields from the server; the ribbon is enabled as they decide.
         /// </summary>
         private void CheckActiveDocument()
         {
@@ -141,7 +141,12 @@ namespace Lormevik.DocGen.Office
             ToolbarAllowed = false;
             TemplateMetadata templateMetadata = FindTemplateMetadata();
             if (CommonFunctions.IsDocumentTemplate(templateMetadata) && OfficeApplication.IsToolbarAllowed(templateMetadata))
-                ToolbarAllowed = GetTemplateMetadata().Initialized && OfficeApplication.GetListFields(templateMetadata, ref ListFields);
+            {
+                // A template read before reads its list fields again: they are the active document's.
+                ToolbarAllowed = templateMetadata.Initialized
+                    ? OfficeApplication.GetListFields(templateMetadata, ref ListFields)
+                    : GetTemplateMetadata().Initialized;
+            }
             if (Globals.Ribbon != null)
                 Globals.Ribbon.EnableCommands(ToolbarAllowed);
         }

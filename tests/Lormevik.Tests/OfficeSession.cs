@@ -22,7 +22,9 @@ namespace Lormevik.Tests
 
         public OfficeSession(string kind, string sample)
         {
-            Path = System.IO.Path.Combine(System.IO.Path.GetTempPath(), Guid.NewGuid().ToString("N") + System.IO.Path.GetExtension(sample));
+            // The server knows the template by its file name, so the copy keeps it.
+            string folder = Directory.CreateDirectory(System.IO.Path.Combine(System.IO.Path.GetTempPath(), Guid.NewGuid().ToString("N"))).FullName;
+            Path = System.IO.Path.Combine(folder, sample);
             File.Copy(System.IO.Path.Combine(Library, sample), Path);
             Window = Program.Open(kind, Path);
         }
@@ -36,7 +38,7 @@ namespace Lormevik.Tests
         public void Dispose()
         {
             Window.Dispose();
-            File.Delete(Path);
+            Directory.Delete(System.IO.Path.GetDirectoryName(Path), true);
         }
     }
 

@@ -437,7 +437,7 @@ namespace Lormevik.DocGen.Office.DataSourceBuilders
                         InputFieldTable.SetRow(lblTag, InputFieldTable.RowCount - 1);
                         InputFieldTable.Controls.Add(lblTag);
 
-                        if (_templateMetadata.Properties.StartupType.ToString() == "SharePointAPI")
+                        if (_templateMetadata.Properties.StartupType == Enumerations.StartupType.SharePointAPI)
                         {
                             TextBox fieldComboBox = new TextBox {Name = p.Name, Text = string.Empty};
                             // The editor is narrower when there are more than three rows, leaving
@@ -662,7 +662,7 @@ namespace Lormevik.DocGen.Office.DataSourceBuilders
                         {
                             // Only TextBoxes are read in SharePointAPI mode and only ComboBoxes
                             // otherwise. Labels are skipped either way.
-                            if (_templateMetadata.Properties.StartupType.ToString() == "SharePointAPI")
+                            if (_templateMetadata.Properties.StartupType == Enumerations.StartupType.SharePointAPI)
                             {
                                 if (field is TextBox)
                                 {
@@ -861,7 +861,7 @@ namespace Lormevik.DocGen.Office.DataSourceBuilders
                     // Set input tags value                    
                     if (control is LabelX)
                     {
-                        if (_templateMetadata.Properties.StartupType.ToString() == "SharePointAPI")
+                        if (_templateMetadata.Properties.StartupType == Enumerations.StartupType.SharePointAPI)
                         {
                             //TextBox Controls
                             LabelX reportControlLabel = control as LabelX;
@@ -1378,7 +1378,7 @@ namespace Lormevik.DocGen.Office.DataSourceBuilders
                     {
                         foreach (Control field in InputFieldTable.Controls)
                         {
-                            if (_templateMetadata.Properties.StartupType.ToString() == "SharePointAPI")
+                            if (_templateMetadata.Properties.StartupType == Enumerations.StartupType.SharePointAPI)
                             {
                                 if (field is TextBox)
                                 {

@@ -532,7 +532,7 @@ namespace Lormevik.DocGen.Office.DataSourceBuilders
                     // When the startup type is SharePointAPI, each input gets a free text box.
                     // Otherwise it gets a combo of list fields, with "<Enter a value>" as the
                     // first row.
-                    if (_templateMetadata.Properties.StartupType.ToString() == "SharePointAPI")
+                    if (_templateMetadata.Properties.StartupType == Enumerations.StartupType.SharePointAPI)
                     {
                         TextBox textBox = new TextBox();
                         textBox.Name = inputTag.Name;
@@ -1032,7 +1032,7 @@ namespace Lormevik.DocGen.Office.DataSourceBuilders
                     {
                         foreach (Control control in InputFieldTable.Controls)
                         {
-                            if (_templateMetadata.Properties.StartupType.ToString() == "SharePointAPI")
+                            if (_templateMetadata.Properties.StartupType == Enumerations.StartupType.SharePointAPI)
                             {
                                 if (control is TextBox)
                                 {
@@ -1343,7 +1343,7 @@ namespace Lormevik.DocGen.Office.DataSourceBuilders
                             IsInputTag = true.ToString()
                         };
 
-                        if (_templateMetadata.Properties.StartupType.ToString() == "SharePointAPI")
+                        if (_templateMetadata.Properties.StartupType == Enumerations.StartupType.SharePointAPI)
                         {
                             TextBox textControl =
                                 (TextBox)InputFieldTable.GetControlFromPosition(1, InputFieldTable.GetRow(control));
@@ -1448,7 +1448,7 @@ namespace Lormevik.DocGen.Office.DataSourceBuilders
                 {
                     foreach (Control control in InputFieldTable.Controls)
                     {
-                        if (_templateMetadata.Properties.StartupType.ToString() == "SharePointAPI")
+                        if (_templateMetadata.Properties.StartupType == Enumerations.StartupType.SharePointAPI)
                         {
                             if (control is TextBox)
                             {

@@ -242,7 +242,14 @@ namespace Lormevik.DocGen.Office.Dialogs
 
                     var proc = new Process();
                     proc.StartInfo.FileName = fileName;
-                    proc.Start();
+                    try
+                    {
+                        proc.Start();
+                    }
+                    catch (System.ComponentModel.Win32Exception) // no program opens documents from the shell (Mono on Linux): Word opens it
+                    {
+                        UtilDocument.OpenDocument(fileName, _templateMetadata.OwnerDocument.Application);
+                    }
 
                     try
                     {

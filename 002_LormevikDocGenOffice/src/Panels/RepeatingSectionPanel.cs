@@ -64,8 +64,7 @@ namespace Lormevik.DocGen.Office.Panels
 				{
 					try
 					{
-						ListViewItem lsvItem = new ListViewItem(rBuilder.TableName, 0, RepeatSectionListView.Groups["RepeatGroup"]);
-						lsvItem.SubItems.Add(rBuilder.TableKey);
+						ListViewItem lsvItem = new ListViewItem(new[] { rBuilder.TableName, rBuilder.TableKey }, 0, RepeatSectionListView.Groups["RepeatGroup"]);
 
 						object unitLine = Word.WdUnits.wdLine;
 						object count = Type.Missing;
@@ -182,8 +181,7 @@ namespace Lormevik.DocGen.Office.Panels
 									// The list item is replaced rather than edited in place, and
 									// the new item keeps the same content control in Tag.
 									listViewItem.Remove();
-									ListViewItem lsvItem = new ListViewItem(rBuilder.TableName, 0, RepeatSectionListView.Groups["RepeatGroup"]);
-									lsvItem.SubItems.Add(rBuilder.TableKey);
+									ListViewItem lsvItem = new ListViewItem(new[] { rBuilder.TableName, rBuilder.TableKey }, 0, RepeatSectionListView.Groups["RepeatGroup"]);
 									lsvItem.Tag = ctrl;
 									RepeatSectionListView.Items.Add(lsvItem);
 									ctrl.Title = ResourceManager.GetGlobalResourceObject("Label_RepeatSection", CultureInfo.CurrentCulture) + rBuilder.TableName;

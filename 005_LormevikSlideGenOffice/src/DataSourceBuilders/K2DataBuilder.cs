@@ -428,7 +428,7 @@ namespace Lormevik.SlideGen.Office.DataSourceBuilders
                             // a drop-down bound to the list fields and named with the tag prefix.
                             // GetTestInputValues, ShowTestResult and CreateDataSource branch on
                             // the same check and cast the column-1 control to match.
-                            if (_templateMetadata.Properties.StartupType.ToString() == "SharePointAPI")
+                            if (_templateMetadata.Properties.StartupType == Enumerations.StartupType.SharePointAPI)
                             {
                                 var inputField = new TextBox();
                                 inputField.Name = parameter.Name;
@@ -623,7 +623,7 @@ namespace Lormevik.SlideGen.Office.DataSourceBuilders
                         {
                             foreach (Control control in InputFieldTable.Controls)
                             {
-                                if (_templateMetadata.Properties.StartupType.ToString() == "SharePointAPI")
+                                if (_templateMetadata.Properties.StartupType == Enumerations.StartupType.SharePointAPI)
                                 {
                                     if (control is TextBox)
                                     {
@@ -821,7 +821,7 @@ namespace Lormevik.SlideGen.Office.DataSourceBuilders
                     {
                         if (control is LabelX)
                         {
-                            if (_templateMetadata.Properties.StartupType.ToString() == "SharePointAPI")
+                            if (_templateMetadata.Properties.StartupType == Enumerations.StartupType.SharePointAPI)
                             {
                                 var outputField = control as LabelX;
                                 var inputField = (TextBox)InputFieldTable.GetControlFromPosition(1, InputFieldTable.GetRow(control));
@@ -1323,7 +1323,7 @@ namespace Lormevik.SlideGen.Office.DataSourceBuilders
                             {
                                 foreach (Control control in InputFieldTable.Controls)
                                 {
-                                    if (_templateMetadata.Properties.StartupType.ToString() == "SharePointAPI")
+                                    if (_templateMetadata.Properties.StartupType == Enumerations.StartupType.SharePointAPI)
                                     {
                                         if (control is TextBox)
                                         {

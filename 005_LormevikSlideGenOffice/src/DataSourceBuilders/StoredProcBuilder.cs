@@ -547,7 +547,7 @@ namespace Lormevik.SlideGen.Office.DataSourceBuilders
 
 					// Under SharePointAPI startup, each parameter gets a free-text box. Otherwise
 					// it gets a combo of list fields plus an entry prompt.
-					if (_templateMetadata.Properties.StartupType.ToString() == "SharePointAPI")
+					if (_templateMetadata.Properties.StartupType == Enumerations.StartupType.SharePointAPI)
 					{
 						// Populate input text box on UI
 
@@ -1024,7 +1024,7 @@ namespace Lormevik.SlideGen.Office.DataSourceBuilders
 					// Populate tags based on the combo input fields
 					foreach (Control ctrl in InputFieldTable.Controls)
 					{
-						if (_templateMetadata.Properties.StartupType.ToString() == "SharePointAPI")
+						if (_templateMetadata.Properties.StartupType == Enumerations.StartupType.SharePointAPI)
 						{
 							//get sql field friendly name, value and type
 
@@ -1379,7 +1379,7 @@ namespace Lormevik.SlideGen.Office.DataSourceBuilders
 							IsInputTag = true.ToString()
 						};
 
-						if (_templateMetadata.Properties.StartupType.ToString() == "SharePointAPI")
+						if (_templateMetadata.Properties.StartupType == Enumerations.StartupType.SharePointAPI)
 						{
 							TextBox txtInputField = (TextBox)InputFieldTable.GetControlFromPosition(1, InputFieldTable.GetRow(ctrl));
 							if (txtInputField.Text != string.Empty)
@@ -1499,7 +1499,7 @@ namespace Lormevik.SlideGen.Office.DataSourceBuilders
 					// Populate tags based on the combo input fields
 					foreach (Control ctrl in InputFieldTable.Controls)
 					{
-						if (_templateMetadata.Properties.StartupType.ToString() == "SharePointAPI")
+						if (_templateMetadata.Properties.StartupType == Enumerations.StartupType.SharePointAPI)
 						{
 							//get sql field friendly name, value and type
 

@@ -49,6 +49,27 @@ namespace Lormevik.DocGen.Dialogs
                 this.DialogResult = DialogResult.OK;
         }
 
+        private bool _closedModal;
+
+        protected override void OnFormClosed(FormClosedEventArgs e)
+        {
+            _closedModal = false;
+            base.OnFormClosed(e);
+        }
+
+        /// <summary>
+        /// Callers read a dialog's controls after ShowDialog returns (a tree's selected node is
+        /// kept only while the tree has its window). Mono destroys the window there; like Windows,
+        /// the dialog keeps it until it is disposed.
+        /// </summary>
+        protected override void DestroyHandle()
+        {
+            if (_closedModal)
+                _closedModal = false;
+            else
+                base.DestroyHandle();
+        }
+
         private void InitializeComponent()
         {
             this.ContentPanel = new Panel();

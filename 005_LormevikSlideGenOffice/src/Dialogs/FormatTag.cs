@@ -309,6 +309,10 @@ namespace Lormevik.SlideGen.Office.Dialogs
 
         private void LoadFormat()
         {
+            // A stored type that no list holds (a tag not yet formatted) keeps the default entry
+            // selected, as .NET's ComboBox does; Mono's would clear the selection instead.
+            if (!comboBoxExFormatString.Items.Contains(_tagFormatType) && !comboBoxExFormatNumeric.Items.Contains(_tagFormatType) && !comboBoxExFormatDateTime.Items.Contains(_tagFormatType))
+                _tagFormatType = comboBoxExFormatString.Items[0].ToString();
             // Only string and DateTime get their own tabs. Every other type, including an
             // unresolved (null) type, is edited on the numeric tab.
             if (_tagType == typeof(string))

@@ -112,13 +112,15 @@ namespace Lormevik.SlideGen.Office.Panels
                         UtilSection.Cleanup(_presentation);
 
                         ListViewItem listItem = new ListViewItem(repeatingBuilder.TableName, 0, RepeatSectionListView.Groups["RepeatGroup"]);
+                        // Listed before its sub-item is added: a sub-item of an item that is only in
+                        // the list's group can't be laid out (Mono).
+                        RepeatSectionListView.Items.Add(listItem);
                         // Name holds the table key because edit, delete and finish look slides up
                         // by Name. SubItems[1] holds the same key for the edit dialog, and Tag
                         // holds the slide so that selecting the item can jump to it.
                         listItem.Name = repeatingBuilder.TableKey;
                         listItem.SubItems.Add(repeatingBuilder.TableKey);
                         listItem.Tag = repeatingSlide;
-                        RepeatSectionListView.Items.Add(listItem);
                     }
                 }
 

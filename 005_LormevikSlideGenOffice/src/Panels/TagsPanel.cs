@@ -1217,7 +1217,7 @@ namespace Lormevik.SlideGen.Office.Panels
                             eachShape.TextFrame.TextRange.Text = repShapeFriendlyName;
                         }
 
-                        UtilShape.UpdateShapeTag(eachShape, "Name", newTagName);
+                        UtilShape.UpdateShapeTag(eachShape, "TAG", newTagName);
                         UtilShape.UpdateShapeTag(eachShape, "TITLE", repShapeFriendlyName);
                     }
 

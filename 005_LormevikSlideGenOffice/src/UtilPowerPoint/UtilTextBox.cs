@@ -25,7 +25,9 @@ namespace Lormevik.SlideGen.Office.UtilPowerPoint
 
         /// <summary>
         /// Inserts the tag at the text cursor when text is being edited, else in a new text box at
-        /// the mouse position on the current slide. Errors are shown, not thrown.
+        /// the mouse position on the current slide: a tag shape, named after the tag and carrying
+        /// it in its TAG and TITLE tags, as the used-tags list, Format Tag and renames read it.
+        /// Errors are shown, not thrown.
         /// </summary>
         public static void SafeInsertTextTag(Presentation presentation, Application application, string tagName, float dpi)
         {
@@ -43,6 +45,9 @@ namespace Lormevik.SlideGen.Office.UtilPowerPoint
                     MsoTextOrientation.msoTextOrientationHorizontal, location[0], location[1], 200, 30);
                 textBox.TextFrame.AutoSize = PpAutoSize.ppAutoSizeShapeToFitText;
                 InsertTextTag(presentation, textBox.TextFrame.TextRange, tagName);
+                textBox.Name = tagName;
+                textBox.Tags.Add("TAG", tagName);
+                textBox.Tags.Add("TITLE", textBox.TextFrame.TextRange.Text);
             }
             catch (Exception e)
             {

@@ -75,7 +75,7 @@ namespace Lormevik.Server
                     .Where(x => p.SelectedWebs == null || p.SelectedWebs.Length == 0 || p.SelectedWebs.Any(w => Matches(w, SampleSite.Attr(x.Organisation, "SiteUrl"))))
                     .Where(x => string.IsNullOrEmpty(p.AdvancedSearchText) || Relevance(x.Document, p.AdvancedSearchText) > 0)
                     .Where(x => Selected(p.SelectedContentTypes, SampleSite.Attr(x.Document, "ContentType")))
-                    .Where(x => Selected(p.SelectedFileTypes, System.IO.Path.GetExtension(SampleSite.Attr(x.Document, "File")).TrimStart('.')))
+                    .Where(x => FileTypeSelected(p.SelectedFileTypes, SampleSite.Attr(x.Document, "File")))
                     .Where(x => Selected(p.SelectedStates, SampleSite.Attr(x.Document, "State")))
                     .Where(x => MetadataSelected(p.SelectedMetadataLists, x.Document));
 
@@ -109,6 +109,13 @@ namespace Lormevik.Server
         private static bool Selected(string[] selection, string value)
         {
             return selection == null || selection.Length == 0 || selection.Contains(value, StringComparer.OrdinalIgnoreCase);
+        }
+
+        /// <summary>File types are patterns such as "*.doc; *.docx".</summary>
+        private static bool FileTypeSelected(string[] patterns, string file)
+        {
+            return patterns == null || patterns.Length == 0 || patterns.SelectMany(p => p.Split(';'))
+                .Any(p => file.EndsWith(p.Trim().TrimStart('*'), StringComparison.OrdinalIgnoreCase));
         }
 
         /// <summary>Entries are "Name|Value"; a document must match one value of every named field.</summary>

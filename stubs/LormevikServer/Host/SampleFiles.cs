@@ -22,7 +22,8 @@ namespace Lormevik.Server
     /// A template (an item with a Product) gets the custom document properties SPServerURL, SPSiteID,
     /// SPWebID and SPListID that point the add-in at this server and its associated list, and one
     /// tag per field of that list: a content control (Tag = field name, Title = display name) in a
-    /// Word template, a text box with the shape tags TAG and TITLE in a PowerPoint template. A Word
+    /// Word template, a text box with the shape tags TAG and TITLE in a PowerPoint template (TAG
+    /// naming the tag of the template's Input data source, as the add-in's tag shapes do). A Word
     /// template ends with a bar chart of order amounts, its data in the chart's embedded workbook.
     /// </summary>
     public static class SampleFiles
@@ -157,18 +158,51 @@ namespace Lormevik.Server
                 {
                     string tags = "rId" + id;
                     var part = slide.AddNewPart<UserDefinedTagsPart>(tags);
-                    part.TagList = new P.TagList(new P.Tag { Name = "TAG", Val = SampleSite.Attr(field, "Name") }, new P.Tag { Name = "TITLE", Val = SampleSite.Attr(field, "DisplayName") });
+                    part.TagList = new P.TagList(new P.Tag { Name = "TAG", Val = Lormevik.Generation.Common.Constants.DataSourceCategory.Input + "SPS." + SampleSite.Attr(field, "Name") }, new P.Tag { Name = "TITLE", Val = SampleSite.Attr(field, "DisplayName") });
                     tree.Append(TextBox(id, SampleSite.Attr(field, "DisplayName"), 457200, 914400 + (id - 3) * 457200L, tags));
                     id++;
                 }
                 slide.Slide = new P.Slide(new P.CommonSlideData(tree), new P.ColorMapOverride(new A.MasterColorMapping()));
 
+                WriteChartSlide(presentation.AddNewPart<SlidePart>("rId4"), layout);
+
                 presentation.Presentation = new P.Presentation(
                     new P.SlideMasterIdList(new P.SlideMasterId { Id = 2147483648U, RelationshipId = "rId1" }),
-                    new P.SlideIdList(new P.SlideId { Id = 256U, RelationshipId = "rId2" }),
+                    new P.SlideIdList(new P.SlideId { Id = 256U, RelationshipId = "rId2" }, new P.SlideId { Id = 257U, RelationshipId = "rId4" }),
                     new P.SlideSize { Cx = 9144000, Cy = 6858000 }, new P.NotesSize { Cx = 6858000, Cy = 9144000 });
                 AddProperties(document.AddCustomFilePropertiesPart(), properties);
             }
+        }
+
+        /// <summary>
+        /// A slide with a column chart of one series, its data in an embedded workbook (categories
+        /// in column A, the series in column B), as PowerPoint inserts a chart.
+        /// </summary>
+        private static void WriteChartSlide(SlidePart slide, SlideLayoutPart layout)
+        {
+            slide.AddPart(layout, "rId1");
+            var chart = slide.AddNewPart<ChartPart>("rId2");
+            var workbook = chart.AddEmbeddedPackagePart(EmbeddedPackagePartType.Xlsx);
+            using (var stream = new MemoryStream())
+            {
+                using (var document = SpreadsheetDocument.Create(stream, SpreadsheetDocumentType.Workbook))
+                    WriteSheet(document, "Sheet1", new[] { new object[] { string.Empty, "Revenue" }, new object[] { "Q1", 120 }, new object[] { "Q2", 150 } });
+                stream.Position = 0;
+                workbook.FeedData(stream);
+            }
+            const string c = "xmlns:c=\"http://schemas.openxmlformats.org/drawingml/2006/chart\" xmlns:r=\"http://schemas.openxmlformats.org/officeDocument/2006/relationships\"";
+            chart.ChartSpace = new DocumentFormat.OpenXml.Drawing.Charts.ChartSpace($"<c:chartSpace {c}><c:chart><c:plotArea><c:layout/><c:barChart><c:barDir val=\"col\"/><c:grouping val=\"clustered\"/>" +
+                "<c:ser><c:idx val=\"0\"/><c:order val=\"0\"/><c:tx><c:strRef><c:f>Sheet1!$B$1</c:f><c:strCache><c:ptCount val=\"1\"/><c:pt idx=\"0\"><c:v>Revenue</c:v></c:pt></c:strCache></c:strRef></c:tx>" +
+                "<c:cat><c:strRef><c:f>Sheet1!$A$2:$A$3</c:f><c:strCache><c:ptCount val=\"2\"/><c:pt idx=\"0\"><c:v>Q1</c:v></c:pt><c:pt idx=\"1\"><c:v>Q2</c:v></c:pt></c:strCache></c:strRef></c:cat>" +
+                "<c:val><c:numRef><c:f>Sheet1!$B$2:$B$3</c:f><c:numCache><c:ptCount val=\"2\"/><c:pt idx=\"0\"><c:v>120</c:v></c:pt><c:pt idx=\"1\"><c:v>150</c:v></c:pt></c:numCache></c:numRef></c:val></c:ser>" +
+                "<c:axId val=\"1\"/><c:axId val=\"2\"/></c:barChart><c:catAx><c:axId val=\"1\"/><c:scaling/><c:axPos val=\"b\"/><c:crossAx val=\"2\"/></c:catAx>" +
+                $"<c:valAx><c:axId val=\"2\"/><c:scaling/><c:axPos val=\"l\"/><c:crossAx val=\"1\"/></c:valAx></c:plotArea></c:chart><c:externalData r:id=\"{chart.GetIdOfPart(workbook)}\"/></c:chartSpace>");
+            var tree = ShapeTree();
+            tree.Append(TextBox(2, "Revenue", 457200, 274320, null));
+            tree.Append(new P.GraphicFrame($"<p:graphicFrame xmlns:p=\"http://schemas.openxmlformats.org/presentationml/2006/main\" xmlns:a=\"http://schemas.openxmlformats.org/drawingml/2006/main\" {c}>" +
+                "<p:nvGraphicFramePr><p:cNvPr id=\"3\" name=\"Chart 2\"/><p:cNvGraphicFramePr/><p:nvPr/></p:nvGraphicFramePr><p:xfrm><a:off x=\"457200\" y=\"914400\"/><a:ext cx=\"8229600\" cy=\"4572000\"/></p:xfrm>" +
+                "<a:graphic><a:graphicData uri=\"http://schemas.openxmlformats.org/drawingml/2006/chart\"><c:chart r:id=\"rId2\"/></a:graphicData></a:graphic></p:graphicFrame>"));
+            slide.Slide = new P.Slide(new P.CommonSlideData(tree), new P.ColorMapOverride(new A.MasterColorMapping()));
         }
 
         private static P.ShapeTree ShapeTree()

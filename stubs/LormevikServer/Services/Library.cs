@@ -59,7 +59,7 @@ namespace Lormevik.Server.DocGen
                     TemplatePermission = (TemplatePermission)Enum.Parse(typeof(TemplatePermission), SampleSite.Attr(p, "Level"))
                 }).ToList(),
                 DataSourcesDefinition = new TemplateDataSourcesDefinition(),
-                PropertiesDefinition = new TemplatePropertiesDefinition(),
+                PropertiesDefinition = new TemplatePropertiesDefinition(SampleSite.Attr(item, "Title"), false),
                 ContentDefinition = new TemplateContentDefinition(),
                 ConditionDefinition = new TemplateConditionDefinition(),
             };

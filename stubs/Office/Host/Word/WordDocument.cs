@@ -75,7 +75,7 @@ namespace OfficeHost.Word
             DocumentChange?.Invoke();
         }
 
-        /// <summary>Called by the host when the user moves the caret.</summary>
+        /// <summary>Called whenever the selection moves, by the user or by code, as Word raises it.</summary>
         public void OnSelectionChange(WordDocument document)
         {
             WindowSelectionChange?.Invoke(document.Window.Selection);

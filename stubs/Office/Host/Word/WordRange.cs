@@ -158,6 +158,7 @@ namespace OfficeHost.Word
             R.S = Math.Max(0, Math.Min(start, story.Length));
             R.E = Math.Max(R.S, Math.Min(end, story.Length));
             Doc.SelectionVersion++;
+            Doc.App.OnSelectionChange(Doc);
         }
 
         public int Start => R.S;

@@ -179,7 +179,6 @@ namespace OfficeHost.Word
             var end = _map[to];
             _document.Window.Sel.Set(start.Key, start.Value, end.Key == start.Key ? System.Math.Max(start.Value, end.Value) : start.Key.Length);
             _selectionVersion = _document.SelectionVersion;
-            _document.App.OnSelectionChange(_document);
         }
     }
 }

@@ -1,0 +1,466 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Lormevik.SlideGen.Contracts;
+using Lormevik.SlideGen.Dialogs;
+using Lormevik.SlideGen.Office;
+using Lormevik.SlideGen.Office.Dialogs;
+using Lormevik.SlideGen.Office.Panels;
+using Lormevik.SlideGen.Office.UserControls;
+using Lormevik.SlideGen.Office.UtilPowerPoint;
+using Microsoft.Office.Core;
+using Microsoft.Office.Interop.PowerPoint;
+using Microsoft.Office.Tools.Ribbon;
+using Xunit;
+using Application = System.Windows.Forms.Application;
+using Shape = Microsoft.Office.Interop.PowerPoint.Shape;
+
+namespace Lormevik.Tests
+{
+    /// <summary>
+    /// The PowerPoint add-in's start, sign-in, Insert Tags pane, Format Tag, Find/Replace, About,
+    /// template XML and merge properties, on the sample deck in the host window.
+    /// </summary>
+    public class SlideStartAndTagsTests
+    {
+        /// <summary>The sample deck opened as PowerPoint opens it, its licence error answered.</summary>
+        private sealed class Deck : IDisposable
+        {
+            private readonly OfficeSession _session;
+
+            public Deck()
+            {
+                using (var modal = new Modal())
+                {
+                    _session = new OfficeSession("powerpoint", "Customer Review.pptx");
+                    _session.Window.Show();
+                    Application.DoEvents();
+                    Shown = modal.Shown;
+                }
+                AddIn = (ThisAddIn)_session.Window.AddIn;
+                Template = AddIn.GetTemplateMetadata();
+            }
+
+            public List<string> Shown { get; }
+
+            public OfficeHost.HostWindow Window => _session.Window;
+
+            public ThisAddIn AddIn { get; }
+
+            public TemplateMetadata Template { get; }
+
+            public Presentation Presentation => Template.OwnerPresentation;
+
+            public IEnumerable<Shape> Shapes => Presentation.Slides.Cast<Slide>().SelectMany(s => s.Shapes.Cast<Shape>());
+
+            public Shape Tagged(string tag) => Shapes.First(s => s.Tags["TAG"] == tag);
+
+            public TagsPanel Tags()
+            {
+                OfficeApplication.InsertTags(Template, AddIn.CustomTaskPanes, ref AddIn.CurrentTaskPane);
+                return (TagsPanel)AddIn.CurrentTaskPane.Control;
+            }
+
+            public void Dispose() => _session.Dispose();
+        }
+
+        private static T Get<T>(object owner, string name) =>
+            (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(owner);
+
+        private static object Call(object owner, string name, params object[] arguments) =>
+            owner.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(owner, arguments);
+
+        private static void Click(object owner, string handler) => Call(owner, handler, null, null);
+
+        /// <summary>An answer run once the modal loop has the form, so that it may open modal forms itself.</summary>
+        private static Action<Form> Later(Action<Form> answer) => form => form.BeginInvoke(answer, form);
+
+        /// <summary>OK on a dialog, as a click (on the base's button: a dialog may declare an unused one of the same name).</summary>
+        private static void Ok(Form dialog) =>
+            ((Button)typeof(DialogParent).GetField("OKButton", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(dialog)).PerformClick();
+
+        private static Action<Form> Answer(DialogResult result) => form => form.DialogResult = result;
+
+        /// <summary>Notes what a message box said (Mono draws its text, kept in msgbox_text) and closes it.</summary>
+        private static Action<Form> Read(List<string> said) => form =>
+        {
+            said.Add(Get<string>(form, "msgbox_text"));
+            form.Close();
+        };
+
+        private static string Text(string name) => Lormevik.Generation.Common.ResourceManager.GetGlobalResourceObject(name);
+
+        private static TreeNode Node(TagTreeView tree, string name) => tree.NodesCollection.Find(name, true).First();
+
+        /// <summary>
+        /// The SharePoint builder of the data source builder dialog on a list of the sample site:
+        /// every field used, as a table tag when asked, then OK (the test run that follows is
+        /// cancelled at its item pick).
+        /// </summary>
+        private static Action<Form> SharePointSource(string name, string list, bool table) => Later(builder =>
+        {
+            Get<TextBox>(builder, "txtDatasourceName").Text = name;
+            var panel = Get<UserControl>(builder, "SharePointBuilderPanel");
+            var folders = Get<SharePointTreeView>(panel, "FoldersTreeView");
+            folders.SelectNodeByFullPath("Lormevik Sample Site\\" + list);
+            Call(panel, "tvwFolders_AfterSelect", folders, new TreeViewEventArgs(folders.SelectedNode, TreeViewAction.ByMouse));
+            var fields = Get<DataGridView>(panel, "FieldGridView");
+            foreach (DataGridViewRow row in fields.Rows)
+                Call(panel, "FieldGridView_CellContentClick", fields, new DataGridViewCellEventArgs(0, row.Index));
+            Get<CheckBox>(panel, "TableTagCheckBox").Checked = table;
+            Get<TextBox>(panel, "TableNameTextBox").Text = name;
+            Ok(builder);
+        });
+
+        [Fact]
+        public void StartReadsTheTemplateAndThePreCheckEndsInTheLicenceError()
+        {
+            using (var deck = new Deck())
+            {
+                Assert.Contains(deck.Shown, f => f.StartsWith("ErrorDialog") && f.Contains("No licence is installed"));
+                Assert.True(deck.Template.Initialized);
+                Assert.Equal(new Guid("5a0c1d6e-7b2f-4c61-9a8e-1f0000030002"), deck.Template.Properties.UniqueID);
+                Assert.Equal(new Guid("5a0c1d6e-7b2f-4c61-9a8e-1f0000001001"), deck.Template.ListId);
+                Assert.Equal("Site Administrator", deck.Template.Permissions.User.Name);
+                Assert.False(deck.AddIn.ToolbarAllowed);
+                var buttons = deck.Window.Ribbon.Tabs.SelectMany(t => t.Groups).SelectMany(g => g.Items).OfType<RibbonButton>().ToDictionary(b => b.Label, b => b.Enabled);
+                Assert.False(buttons["Insert Tags"]);
+                Assert.True(buttons["Sign In"]);
+            }
+        }
+
+        [Fact]
+        public void PreChecksRunOnceAndStopAtAServerThatDoesNotAnswer()
+        {
+            using (var deck = new Deck())
+            {
+                try
+                {
+                    using (var modal = new Modal())
+                    {
+                        Assert.True(deck.Template.SkipPreChecks);
+                        Assert.False(OfficeApplication.IsToolbarAllowed(deck.Template));
+                        Assert.Empty(modal.Shown);
+
+                        UtilPresentation.SetCustomProperty(deck.Presentation, "SPServerURL", "http://127.0.0.1:9");
+                        var unreachable = new TemplateMetadata(deck.Presentation);
+                        Assert.False(OfficeApplication.IsToolbarAllowed(unreachable));
+                        Assert.True(unreachable.SkipPreChecks);
+                        Assert.Contains(modal.Shown, f => f.StartsWith("ErrorDialog: Business exception"));
+                    }
+                }
+                finally
+                {
+                    ServiceManager.Clear();
+                }
+            }
+        }
+
+        [Fact]
+        public void SignInReachesTheServerAsTheUserAndTheSettingsPersist()
+        {
+            var security = UserSecurity.GetInstance();
+            Action<Form> signIn(UserSecurity.AuthenticationType type, string login, string password) => Later(dialog =>
+            {
+                Call(dialog, "linkLabelSignIn_LinkClicked", null, null);
+                Get<ComboBox>(dialog, "AuthenticationComboBox").SelectedIndex = (int)type;
+                Get<TextBox>(dialog, "LoginTextBox").Text = login;
+                Get<TextBox>(dialog, "PasswordTextBox").Text = password;
+                Ok(dialog);
+            });
+            using (var deck = new Deck())
+            {
+                try
+                {
+                    using (new Modal(signIn(UserSecurity.AuthenticationType.Formsbased, @"LORMEVIK\alice", "Alice123")))
+                        deck.AddIn.SignIn();
+                    Assert.Equal("Alice Andersen", deck.AddIn.GetTemplateMetadata().Permissions.User.Name);
+
+                    // A wrong password is refused by the server's sign-in.
+                    using (var modal = new Modal(signIn(UserSecurity.AuthenticationType.Formsbased, @"LORMEVIK\alice", "wrong")))
+                    {
+                        deck.AddIn.SignIn();
+                        Assert.Contains(modal.Shown, f => f.StartsWith("ErrorDialog") && f.Contains(Text("Message_FormsBasedLogonFail")));
+                    }
+
+                    using (new Modal(signIn(UserSecurity.AuthenticationType.SiteMinder, @"LORMEVIK\bob", "Bob123")))
+                        deck.AddIn.SignIn();
+                    Assert.Equal("Bob Berg", deck.AddIn.GetTemplateMetadata().Permissions.User.Name);
+
+                    using (new Modal(Later(dialog =>
+                    {
+                        Call(dialog, "linkLabelEditProxySettings_LinkClicked", null, null);
+                        dialog.Close();
+                    }), Later(proxy =>
+                    {
+                        Get<CheckBox>(proxy, "checkBoxUseProxySettings").Checked = true;
+                        Get<TextBox>(proxy, "txtLogin").Text = @"CORP\proxy";
+                        Ok(proxy);
+                    })))
+                        deck.AddIn.SignIn();
+
+                    // Read back from the saved settings, as the next start of the add-in reads them.
+                    var settings = typeof(UserSecurity).Assembly.GetType("Lormevik.SlideGen.Office.SecuritySettings");
+                    ((System.Configuration.ApplicationSettingsBase)settings.GetProperty("Default").GetValue(null)).Reload();
+                    var saved = (UserSecurity)Activator.CreateInstance(typeof(UserSecurity), true);
+                    Assert.Equal(UserSecurity.AuthenticationType.SiteMinder, saved.UserAuthenticationType);
+                    Assert.Equal(@"LORMEVIK\bob", saved.Domain + @"\" + saved.Username);
+                    Assert.True(saved.UseProxySettings);
+                    Assert.Equal(@"CORP\proxy", saved.ProxyDomain + @"\" + saved.ProxyUsername);
+                }
+                finally
+                {
+                    security.UserAuthenticationType = UserSecurity.AuthenticationType.Windows;
+                    security.Username = security.Password = security.Domain = security.ProxyUsername = security.ProxyDomain = string.Empty;
+                    security.UseProxySettings = false;
+                    security.Save();
+                    ServiceManager.Clear();
+                }
+            }
+        }
+
+        [Fact]
+        public void TagsPanePlacesTextImageAndTableTagsOfTheSourcesItAdds()
+        {
+            using (var deck = new Deck())
+            {
+                var pane = deck.Tags();
+                var tree = Get<TagTreeView>(pane, "TagsTreeView");
+                using (new Modal(SharePointSource("Photos", "Images", false), Modal.Close, SharePointSource("Orders", "Orders", true), Modal.Close))
+                {
+                    Click(pane, "btnAddSource_Click");
+                    Click(pane, "btnAddSource_Click");
+                }
+                Call(pane, "InsertTag", Node(tree, "InputSPS.City"), 96f);
+                Call(pane, "InsertTag", Node(tree, "PhotosSPS.FileLeafRef"), 96f);
+                Tag orders = deck.Template.Properties.DataSourcesDefinition.FindTagByName("OrdersSPS.Orders");
+                using (new Modal(Later(table =>
+                {
+                    Get<ListView>(table, "AvailableTagsListBox").Items[1].Selected = true;
+                    Click(table, "btnColumnRight_Click");
+                    Ok(table);
+                })))
+                    Call(pane, "InsertTableTag", orders, 96f);
+
+                Shape text = deck.Shapes.Last(s => s.Tags["TAG"] == "InputSPS.City");
+                Assert.Equal("╞InputSPS.City╡", text.TextFrame.TextRange.Text);
+                Assert.Equal(MsoTriState.msoFalse, deck.Tagged("PhotosSPS.FileLeafRef").HasTextFrame);
+                Shape table = deck.Shapes.First(s => s.Tags["TABLENAME"] == "OrdersSPS.Orders");
+                Assert.Equal("╞OrdersSPS.Title╡", table.Table.Cell(2, 1).Shape.TextFrame.TextRange.Text);
+                Assert.Contains(table.Tags["TABLEID"], UtilCustomXml.GetProperties(deck.Presentation, "TemplateTableProperties"));
+                var saved = new TemplateMetadata(deck.Presentation).Properties.DataSourcesDefinition.DataSources;
+                Assert.Equal(new[] { "Input", "Photos", "Orders" }, saved.Select(d => d.Name));
+
+                // The used tags: go to one, delete another.
+                Get<DevComponents.DotNetBar.TabControl>(pane, "tabControl1").SelectedTab = Get<DevComponents.DotNetBar.TabItem>(pane, "UsedTagsTabItem");
+                Click(pane, "UsedTagsTabItem_Click");
+                var used = Get<ListView>(pane, "DocListView");
+                Assert.Contains(used.Items.Cast<ListViewItem>(), i => i.Text == "Orders");
+                used.Items.Cast<ListViewItem>().First(i => i.SubItems[1].Text == "InputSPS.City" && i.Tag == text).Selected = true;
+                Click(pane, "GotoLinkLabel_LinkClicked");
+                Assert.Same(text, deck.Presentation.Application.ActiveWindow.Selection.ShapeRange.Cast<Shape>().Single());
+                used.SelectedIndices.Clear();
+                used.Items.Cast<ListViewItem>().First(i => i.SubItems[1].Text == "PhotosSPS.FileLeafRef").Selected = true;
+                Click(pane, "DeleteLinkLabel_LinkClicked");
+                Assert.DoesNotContain(deck.Shapes, s => s.Tags["TAG"] == "PhotosSPS.FileLeafRef");
+                Assert.DoesNotContain(used.Items.Cast<ListViewItem>(), i => i.SubItems[1].Text == "PhotosSPS.FileLeafRef");
+            }
+        }
+
+        [Fact]
+        public void SourcesInUseAreNotDeletedAndCalculatedTagsOutliveARefresh()
+        {
+            using (var deck = new Deck())
+            {
+                var pane = deck.Tags();
+                var tree = Get<TagTreeView>(pane, "TagsTreeView");
+                var sources = deck.Template.Properties.DataSourcesDefinition.DataSources;
+                var said = new List<string>();
+                tree.SelectedNode = Node(tree, "Input");
+                using (new Modal(Read(said)))
+                    Click(pane, "btnDeleteSource_Click");
+                Assert.Equal(string.Format(Text("Message_FailDeleteDataSourceTags"), "InputSPS.ID"), said.Single());
+                Assert.Single(sources);
+
+                using (new Modal(Later(calculation =>
+                {
+                    Get<TextBox>(calculation, "txtCustomCalculationName").Text = "Double Revenue";
+                    Call(calculation, "pictureBoxAddField_Click", null, null);
+                    Get<RichTextBox>(calculation, "richtxtCustomCalculations").AppendText("*2");
+                    Ok(calculation);
+                }), Later(field =>
+                {
+                    var fields = Get<ComboBox>(field, "comboBoxFields");
+                    fields.SelectedItem = fields.Items.Cast<Tag>().First(t => t.Name == "InputSPS.Revenue");
+                    Ok(field);
+                })))
+                    Click(pane, "btnAddTag_Click");
+                Assert.Equal("[InputSPS.Revenue]*2", sources[0].FindTagByName("InputSPS.Double Revenue").Calculation.CustomCalculation);
+
+                // A second calculated tag of the same name is refused.
+                tree.SelectedNode = Node(tree, "Input");
+                using (var modal = new Modal(Later(calculation =>
+                {
+                    Get<TextBox>(calculation, "txtCustomCalculationName").Text = "Double Revenue";
+                    Get<RichTextBox>(calculation, "richtxtCustomCalculations").Text = "2";
+                    Ok(calculation);
+                    calculation.Close();
+                })))
+                {
+                    Click(pane, "btnAddTag_Click");
+                    Assert.Contains(modal.Shown, f => f.StartsWith("ErrorDialog") && f.Contains(Text("Message_ValidationTagNameExists")));
+                }
+
+                Click(pane, "RefreshLinkLabel_LinkClicked");
+                Assert.NotNull(sources.Single().FindTagByName("InputSPS.Double Revenue"));
+                Assert.NotNull(new TemplateMetadata(deck.Presentation).Properties.DataSourcesDefinition.FindTagByName("InputSPS.Double Revenue"));
+            }
+        }
+
+        [Fact]
+        public void EditingACustomSourceCarriesARenameThroughShapesSlidesAndRules()
+        {
+            using (var deck = new Deck())
+            {
+                // A template made under a licence that allows custom sources: one with a Region field, a
+                // rule on it, a repeating slide keyed by it and a chart with it as categories.
+                var custom = new DataSourceBase { Name = "Manual", UniqueId = Guid.NewGuid(), DataProvider = new CustomDataProviderBase { Type = "4" } };
+                custom.Tags.Add(new Tag { Name = "Region", FriendlyName = "Region", Type = typeof(string).FullName, IsTable = "False", IsImageTag = "False", IsInputTag = "False", DataSourceBase = custom });
+                deck.Template.Properties.DataSourcesDefinition.DataSources.Add(custom);
+                var rule = new Condition { Name = "North", Expression = "@@Region = 'North'" };
+                rule.DisplayFields.Field.Add(new Field { Expression = "Region", ExpressionTag = "Region", Criteria = "North" });
+                deck.Template.Properties.ConditionDefinition.ConditionList.Add(rule);
+                deck.Template.SaveProperties();
+                Slide repeating = deck.Presentation.Slides[2];
+                repeating.Tags.Add("REPEATINGTABLEKEY", "Region");
+                deck.Presentation.SectionProperties.AddBeforeSlide(2, "Region");
+                var chart = new ChartProperties { UniqueId = Guid.NewGuid(), TagName = "Region" };
+                chart.AssociatedSeries.Add(new ChartProperties.Series { Name = "Region", Value = "Region", IsCategory = true });
+                UtilChart.AssociateChart(deck.Presentation, repeating.Shapes.Cast<Shape>().Single(s => s.HasChart == MsoTriState.msoTrue), "Region", chart);
+                var charts = new TemplateDataProperties();
+                charts.ChartProperties.Add(chart);
+                UtilCustomXml.SaveProperties(deck.Presentation, "TemplateTableProperties", Serialiser.SerializeToString(charts));
+
+                var pane = deck.Tags();
+                var tree = Get<TagTreeView>(pane, "TagsTreeView");
+                Call(pane, "InsertTag", Node(tree, "Region"), 96f);
+                tree.SelectedNode = Node(tree, "Manual");
+                using (new Modal(Answer(DialogResult.Yes), Later(builder =>
+                {
+                    var panel = Get<UserControl>(builder, "CustomDataBuilderPanel");
+                    Get<ListView>(panel, "lstTagFields").Items[0].Selected = true;
+                    Click(panel, "btnEditField_Click");
+                    Ok(builder);
+                }), Later(field =>
+                {
+                    Get<TextBox>(field, "txtFieldName").Text = "Area";
+                    Ok(field);
+                })))
+                    Click(pane, "btnEditSource_Click");
+
+                Shape tag = deck.Tagged("Area");
+                Assert.Equal("╞Area╡", tag.TextFrame.TextRange.Text);
+                Assert.Equal("Area", repeating.Tags["REPEATINGTABLEKEY"]);
+                Assert.Equal("Area", deck.Presentation.SectionProperties.Name(repeating.sectionIndex));
+                Assert.Equal("@@Area = 'North'", rule.Expression);
+                Assert.Equal("Area", rule.DisplayFields.Field[0].ExpressionTag);
+                Assert.NotNull(deck.Template.Properties.DataSourcesDefinition.FindTagByName("Area"));
+                chart = Serialiser.DeserializeString<TemplateDataProperties>(UtilCustomXml.GetProperties(deck.Presentation, "TemplateTableProperties")).ChartProperties.Single();
+                Assert.Equal("Area", chart.AssociatedSeries.Single().Name);
+            }
+        }
+
+        [Fact]
+        public void FormatTagKeepsTheFormatWhoseServerPreviewIsShown()
+        {
+            using (var deck = new Deck())
+            {
+                Shape revenue = deck.Tagged("InputSPS.Revenue");
+                revenue.Select(MsoTriState.msoTrue);
+                string preview = null;
+                using (new Modal(format =>
+                {
+                    Get<ComboBox>(format, "comboBoxExFormatNumeric").SelectedItem = Text("DecimalFormats_Currency");
+                    Get<TextBox>(format, "textBoxXNumericPrecision").Text = "2";
+                    preview = Get<Control>(format, "textBoxXPreviewNumeric").Text;
+                    Ok(format);
+                }))
+                    OfficeApplication.FormatTag(deck.Template);
+                Assert.Contains("1,234.57", preview);
+                Assert.Equal(Text("DecimalFormats_Currency"), revenue.Tags["FORMATTYPE"]);
+                Assert.Equal("2", revenue.Tags["FORMATVALUE"]);
+
+                // Only a tag shape is formatted.
+                deck.Shapes.First(s => s.TextFrame.TextRange.Text == "Customer Review").Select(MsoTriState.msoTrue);
+                using (var modal = new Modal())
+                {
+                    OfficeApplication.FormatTag(deck.Template);
+                    Assert.Empty(modal.Shown);
+                }
+            }
+        }
+
+        [Fact]
+        public void FindReplaceTurnsTheFoundTextIntoTheChosenTag()
+        {
+            using (var deck = new Deck())
+            {
+                OfficeApplication.FindReplace(deck.Template, null);
+                var dialog = Application.OpenForms.OfType<FindReplaceTag>().Single();
+                try
+                {
+                    var said = new List<string>();
+                    Get<TextBox>(dialog, "FindStringTextBox").Text = "Revenue";
+                    using (var modal = new Modal())
+                    {
+                        Click(dialog, "ReplaceAllButton_Click");
+                        Assert.Contains(modal.Shown, f => f.StartsWith("ErrorDialog") && f.Contains(Text("Message_ValidationReplaceString")));
+                    }
+
+                    using (new Modal(Later(select =>
+                    {
+                        var tags = Get<TagTreeView>(select, "TagsTreeView");
+                        tags.SelectedNode = Node(tags, "InputSPS.Revenue");
+                        Ok(select);
+                    })))
+                        Call(dialog, "SelectTagLinkButton_LinkClicked", null, null);
+                    using (new Modal(Read(said)))
+                        Click(dialog, "ReplaceAllButton_Click");
+
+                    // The tag shape "Annual Revenue" is not searched; the text on slide 2 is replaced.
+                    Assert.Equal("╞InputSPS.Revenue╡", deck.Presentation.Slides[2].Shapes[1].TextFrame.TextRange.Text);
+                    Assert.Equal("Annual Revenue", deck.Tagged("InputSPS.Revenue").TextFrame.TextRange.Text);
+                }
+                finally
+                {
+                    dialog.Close();
+                }
+            }
+        }
+
+        [Fact]
+        public void AboutTemplateXmlAndMergeProperties()
+        {
+            using (var deck = new Deck())
+            {
+                using (var modal = new Modal())
+                {
+                    OfficeApplication.ShowAbout();
+                    Assert.Contains(modal.Shown, f => f.StartsWith("About") && f.Contains("Lormevik.SlideGen.Office"));
+                }
+
+                string xml = Path.Combine(Path.GetTempPath(), "LormevikTempFile-TemplateProperties.xml");
+                File.Delete(xml);
+                using (new Modal())
+                    OfficeApplication.ShowTemplateProperties(deck.Template);
+                Assert.Contains("5a0c1d6e-7b2f-4c61-9a8e-1f0000030002", File.ReadAllText(xml));
+
+                OfficeApplication.SaveMergeProperties(deck.Template);
+                Assert.Equal("MergeProperties", deck.Presentation.Tags["MergeProperties"]);
+            }
+        }
+    }
+}
