@@ -234,7 +234,7 @@ namespace Lormevik.DocGen.Office
             }
         }
 
-        public static void FindReplace(TemplateMetadata templateMetadata, FindReplaceTag findReplaceDialog)
+        public static void FindReplace(TemplateMetadata templateMetadata, ref FindReplaceTag findReplaceDialog)
         {
             try
             {
@@ -244,8 +244,8 @@ namespace Lormevik.DocGen.Office
                 if (!CanInsert(templateMetadata))
                     return;
 
-                // The parameter is a copy, so the new dialog never reaches the caller. Each call
-                // with a null argument opens another non-modal window.
+                // The new dialog goes back to the caller, so while it is open the next call opens
+                // no other non-modal window.
                 if (findReplaceDialog == null || !findReplaceDialog.Visible)
                 {
                     findReplaceDialog = new FindReplaceTag(templateMetadata);

@@ -67,7 +67,7 @@ namespace Lormevik.DocGen.Office
 
         private void btnFindReplace_Click(object sender, RibbonControlEventArgs e)
         {
-            OfficeApplication.FindReplace(Globals.ThisAddIn.GetTemplateMetadata(), Globals.ThisAddIn.FindReplaceDialog);
+            OfficeApplication.FindReplace(Globals.ThisAddIn.GetTemplateMetadata(), ref Globals.ThisAddIn.FindReplaceDialog);
         }
 
         private void btnFormatTable_Click(object sender, RibbonControlEventArgs e)

@@ -180,7 +180,7 @@ namespace Lormevik.Generation.Common
 			// Other names the products give the same permissions; XML keeps the names above
 			UNATTAINABLE = Unattainable,
 			Unauthaurised = Unattainable,
-			All = Unattainable,
+			All = Administrator,
 			NO_CODE_ACCESS = None,
 			DisableSite = None,
 			Others = None,

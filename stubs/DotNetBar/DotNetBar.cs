@@ -149,6 +149,15 @@ namespace DevComponents.DotNetBar
     {
         public eDotNetBarStyle Style { get; set; }
         public eButtonColor ColorTable { get; set; }
+
+        /// <summary>Mono leaves the text off a button under 22 pixels high; the dialogs' OK and Cancel are 21.</summary>
+        protected override void OnPaint(PaintEventArgs e)
+        {
+            base.OnPaint(e);
+            if (Height < 22)
+                TextRenderer.DrawText(e.Graphics, Text, Font, ClientRectangle, Enabled ? ForeColor : SystemColors.GrayText,
+                    TextFormatFlags.HorizontalCenter | TextFormatFlags.VerticalCenter | TextFormatFlags.SingleLine);
+        }
     }
 
     public class ColorItem

@@ -31,9 +31,12 @@ namespace Lormevik.Tests
 
         private static void Call(object owner, string name, params object[] arguments)
         {
+            Type type = owner.GetType();
+            while (type.GetMethod(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic) == null)
+                type = type.BaseType;
             try
             {
-                owner.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).Invoke(owner, arguments);
+                type.GetMethod(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).Invoke(owner, arguments);
             }
             catch (TargetInvocationException e)
             {
@@ -61,43 +64,181 @@ namespace Lormevik.Tests
                 dialog.Close();
         });
 
-        private static IEnumerable<TreeNode> All(TreeNodeCollection nodes) => nodes.Cast<TreeNode>().SelectMany(n => new[] { n }.Concat(All(n.Nodes)));
-
         /// <summary>Runs the pane's Add with the builder answered by the given steps, in the letter.</summary>
-        private static void Add(Action<dynamic, Control> run, params Action<Form>[] answers)
+        private static void Add(Action<object, Control> run, params Action<Form>[] answers) => Add(template => { }, run, answers);
+
+        private static void Add(Action<TemplateMetadata> prepare, Action<object, Control> run, params Action<Form>[] answers)
         {
+            OfficeSession session;
             using (new Modal())
-            using (var session = new OfficeSession("word", "Customer Letter.docx"))
             {
+                session = new OfficeSession("word", "Customer Letter.docx");
                 session.Window.Show();
+            }
+            using (session)
+            {
                 var addIn = (ThisAddIn)session.AddIn;
                 TemplateMetadata template = addIn.GetTemplateMetadata();
+                prepare(template);
                 CustomTaskPane pane = null;
                 OfficeApplication.InsertContentSections(template, addIn.CustomTaskPanes, ref pane);
-                using (var m = new Modal(answers))
-                {
+                using (new Modal(answers))
                     Call(pane.Control, "btnAddContent_Click", null, EventArgs.Empty);
-                    System.IO.File.WriteAllLines("/tmp/j6/shown.txt", m.Shown);
-                }
                 run(typeof(TemplateMetadata).GetProperty("OwnerDocument").GetValue(template), pane.Control);
             }
+        }
+
+        private static string Part(object document)
+        {
+            foreach (dynamic part in ((dynamic)document).CustomXMLParts)
+                if ((string)part.DocumentElement.BaseName == "LormevikTemplate")
+                    return part.XML;
+            return string.Empty;
+        }
+
+        private static List<dynamic> Controls(object document, string tag)
+        {
+            var found = new List<dynamic>();
+            foreach (dynamic control in ((dynamic)document).ContentControls)
+                if (((string)control.Tag ?? string.Empty).StartsWith(tag, StringComparison.Ordinal))
+                    found.Add(control);
+            return found;
+        }
+
+        /// <summary>The builder of the chosen section type, shown in the dialog.</summary>
+        private static Control Builder(Form dialog, string type)
+        {
+            var types = Get<ComboBox>(dialog, "TypeComboBox");
+            types.SelectedItem = types.Items.Cast<object>().Single(item => (string)item.GetType().GetProperty("Name").GetValue(item) == type);
+            return Get<Control>(dialog, "BuilderPanel").Controls.Cast<Control>().SingleOrDefault();
         }
 
         [Fact]
         public void WordContentFromTheLibraryIsInsertedAndSaved()
         {
-            string seen = null;
             Add((document, pane) =>
             {
-                Assert.Equal("x", seen);
-            }, builder =>
+                dynamic control = Controls(document, "CCSDOC_").Single();
+                Assert.Equal(Text("Label_WordContent") + "Terms and Conditions", (string)control.Title);
+                Assert.Contains("Terms and Conditions.docx", Part(document));
+                Assert.Contains("Terms and Conditions", Get<ListView>(pane, "ContentListView").Items.Cast<ListViewItem>().Select(i => i.Text));
+            }, dialog =>
             {
-                seen = "opened";
-                var browser = Get(Get(Get<Control>(builder, "BuilderPanel").Controls[0], "SPFileBrowser"), "FolderTreeView");
-                var tree = Get<TreeView>(browser, "SharePointTreeViewControl");
-                seen = string.Join("|", All(tree.Nodes).Select(n => n.FullPath));
-                builder.Close();
+                dynamic browser = Get(Builder(dialog, "CCSDOC"), "SPFileBrowser"); object b = browser;
+                browser.SelectFolderNodeByPath("Lormevik Sample Site\\Documents");
+                browser.SelectFileItemByText("Terms and Conditions");
+                Ok(dialog);
             });
         }
+
+        [Fact]
+        public void TemplateContentFromTheSiteIsInsertedAndSaved()
+        {
+            Add((document, pane) =>
+            {
+                dynamic control = Controls(document, "CCSTEMPLATE_").Single();
+                Assert.Equal(Text("Label_TemplateContent") + "Order Confirmation", (string)control.Title);
+                Assert.Contains("<FullName>Order Confirmation.docx</FullName>", Part(document));
+            }, dialog =>
+            {
+                Control builder = Builder(dialog, "CCSTEMPLATE");
+                dynamic webs = Get(builder, "WebsTreeView");
+                webs.SelectNodeByFullPath("Lormevik Sample Site");
+                Call(builder, "LoadListTemplates", (TreeNode)webs.SelectedNode);
+                Get<ListView>(builder, "TemplatesListView").FindItemWithText("Order Confirmation").Selected = true;
+                Ok(dialog);
+            });
+        }
+
+        [Fact]
+        public void MultipleDocumentsStitchIsInsertedAndSaved()
+        {
+            Add((document, pane) =>
+            {
+                Assert.Single(Controls(document, "STID_Annexes"));
+                Assert.Contains("<LookupFieldName>", Part(document));
+                Assert.Contains("<Name>Annexes</Name>", Part(document));
+            }, dialog =>
+            {
+                Control builder = Builder(dialog, "CCSMULTIPLE");
+                var lookups = Get<ComboBox>(builder, "LookupFieldComboBox");
+                lookups.SelectedIndex = 0;
+                Get<TextBox>(builder, "StitchNameTextBox").Text = "Annexes";
+                Ok(dialog);
+            });
+        }
+
+        [Fact]
+        public void FilteredWizardOnALibraryIsInsertedAndSaved()
+        {
+            Form builderDialog = null;
+            Add((document, pane) =>
+            {
+                dynamic control = Controls(document, "STID_Contract Pick").Single();
+                Assert.Equal(Text("Label_WizardFiltered") + "Contract Pick", (string)control.Title);
+                Assert.Contains("<SourceLibraryTitle>Documents</SourceLibraryTitle>", Part(document));
+            }, dialog =>
+            {
+                builderDialog = dialog;
+                Control builder = Builder(dialog, "CCSWIZFIL");
+                Get<Control>(builder, "SectionNameTextBox").Text = "Contract Pick";
+                Later(() => Call(builder, "BrowseButton_Click", null, EventArgs.Empty));
+            }, selectList =>
+            {
+                ((dynamic)Get(selectList, "SharePointTreeView")).SelectNodeByFullPath("Lormevik Sample Site\\Documents");
+                Ok(selectList);
+                Later(() => Ok(builderDialog), 600);
+            });
+        }
+
+        [Fact]
+        public void GuidedCartWithABreezeSearchIsInsertedAndSaved()
+        {
+            int organisations = 0;
+            // A document whose library content type carries the template XML allows guided carts.
+            Add(template => template.IsGuidedCartAllowed = true, (document, pane) =>
+            {
+                Assert.NotEqual(0, organisations);
+                dynamic control = Controls(document, "STID_").Single();
+                Assert.Equal(Text("Label_GuidedCart") + "Reading", (string)control.Title);
+                Assert.Contains("<FreeSearchText>contract</FreeSearchText>", Part(document));
+            }, dialog =>
+            {
+                Control builder = Builder(dialog, "CCSGUIDEDCART");
+                Get<ComboBox>(builder, "SectionTypeComboBox").SelectedItem = Get(builder, "GuidedSearchComboItem");
+                var search = Get<Control>(builder, "BreezeSearchPanel");
+                organisations = ((System.Collections.ICollection)((dynamic)Get(search, "OrganisationsTree")).Nodes).Count;
+                Get<Control>(search, "FreeTextBox").Text = "contract";
+                Get<Control>(builder, "SectionNameTextBox").Text = "Reading";
+                Ok(dialog);
+            });
+        }
+
+        [Fact]
+        public void GuidedCartIsNotOfferedUnlessAllowedAndAnUnnamedSectionIsRefused()
+        {
+            var types = new List<string>();
+            var said = new List<string>();
+            Add((document, pane) =>
+            {
+                Assert.DoesNotContain("CCSGUIDEDCART", types);
+                Assert.Contains(Text("Message_ValidationEmptyContentSectionName"), said.Single());
+                Assert.Empty(Controls(document, "STID_"));
+                Assert.DoesNotContain("CCSWIZSTA", Part(document));
+            }, dialog =>
+            {
+                types.AddRange(Get<ComboBox>(dialog, "TypeComboBox").Items.Cast<object>().Select(item => (string)item.GetType().GetProperty("Name").GetValue(item)));
+                Builder(dialog, "CCSWIZSTA");
+                Ok(dialog);
+            }, error =>
+            {
+                said.Add(string.Join(" ", Texts(error)));
+                error.Close();
+            });
+        }
+
+        private static IEnumerable<string> Texts(Control control) => control.Controls.Cast<Control>().SelectMany(c => Texts(c).Prepend(c.Text));
+
+        private static string Text(string name) => Lormevik.Generation.Common.ResourceManager.GetGlobalResourceObject(name);
     }
 }

@@ -414,7 +414,7 @@ namespace Lormevik.Tests
         }
 
         [Fact]
-        public void DynamicStyleOnARuleWithItsFontIsAddedAroundTheSelectionAndDeleted()
+        public void DynamicStyleOnARuleWithItsFontIsAddedAroundTheSelectionGivenAWordStyleAndDeleted()
         {
             using (var letter = new Letter())
             {
@@ -429,6 +429,17 @@ namespace Lormevik.Tests
                 Assert.Contains("BoldChecked=\"true\"", styles);
 
                 var tree = Get<TreeView>(panel, "StylesTreeView");
+                tree.SelectedNode = tree.Nodes["Highlight"];
+                using (new Modal(form =>
+                {
+                    Get<RadioButton>(form, "SelectStyleRadioButton").Checked = true;
+                    Get<ComboBox>(form, "StylesComboBox").SelectedItem = "Heading 1";
+                    Ok(form);
+                }))
+                    Click(panel, "btnEditStyle_Click");
+                Assert.Contains("Heading 1", letter.Part("TemplateStyleProperties"));
+                Assert.DoesNotContain("BoldChecked", letter.Part("TemplateStyleProperties"));
+
                 tree.SelectedNode = tree.Nodes["Highlight"];
                 using (new Modal(Answer(DialogResult.Yes)))
                     Click(panel, "btnDeleteStyle_Click");
@@ -530,11 +541,14 @@ namespace Lormevik.Tests
             }
         }
 
-        /// <summary>The find and replace window that the command shows beside the document.</summary>
+        /// <summary>The find and replace window that the command shows beside the document, once however often it is given.</summary>
         private static Form FindReplace(Letter letter)
         {
-            OfficeApplication.FindReplace(letter.Template, null);
-            return Application.OpenForms.Cast<Form>().Single(f => f.GetType().Name == "FindReplaceTag");
+            Lormevik.DocGen.Office.Dialogs.FindReplaceTag dialog = null;
+            OfficeApplication.FindReplace(letter.Template, ref dialog);
+            OfficeApplication.FindReplace(letter.Template, ref dialog);
+            Assert.Same(dialog, Application.OpenForms.OfType<Lormevik.DocGen.Office.Dialogs.FindReplaceTag>().Single());
+            return dialog;
         }
 
         [Fact]

@@ -1,9 +1,16 @@
 using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
+using System.Xml.Linq;
 using Lormevik.DocGen.Office;
+using Lormevik.DocGen.Office.Panels;
 using Lormevik.Generation.Common;
+using Microsoft.Office.Tools;
 using Microsoft.Office.Tools.Ribbon;
 using Xunit;
 
@@ -12,54 +19,422 @@ namespace Lormevik.Tests
     /// <summary>The Word add-in's start, sign-in, Insert Tags pane and About, from the host window.</summary>
     public class WordStartAndTagsTests
     {
+        private const string CustomersList = "5a0c1d6e-7b2f-4c61-9a8e-1f0000001001";
+        private const string OrdersList = "5a0c1d6e-7b2f-4c61-9a8e-1f0000001002";
+        private const string ImagesList = "5a0c1d6e-7b2f-4c61-9a8e-1f0000001005";
+
         /// <summary>
-        /// The sample letter opened in the host window under its library name, as Word opens it from
-        /// the library: the add-in finds the template's properties on the server by that name.
+        /// A sample template opened in the host window as the start opens it, the licence error of
+        /// the start answered, its template read from the server. The window is not shown, so a
+        /// drag from the tag tree ends at once, where the test puts the cursor.
         /// </summary>
-        private sealed class Letter : IDisposable
+        private sealed class Template : IDisposable
         {
-            private readonly string _folder = System.IO.Path.Combine(System.IO.Path.GetTempPath(), Guid.NewGuid().ToString("N"));
+            private readonly OfficeSession _session;
 
-            public Letter()
+            public Template(string sample = "Customer Letter.docx")
             {
-                Directory.CreateDirectory(_folder);
-                Path = System.IO.Path.Combine(_folder, "Customer Letter.docx");
-                File.Copy(System.IO.Path.Combine(OfficeSession.Library, "Customer Letter.docx"), Path);
-                Window = OfficeHost.Program.Open("word", Path);
+                using (Shown = new Modal())
+                {
+                    _session = new OfficeSession("word", sample);
+                    Metadata = AddIn.GetTemplateMetadata();
+                }
             }
 
-            public string Path { get; }
+            public Modal Shown { get; }
 
-            public OfficeHost.HostWindow Window { get; }
+            public OfficeHost.HostWindow Window => _session.Window;
 
-            public ThisAddIn AddIn => (ThisAddIn)Window.AddIn;
+            public ThisAddIn AddIn => (ThisAddIn)_session.AddIn;
 
-            public void Dispose()
+            public TemplateMetadata Metadata { get; }
+
+            /// <summary>The Word document, whose interop type only the add-in can name.</summary>
+            public dynamic Document => typeof(TemplateMetadata).GetProperty("OwnerDocument").GetValue(Metadata);
+
+            public TagsPanel InsertTags()
             {
-                Window.Dispose();
-                Directory.Delete(_folder, true);
+                CustomTaskPane pane = null;
+                OfficeApplication.InsertTags(Metadata, AddIn.CustomTaskPanes, ref pane);
+                return (TagsPanel)pane.Control;
             }
+
+            public void Dispose() => _session.Dispose();
         }
+
+        private static T Find<T>(Control root, string name) where T : Control => (T)root.Controls.Find(name, true).First();
+
+        /// <summary>Runs a control's event handler as its event would.</summary>
+        private static void Handle(Control control, string handler, object sender = null, EventArgs e = null) =>
+            control.GetType().GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new[] { sender, e ?? EventArgs.Empty });
+
+        /// <summary>Clicks once the answering timer has returned, so the windows it opens are answered too.</summary>
+        private static void ClickLater(Control button) => button.BeginInvoke(new Action(((Button)button).PerformClick));
+
+        private static void Select(TreeView tree, TreeNode node)
+        {
+            tree.SelectedNode = node;
+            typeof(TreeView).GetMethod("OnAfterSelect", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(tree, new object[] { new TreeViewEventArgs(node, TreeViewAction.ByMouse) });
+        }
+
+        private static TreeView Tags(TagsPanel panel) => Find<TreeView>(panel, "TagTreeViewControl");
+
+        private static TreeNode Node(TagsPanel panel, string name) => Tags(panel).Nodes.Find(name, true).First();
+
+        /// <summary>Drags a node of the tag tree and lets go outside the pane, where the selection is.</summary>
+        private static void Drag(TagsPanel panel, string node)
+        {
+            var pane = panel.RectangleToScreen(panel.ClientRectangle);
+            Cursor.Position = new System.Drawing.Point(pane.Right, pane.Top);
+            Handle(panel, "TagsTreeView_ItemDrag", Tags(panel), new ItemDragEventArgs(MouseButtons.Left, Node(panel, node)));
+        }
+
+        /// <summary>
+        /// The answers to Add source: a SharePoint list source using every field of the list (a table
+        /// tag when asked), its test run on the first item of the template's list, and its results.
+        /// </summary>
+        private static Action<Form>[] SharePointSource(string name, string listId, bool table)
+        {
+            Action<Form> build = f =>
+            {
+                Find<TextBox>(f, "txtDatasourceName").Text = name;
+                var sites = Find<TreeView>(f, "SharePointTreeViewControl");
+                sites.Nodes[0].Expand();
+                Select(sites, sites.Nodes.Find(listId, true).First());
+                var builder = Find<Control>(f, "SharePointBuilderPanel");
+                foreach (DataGridViewRow field in Find<DataGridView>(f, "FieldGridView").Rows)
+                    Handle(builder, "FieldGridView_CellContentClick", null, new DataGridViewCellEventArgs(0, field.Index));
+                Find<CheckBox>(f, "TableTagCheckBox").Checked = table;
+                Find<TextBox>(f, "TableNameTextBox").Text = name + "Table";
+                ClickLater(Find<Control>(f, "OKButton"));
+            };
+            return new[] { build, f => ClickLater(Find<Control>(f, "OKButton")), Modal.Close };
+        }
+
+        private static void AddSource(TagsPanel panel, string name, string listId, bool table)
+        {
+            using (new Modal(SharePointSource(name, listId, table)))
+                Handle(panel, "btnAddSource_Click");
+        }
+
+        /// <summary>The tags of the document's content controls, in document order.</summary>
+        private static List<string> ControlTags(Template s) => ((IEnumerable)s.Document.ContentControls).Cast<dynamic>().Select(c => (string)c.Tag).ToList();
+
+        private static List<Lormevik.DocGen.Contracts.DataSourceBase> Sources(Template s) => s.Metadata.Properties.DataSourcesDefinition.DataSources;
+
+        /// <summary>The settings as the next start reads them from the user's settings file.</summary>
+        private static UserSecurity Saved()
+        {
+            var settings = typeof(UserSecurity).Assembly.GetType("Lormevik.DocGen.Office.SecuritySettings").GetProperty("Default", BindingFlags.Static | BindingFlags.Public).GetValue(null);
+            settings.GetType().GetMethod("Reload").Invoke(settings, null);
+            return (UserSecurity)Activator.CreateInstance(typeof(UserSecurity), true);
+        }
+
+        private static Action<Form> SignIn(UserSecurity.AuthenticationType type, string password, string user = "alice") => f =>
+        {
+            Handle(f, "linkLabelSignIn_LinkClicked", null, new LinkLabelLinkClickedEventArgs(null));
+            Find<ComboBox>(f, "AuthenticationComboBox").SelectedIndex = (int)type;
+            Find<TextBox>(f, "LoginTextBox").Text = @"LORMEVIK\" + user;
+            Find<TextBox>(f, "PasswordTextBox").Text = password;
+            ClickLater(Find<Control>(f, "OKButton"));
+        };
+
+        /// <summary>Back to Windows sign-in without a proxy, as the other tests expect.</summary>
+        private static void SignOut()
+        {
+            var security = UserSecurity.GetInstance();
+            security.Username = security.Password = security.Domain = security.ProxyUsername = security.ProxyPassword = security.ProxyDomain = string.Empty;
+            security.UserAuthenticationType = UserSecurity.AuthenticationType.Windows;
+            security.UseProxySettings = false;
+            security.Save();
+            ServiceManager.Clear();
+        }
+
+        private static void Yes(Form messageBox) => messageBox.Controls.OfType<Button>().First(b => b.Text == "Yes").PerformClick();
+
+        private static string Message(string key) => ResourceManager.GetGlobalResourceObject(key, CultureInfo.CurrentCulture);
 
         [Fact]
         public void StartReadsTheTemplateAndThePreCheckEndsInTheLicenceError()
         {
-            using (var modal = new Modal())
-            using (var s = new Letter())
+            using (var s = new Template())
             {
+                Assert.Contains(s.Shown.Shown, f => f.StartsWith("ErrorDialog") && f.Contains("No licence is installed"));
                 s.Window.Show();
                 Application.DoEvents();
-                Assert.Contains(modal.Shown, f => f.StartsWith("ErrorDialog") && f.Contains("No licence is installed"));
                 var buttons = s.Window.Ribbon.Tabs.SelectMany(t => t.Groups).SelectMany(g => g.Items).OfType<RibbonButton>().ToDictionary(b => b.Label, b => b.Enabled);
                 Assert.False(buttons["Insert Tags"]);
-                Assert.True(buttons["About"], "about");
+                Assert.True(buttons["About"]);
 
-                TemplateMetadata template = s.AddIn.GetTemplateMetadata();
-                Assert.True(template.SkipPreChecks, "skip");
-                Assert.False(OfficeApplication.IsToolbarAllowed(template));
-                Assert.NotEqual(Guid.Empty, template.ListId);
-                Assert.Equal(new Guid("5a0c1d6e-7b2f-4c61-9a8e-1f0000030001"), template.Properties.UniqueID);
-                Assert.Equal(Enumerations.TemplatePermission.All, template.Permissions.TemplatePermission);
+                Assert.True(s.Metadata.SkipPreChecks);
+                Assert.False(OfficeApplication.IsToolbarAllowed(s.Metadata));
+                Assert.Equal(new Guid(CustomersList), s.Metadata.ListId);
+                Assert.Equal(new Guid("5a0c1d6e-7b2f-4c61-9a8e-1f0000030001"), s.Metadata.Properties.UniqueID);
+                Assert.Equal(Enumerations.TemplatePermission.All, s.Metadata.Permissions.TemplatePermission);
+                Assert.Contains("LormevikTemplate", ((IEnumerable)s.Document.CustomXMLParts).Cast<dynamic>().Select(p => (string)p.DocumentElement.BaseName));
+            }
+        }
+
+        [Fact]
+        public void TagsPaneInsertsATextTagAndATableTagFromANewSharePointSource()
+        {
+            using (var s = new Template())
+            {
+                var panel = s.InsertTags();
+                AddSource(panel, "Orders", OrdersList, true);
+                var columns = Sources(s).Single(d => d.Name == "Orders").Tags.Single().ChildTags.Select(t => t.Name).ToList();
+                Assert.Contains("OrdersSPS.Amount", columns);
+
+                Drag(panel, "InputSPS.Title");
+                using (new Modal(f =>
+                {
+                    typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(Find<Control>(f, "btnAllColumnsRight"), new object[] { EventArgs.Empty });
+                    ClickLater(Find<Control>(f, "OKButton"));
+                }))
+                    Drag(panel, "OrdersSPS.OrdersTable");
+
+                var tags = ControlTags(s);
+                Assert.Equal("InputSPS.Title", tags[0]);
+                Assert.StartsWith("WMLTable_", tags[1]);
+                Assert.Equal(columns, tags.Skip(2).Take(columns.Count));
+            }
+        }
+
+        [Fact]
+        public void ImageTagsGoInAsPicturesAndTheUsedTagsListGoesToAndDeletesThem()
+        {
+            using (var s = new Template())
+            {
+                var panel = s.InsertTags();
+                AddSource(panel, "Pictures", ImagesList, false);
+                Assert.Equal(9, Node(panel, "PicturesSPS.FileLeafRef").ImageIndex);
+                Drag(panel, "PicturesSPS.FileLeafRef");
+                string picture = ((IEnumerable)s.Document.InlineShapes).Cast<dynamic>().Select(p => (string)p.AlternativeText).First();
+                Assert.StartsWith("PicturesSPS.FileLeafRef_", picture);
+
+                Handle(panel, "UsedTagsTabItem_Click");
+                var used = Find<ListView>(panel, "DocListView");
+                Assert.NotEqual(IntPtr.Zero, used.Handle);
+                Assert.Contains(used.Items.Cast<ListViewItem>(), i => i.Text == "Name" && i.SubItems[1].Text == picture);
+                Assert.StartsWith(used.Items.Count + " ", Find<Control>(panel, "CountLabel").Text);
+
+                var country = used.Items.Cast<ListViewItem>().Single(i => i.SubItems[1].Text == "Country");
+                country.Selected = true;
+                Handle(panel, "GotoLinkLabel_LinkClicked", null, new LinkLabelLinkClickedEventArgs(null));
+                Assert.Equal("Country", (string)s.Document.ActiveWindow.Selection.Text);
+
+                country.Selected = false;
+                used.Items.Cast<ListViewItem>().Single(i => i.SubItems[1].Text == picture).Selected = true;
+                Handle(panel, "DeleteLinkLabel_LinkClicked", null, new LinkLabelLinkClickedEventArgs(null));
+                Assert.DoesNotContain(picture, ((IEnumerable)s.Document.InlineShapes).Cast<dynamic>().Select(p => (string)p.AlternativeText));
+                Assert.DoesNotContain(used.Items.Cast<ListViewItem>(), i => i.SubItems[1].Text == picture);
+            }
+        }
+
+        [Fact]
+        public void ASourceInUseStaysAndCalculatedTagsNeedNewNamesAndOutliveAnEdit()
+        {
+            using (var s = new Template())
+            {
+                var panel = s.InsertTags();
+                AddSource(panel, "Orders", OrdersList, true);
+                Drag(panel, "InputSPS.Title");
+
+                Select(Tags(panel), Node(panel, "Input"));
+                using (var modal = new Modal())
+                {
+                    Handle(panel, "btnDeleteSource_Click");
+                    Assert.Contains(Message("Caption_FailDeleteDataSource"), modal.Shown.Single());
+                }
+                Assert.Contains(Sources(s), d => d.Name == "Input");
+
+                Action<Form> total = f =>
+                {
+                    Find<TextBox>(f, "txtAggregateCalculationName").Text = "Total";
+                    ClickLater(Find<Control>(f, "OKButton"));
+                };
+                Select(Tags(panel), Node(panel, "OrdersSPS.OrdersTable"));
+                using (new Modal(total))
+                    Handle(panel, "btnAddTag_Click");
+                Assert.Equal(12, Node(panel, "OrdersSPS.Total").ImageIndex);
+                Assert.Equal("Sum", Sources(s).Single(d => d.Name == "Orders").FindTagByName("OrdersSPS.Total").Calculation.AggregateFunction);
+
+                Form again = null;
+                Select(Tags(panel), Node(panel, "OrdersSPS.OrdersTable"));
+                using (var modal = new Modal(f => total(again = f), f => { f.Close(); again.BeginInvoke(new Action(again.Close)); }))
+                {
+                    Handle(panel, "btnAddTag_Click");
+                    Assert.StartsWith("ErrorDialog: " + Message("LormevikValidationException"), modal.Shown[1]);
+                }
+                Assert.Single(Tags(panel).Nodes.Find("OrdersSPS.Total", true));
+
+                Select(Tags(panel), Node(panel, "Orders"));
+                using (new Modal(f => ClickLater(Find<Control>(f, "OKButton")), f => ClickLater(Find<Control>(f, "OKButton")), Modal.Close))
+                    Handle(panel, "btnEditSource_Click");
+                Assert.NotNull(Sources(s).Single(d => d.Name == "Orders").FindTagByName("OrdersSPS.Total"));
+
+                Select(Tags(panel), Node(panel, "OrdersSPS.Total"));
+                using (new Modal(f =>
+                {
+                    Find<TextBox>(f, "txtAggregateCalculationName").Text = "Average";
+                    Find<ComboBox>(f, "comboBoxAggregatedFunction").SelectedItem = Message("Calculation_TotalAverage");
+                    ClickLater(Find<Control>(f, "OKButton"));
+                }))
+                    Handle(panel, "btnEditTag_Click");
+                Assert.Equal(Message("Calculation_TotalAverage"), Sources(s).Single(d => d.Name == "Orders").FindTagByName("OrdersSPS.Average").Calculation.AggregateFunction);
+
+                Select(Tags(panel), Node(panel, "OrdersSPS.Average"));
+                using (new Modal(Yes))
+                    Handle(panel, "btnDeleteTag_Click");
+                Assert.Null(Sources(s).Single(d => d.Name == "Orders").FindTagByName("OrdersSPS.Average"));
+
+                Select(Tags(panel), Node(panel, "Orders"));
+                using (new Modal(Yes))
+                    Handle(panel, "btnDeleteSource_Click");
+                Assert.DoesNotContain(Sources(s), d => d.Name == "Orders");
+            }
+        }
+
+        [Fact]
+        public void RefreshRebuildsTheInputSourceFromTheList()
+        {
+            using (var s = new Template())
+            {
+                var panel = s.InsertTags();
+                var fields = Sources(s).Single(d => d.Category == "Input").Tags;
+                var names = fields.Select(t => t.Name).ToList();
+                fields.RemoveAt(0);
+                Handle(panel, "RefreshLinkLabel_LinkClicked", null, new LinkLabelLinkClickedEventArgs(null));
+                Assert.Equal(names, Sources(s).Single(d => d.Category == "Input").Tags.Select(t => t.Name));
+                Assert.Equal(names, Node(panel, "Input").Nodes.Cast<TreeNode>().Select(n => n.Name));
+            }
+        }
+
+        [Fact]
+        public void SignInSavesTheCredentialsAndTheServerKnowsTheUserByFormsOrSiteMinder()
+        {
+            try
+            {
+                using (var s = new Template())
+                {
+                    foreach (var type in new[] { UserSecurity.AuthenticationType.Formsbased, UserSecurity.AuthenticationType.SiteMinder })
+                    {
+                        using (new Modal(SignIn(type, "Alice123")))
+                            s.AddIn.SignIn();
+                        var signedIn = s.AddIn.GetTemplateMetadata().Permissions;
+                        Assert.Equal("Alice Andersen", signedIn.User.Name);
+                        Assert.Equal(Enumerations.TemplatePermission.Edit, signedIn.TemplatePermission);
+                        var saved = Saved();
+                        Assert.Equal(new[] { "alice", "LORMEVIK", type.ToString() }, new[] { saved.Username, saved.Domain, saved.UserAuthenticationType.ToString() });
+                    }
+
+                    using (var modal = new Modal())
+                    {
+                        s.AddIn.SignIn();
+                        Assert.Contains("Alice Andersen", modal.Shown.Single());
+                    }
+
+                    Form credentials = null;
+                    using (new Modal(f => (credentials = f).BeginInvoke(new Action(() => Handle(f, "linkLabelEditProxySettings_LinkClicked", null, new LinkLabelLinkClickedEventArgs(null)))),
+                        f =>
+                        {
+                            Find<CheckBox>(f, "checkBoxUseProxySettings").Checked = true;
+                            Find<TextBox>(f, "txtLogin").Text = @"LORMEVIK\proxy";
+                            Find<TextBox>(f, "txtPassword").Text = "secret";
+                            ClickLater(Find<Control>(f, "OKButton"));
+                            credentials.BeginInvoke(new Action(credentials.Close));
+                        }))
+                        s.AddIn.SignIn();
+                    var proxy = Saved();
+                    Assert.Equal(new object[] { true, "proxy", "LORMEVIK", "secret" }, new object[] { proxy.UseProxySettings, proxy.ProxyUsername, proxy.ProxyDomain, proxy.ProxyPassword });
+                }
+            }
+            finally
+            {
+                SignOut();
+            }
+        }
+
+        [Fact]
+        public void TheSignInViewFollowsTheAuthenticationTypeAndAWrongPasswordIsRefused()
+        {
+            try
+            {
+                using (var s = new Template())
+                {
+                    bool claimsAsksForTheTokenService = false, federatedAsksForNoLogin = false;
+                    using (var modal = new Modal(f =>
+                    {
+                        Handle(f, "linkLabelSignIn_LinkClicked", null, new LinkLabelLinkClickedEventArgs(null));
+                        Find<ComboBox>(f, "AuthenticationComboBox").SelectedIndex = (int)UserSecurity.AuthenticationType.Claimsbased;
+                        claimsAsksForTheTokenService = Find<Control>(f, "ClaimsBasedPanel").Visible;
+                        Find<ComboBox>(f, "AuthenticationComboBox").SelectedIndex = (int)UserSecurity.AuthenticationType.Federated;
+                        federatedAsksForNoLogin = !Find<Control>(f, "LoginTextBox").Visible && !Find<Control>(f, "PasswordTextBox").Visible;
+                        SignIn(UserSecurity.AuthenticationType.Formsbased, "wrong")(f);
+                    }))
+                    {
+                        s.AddIn.SignIn();
+                        Assert.Contains(modal.Shown, f => f.StartsWith("ErrorDialog") && f.Contains(Message("Message_FormsBasedLogonFail")));
+                    }
+                    Assert.True(claimsAsksForTheTokenService);
+                    Assert.True(federatedAsksForNoLogin);
+                }
+            }
+            finally
+            {
+                SignOut();
+            }
+        }
+
+        [Fact]
+        public void InsertTagsIsRefusedOnATemplateCheckedOutToAnotherUserAndToAUserWithoutRights()
+        {
+            try
+            {
+                using (var s = new Template("Order Confirmation.docx"))
+                using (var modal = new Modal())
+                {
+                    CustomTaskPane pane = null;
+                    OfficeApplication.InsertTags(s.Metadata, s.AddIn.CustomTaskPanes, ref pane);
+                    Assert.Null(pane);
+                    Assert.Contains(Message("Caption_TemplateReadOnly"), modal.Shown.Single());
+                }
+                using (var s = new Template())
+                {
+                    using (new Modal(SignIn(UserSecurity.AuthenticationType.Formsbased, "Bob123", "bob")))
+                        s.AddIn.SignIn();
+                    var bob = s.AddIn.GetTemplateMetadata();
+                    Assert.Equal(Enumerations.TemplatePermission.None, bob.Permissions.TemplatePermission);
+                    using (var modal = new Modal())
+                    {
+                        CustomTaskPane pane = null;
+                        OfficeApplication.InsertTags(bob, s.AddIn.CustomTaskPanes, ref pane);
+                        Assert.Null(pane);
+                        Assert.Contains(Message("Caption_TemplatePermissions"), modal.Shown.Single());
+                    }
+                }
+            }
+            finally
+            {
+                SignOut();
+            }
+        }
+
+        [Fact]
+        public void AboutShowsTheVersionAndTheTemplateXmlIsWrittenOutForViewing()
+        {
+            using (var modal = new Modal())
+            {
+                OfficeApplication.ShowAbout();
+                Assert.Contains("Version " + typeof(ThisAddIn).Assembly.GetName().Version, modal.Shown.Single());
+            }
+            using (var s = new Template())
+            using (new Modal())
+            {
+                OfficeApplication.ShowTemplateProperties(s.Metadata);
+                var xml = XDocument.Load(Path.Combine(Path.GetTempPath(), "LormevikTempFile-TemplateProperties.xml")).Root;
+                Assert.Equal(s.Metadata.Properties.UniqueID.ToString(), xml.Element("UniqueID").Value);
+                Assert.Equal("Input", xml.Element("DataSourcesDefinition").Element("DataSource").Attribute("Name").Value);
             }
         }
     }

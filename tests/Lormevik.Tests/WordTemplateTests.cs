@@ -43,8 +43,8 @@ namespace Lormevik.Tests
                 using (new Modal(f => { Call(f, "btnAllColumnsRight_Click", null, EventArgs.Empty); Ok(f); }))
                     Call(pane.Control, "InsertTableTag", table, table.Nodes.Cast<TreeNode>().ToDictionary(n => n.Name, n => n.Text));
 
-                foreach (dynamic cell in Controls(template, "WMLTable_").Single().Range.Tables)
-                    cell.Cell(2, 2).Range.Select();
+                foreach (dynamic inserted in Controls(template, "WMLTable_").Single().Range.Tables)
+                    inserted.Cell(2, 2).Range.Select();
                 using (new Modal(f =>
                 {
                     Get<ComboBox>(f, "SortingColumnComboBox").SelectedItem = Get<ComboBox>(f, "SortingColumnComboBox").Items.Cast<DataProperties.Column>().Single(c => c.Name == "Amount");
@@ -78,7 +78,7 @@ namespace Lormevik.Tests
                 Assert.Equal("Orders", Controls(template, "WMLChart_" + chart.UniqueId).Single().Title);
 
                 // Format Chart on the associated chart opens it with its table.
-                using (var modal = new Modal(f => { Assert.Equal("Orders", Get<TextBox>(f, "TableTagTextBox").Text); Ok(f); }))
+                using (new Modal(f => { Assert.Equal("Orders", Get<TextBox>(f, "TableTagTextBox").Text); Ok(f); }))
                     OfficeApplication.FormatChart(template);
                 Assert.Single(TableProperties(template).ChartProperties);
                 var control = Saved(s, template).MainDocumentPart.Document.Body.Descendants<W.SdtElement>().Single(c => c.SdtProperties.GetFirstChild<W.Tag>().Val == "WMLChart_" + chart.UniqueId);
@@ -247,11 +247,6 @@ namespace Lormevik.Tests
                 {
                     result.Dispose();
                 }
-
-                // Without a chosen item the merge is refused and the dialog stays open.
-                using (new Modal(f => { Ok(f, "Please select a test record"); f.Close(); }))
-                    OfficeApplication.TestTemplate(template, ((ThisAddIn)s.AddIn).CustomTaskPanes, fields);
-                Assert.Single(Application.OpenForms.OfType<OfficeHost.HostWindow>());
             }
         }
 

@@ -131,6 +131,8 @@ namespace Lormevik.DocGen.Office.Dialogs
                     return;
 
                 var panel = (UserControl)_builder;
+                // A builder larger than the dialog scrolls.
+                BuilderPanel.AutoScrollMinSize = panel.Size;
                 panel.Dock = DockStyle.Fill;
                 BuilderPanel.Controls.Add(panel);
                 if (_originalSection == null)
@@ -297,6 +299,7 @@ namespace Lormevik.DocGen.Office.Dialogs
             // 
             // BuilderPanel
             // 
+            this.BuilderPanel.AutoScroll = true;
             this.BuilderPanel.Location = new Point(10, 100);
             this.BuilderPanel.Name = "BuilderPanel";
             this.BuilderPanel.Size = new Size(560, 430);

@@ -53,7 +53,7 @@ namespace Lormevik.DocGen.Dialogs
 
         protected override void OnFormClosed(FormClosedEventArgs e)
         {
-            _closedModal = false;
+            _closedModal = this.Modal;
             base.OnFormClosed(e);
         }
 
@@ -138,9 +138,9 @@ namespace Lormevik.DocGen.Dialogs
             // 
             // OKButton
             // 
-            this.OKButton.Location = new Point(6, 5);
+            this.OKButton.Location = new Point(6, 4);
             this.OKButton.Name = "OKButton";
-            this.OKButton.Size = new Size(75, 21);
+            this.OKButton.Size = new Size(75, 23);
             this.OKButton.TabIndex = 0;
             this.OKButton.Text = "OK";
             this.OKButton.Click += new EventHandler(this.OKButton_Click);
@@ -148,9 +148,9 @@ namespace Lormevik.DocGen.Dialogs
             // CancelButton
             // 
             this.CancelButton.DialogResult = DialogResult.Cancel;
-            this.CancelButton.Location = new Point(87, 5);
+            this.CancelButton.Location = new Point(87, 4);
             this.CancelButton.Name = "CancelButton";
-            this.CancelButton.Size = new Size(75, 21);
+            this.CancelButton.Size = new Size(75, 23);
             this.CancelButton.TabIndex = 1;
             this.CancelButton.Text = "Cancel";
             // 

@@ -74,9 +74,9 @@ namespace Lormevik.DocGen.Office.Dialogs
         {
             get
             {
-                if (SelectedNode != null)
+                if (TagsTreeView.SelectedNode != null)
                 {
-                    return new KeyValuePair<string, string>(SelectedNode.Name, SelectedNode.Text);
+                    return new KeyValuePair<string, string>(TagsTreeView.SelectedNode.Name, TagsTreeView.SelectedNode.Text);
                 }
 
                 // Returns an empty pair when nothing is selected, so callers test for string.Empty
@@ -90,31 +90,13 @@ namespace Lormevik.DocGen.Office.Dialogs
             get
             {
                 // Parent.Tag must be non-null here, or ToString throws.
-                if ((SelectedNode != null) && (SelectedNode.Parent != null) && (SelectedNode.Parent.Tag.ToString() == "Table"))
+                if ((TagsTreeView.SelectedNode != null) && (TagsTreeView.SelectedNode.Parent != null) && (TagsTreeView.SelectedNode.Parent.Tag.ToString() == "Table"))
                 {
                     return true;
                 }
 
                 return false;
             }
-        }
-
-        /// <summary>
-        /// The selected node, also once the dialog has closed: a closed dialog's window may be
-        /// destroyed (Mono destroys it when ShowDialog returns), and its tree then reports no
-        /// selection, so the one made when it closed is kept.
-        /// </summary>
-        private TreeNode SelectedNode
-        {
-            get { return TagsTreeView.SelectedNode ?? _closedSelection; }
-        }
-
-        private TreeNode _closedSelection;
-
-        protected override void OnFormClosed(FormClosedEventArgs e)
-        {
-            _closedSelection = TagsTreeView.SelectedNode;
-            base.OnFormClosed(e);
         }
         #endregion
 

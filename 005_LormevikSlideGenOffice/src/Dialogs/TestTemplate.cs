@@ -119,7 +119,14 @@ namespace Lormevik.SlideGen.Office.Dialogs
 
                 string fileName = Path.ChangeExtension(Path.GetTempFileName(), ".pptx");
                 File.WriteAllBytes(fileName, mergedContent);
-                Process.Start(fileName);
+                try
+                {
+                    Process.Start(fileName);
+                }
+                catch (System.ComponentModel.Win32Exception) // no program opens documents from the shell (Mono on Linux): PowerPoint opens it
+                {
+                    _templateMetadata.OwnerPresentation.Application.Presentations.Open(fileName, Microsoft.Office.Core.MsoTriState.msoFalse, Microsoft.Office.Core.MsoTriState.msoFalse, Microsoft.Office.Core.MsoTriState.msoTrue);
+                }
             }
             catch (Exception e)
             {

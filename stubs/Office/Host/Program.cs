@@ -37,6 +37,8 @@ namespace OfficeHost
             }
             var powerPoint = new PowerPointApplication();
             var presentation = powerPoint.Open(Path.GetFullPath(path));
+            // Presentations the add-in opens later get a window of their own.
+            powerPoint.PresentationOpened += p => new HostWindow(new SlidesView(p), powerPoint, null).Show();
             return new HostWindow(new SlidesView(presentation), powerPoint, AddIn("Lormevik.SlideGen.Office"));
         }
 

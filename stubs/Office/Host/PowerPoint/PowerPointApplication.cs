@@ -13,11 +13,16 @@ namespace OfficeHost.PowerPoint
     /// <summary>
     /// The application: opens a .pptx and holds it as the active presentation with its window.
     /// </summary>
-    public class PowerPointApplication : PP.Application
+    public class PowerPointApplication : PP.Application, PP.Presentations
     {
         private PowerPointPresentation presentation;
 
         public event PP.EApplication_WindowSelectionChangeEventHandler WindowSelectionChange;
+
+        /// <summary>Raised when the add-in opens a presentation, which then needs a window.</summary>
+        public event Action<PowerPointPresentation> PresentationOpened;
+
+        public PP.Presentations Presentations => this;
 
         public PP.Presentation ActivePresentation => presentation;
 
@@ -30,6 +35,17 @@ namespace OfficeHost.PowerPoint
         {
             presentation = new PowerPointPresentation(this, path);
             return presentation;
+        }
+
+        /// <summary>
+        /// Opens the file as the active presentation in a window of its own (ReadOnly, Untitled
+        /// and WithWindow are not supported).
+        /// </summary>
+        public PP.Presentation Open(string FileName, MsoTriState ReadOnly, MsoTriState Untitled, MsoTriState WithWindow)
+        {
+            var opened = Open(FileName);
+            PresentationOpened?.Invoke(opened);
+            return opened;
         }
 
         internal void OnSelectionChange(PowerPointSelection selection)

@@ -35,6 +35,8 @@ namespace OfficeHost.Word
             var main = document.Package.MainDocumentPart;
 
             LoadStyles(document, main.StyleDefinitionsPart?.Styles);
+            foreach (string name in BuiltInQuickStyles.Where(n => !document.StyleList.Any(s => string.Equals(s.NameLocal, n, StringComparison.OrdinalIgnoreCase))))
+                document.StyleList.Add(new WordStyle(name, name == "Normal" ? null : "Normal", true, false));
             var body = main.Document.Body;
             new Reader(document.Main, main).Blocks(body.ChildElements.Where(e => !(e is W.SectionProperties)));
 
@@ -86,6 +88,9 @@ namespace OfficeHost.Word
             }
             return headerFooter;
         }
+
+        /// <summary>Word's gallery styles, which it lists in every document whether the file defines them or not.</summary>
+        static readonly string[] BuiltInQuickStyles = { "Normal", "Title", "Subtitle", "Heading 1", "Heading 2", "Heading 3", "Quote", "Strong", "Emphasis" };
 
         static void LoadStyles(WordDocument document, W.Styles styles)
         {

@@ -12,7 +12,14 @@ namespace Microsoft.Office.Interop.PowerPoint
     {
         Presentation ActivePresentation { get; }
         DocumentWindow ActiveWindow { get; }
+        Presentations Presentations { get; }
         event EApplication_WindowSelectionChangeEventHandler WindowSelectionChange;
+    }
+
+    [ComImport, Guid("B5CEC6FD-1A85-46B5-A7FC-A0264E7B1DF2")]
+    public interface Presentations
+    {
+        Presentation Open(string FileName, MsoTriState ReadOnly, MsoTriState Untitled, MsoTriState WithWindow);
     }
 
     [ComImport, Guid("DFE60278-04E3-451B-A801-4C0B4F2A1264")]

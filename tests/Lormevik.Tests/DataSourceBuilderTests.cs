@@ -1,0 +1,272 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Xunit;
+using Word = Lormevik.DocGen.Office;
+using Slide = Lormevik.SlideGen.Office;
+
+namespace Lormevik.Tests
+{
+    /// <summary>
+    /// The data source builders of both add-ins: each builder's own panel, in the data source
+    /// builder dialog, builds a source that the tags pane then lists. The licence leaves only the
+    /// SharePoint builder's button enabled, so the panels are driven directly, behind that check.
+    /// </summary>
+    public class DataSourceBuilderTests
+    {
+        const string Database = "Data Source=.;Initial Catalog=lormevik_sample;User Id=lormevik;Password=lormevik";
+
+        private static T Get<T>(object owner, string name) =>
+            (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(owner);
+
+        private static object Call(object owner, string name, params object[] arguments) =>
+            owner.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(owner, arguments);
+
+        private static void Click(object owner, string handler) => Call(owner, handler, null, null);
+
+        /// <summary>
+        /// The sample's tags pane; the named panel of the data source builder dialog builds a source
+        /// as the dialog's OK does, the source is added as the pane adds it, and the names the pane
+        /// then lists are returned.
+        /// </summary>
+        private static List<string> Source(string kind, string panelName, string name, Action<UserControl> drive, List<string> shown = null)
+        {
+            OfficeSession s;
+            using (new Modal())
+                s = new OfficeSession(kind, kind == "word" ? "Customer Letter.docx" : "Customer Review.pptx");
+            using (s)
+            {
+                Microsoft.Office.Tools.CustomTaskPane pane = null;
+                dynamic template;
+                Form builder;
+                if (kind == "word")
+                {
+                    template = ((Word.ThisAddIn)s.AddIn).GetTemplateMetadata();
+                    Word.OfficeApplication.InsertTags(template, ((Word.ThisAddIn)s.AddIn).CustomTaskPanes, ref pane);
+                    builder = new Word.Dialogs.DataSourceBuilder(template, Get<List<string[]>>(pane.Control, "_spListFields"));
+                }
+                else
+                {
+                    template = ((Slide.ThisAddIn)s.AddIn).GetTemplateMetadata();
+                    Slide.OfficeApplication.InsertTags(template, ((Slide.ThisAddIn)s.AddIn).CustomTaskPanes, ref pane);
+                    builder = new Slide.Dialogs.DataSourceBuilder(template, Get<List<string[]>>(pane.Control, "_SPListFields"));
+                }
+                using (builder)
+                {
+                    builder.Show();
+                    Get<TextBox>(builder, "txtDatasourceName").Text = name;
+                    dynamic panel = Get<UserControl>(builder, panelName);
+                    drive(panel);
+                    panel.DataSourceName = name;
+                    var dataSource = panel.GetDataSource();
+                    using (var modal = new Modal())
+                    {
+                        panel.Test();
+                        shown?.AddRange(modal.Shown);
+                    }
+                    template.Properties.DataSourcesDefinition.DataSources.Add(dataSource);
+                    template.SaveProperties();
+                }
+                dynamic tree = Get<object>(pane.Control, "TagsTreeView");
+                tree.LoadTemplateTags(template.Properties.DataSourcesDefinition);
+                return Names(tree.NodesCollection);
+            }
+        }
+
+        /// <summary>An answer run once the modal loop has the form, so that it may open modal forms itself.</summary>
+        private static Action<Form> Later(Action<Form> answer) => form => form.BeginInvoke(answer, form);
+
+        /// <summary>OK on a dialog, as a click on its base's button.</summary>
+        private static void Ok(Form dialog)
+        {
+            var type = dialog.GetType();
+            while (type.Name != "DialogParent")
+                type = type.BaseType;
+            ((Button)type.GetField("OKButton", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(dialog)).PerformClick();
+        }
+
+        /// <summary>Mono's file dialog: the file name typed, then Save or Open.</summary>
+        private static Action<Form> FileName(string path) => form =>
+        {
+            var controls = All(form).ToList();
+            controls.OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = path;
+            controls.OfType<Button>().First(b => b.Text.Contains("Save") || b.Text.Contains("Open")).PerformClick();
+        };
+
+        private static IEnumerable<Control> All(Control control) =>
+            control.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(All(c)));
+
+        private static List<string> Names(TreeNodeCollection nodes) =>
+            nodes.Cast<TreeNode>().SelectMany(n => new[] { n.Text }.Concat(Names(n.Nodes))).ToList();
+
+        [Theory, InlineData("word"), InlineData("powerpoint")]
+        public void StoredProcedureSourceIsBuiltFromPostgreSqlThroughTheServer(string kind)
+        {
+            var shown = new List<string>();
+            var names = Source(kind, "StoredProcBuilderPanel", "Totals", panel =>
+            {
+                var method = Get<ComboBox>(panel, "ConnectionMethodComboBox");
+                method.SelectedIndex = method.Items.Count - 1;
+                Get<TextBox>(panel, "ConnectionStringTextBox").Text = Database;
+                Click(panel, "btnConnect_Click");
+                var procedures = Get<ComboBox>(panel, "cmbProcedures");
+                procedures.SelectedItem = "get_order_totals";
+                using (new Modal())
+                    Click(panel, "btnGenerate_Click");
+            }, shown);
+            Assert.True(names.Contains("Totals"), string.Join(" | ", names) + " || " + string.Join(" | ", shown));
+            Assert.Contains("total", names);
+        }
+    
+        [Theory, InlineData("word"), InlineData("powerpoint")]
+        public void CustomFieldsExportedAsQdfComeBackThroughTheSavedBuilder(string kind)
+        {
+            string file = System.IO.Path.Combine(System.IO.Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".qdf");
+            var shown = new List<string>();
+            var names = Source(kind, "CustomDataBuilderPanel", "Manual", panel =>
+            {
+                using (new Modal(Later(field =>
+                {
+                    Get<TextBox>(field, "txtFieldName").Text = "Region";
+                    Ok(field);
+                })))
+                    Click(panel, "btnAddField_Click");
+                using (new Modal(FileName(file)))
+                    Click(panel, "btnExport_Click");
+            }, shown);
+            Assert.True(names.Contains("Region"), string.Join(" | ", names) + " || " + string.Join(" | ", shown));
+            Assert.Contains("\"Region\"", System.IO.File.ReadAllText(file));
+
+            names = Source(kind, "SavedDataSourceBuilderPanel", "Saved", panel =>
+            {
+                Get<TextBox>(panel, "ImportPathTextBox").Text = file;
+                Click(panel, "GenerateButton_Click");
+            });
+            System.IO.File.Delete(file);
+            Assert.Contains("Saved", names);
+            Assert.Contains("Region", names);
+        }
+    
+        [Theory, InlineData("word"), InlineData("powerpoint")]
+        public void K2SmartObjectSourceTakesTheSmartObjectsProperties(string kind)
+        {
+            var shown = new List<string>();
+            var names = Source(kind, "K2DataSourceBuilder1", "Staff", panel =>
+            {
+                Get<TextBox>(panel, "SmartObjectTextBox").Text = "http://127.0.0.1:8090/K2/SmartObjects/Employee";
+                Click(panel, "BrowseSmartObjectButton_Click");
+                using (new Modal())
+                    Click(panel, "GenerateButton_Click");
+            }, shown);
+            Assert.True(names.Contains("FullName"), string.Join(" | ", names) + " || " + string.Join(" | ", shown));
+        }
+    
+        [Theory, InlineData("word"), InlineData("powerpoint")]
+        public void ExcelSourceTakesARangeOfTheLibrarysWorkbookAsATable(string kind)
+        {
+            var shown = new List<string>();
+            var names = Source(kind, "ExcelDataSourceBuilderPanel", "Prices", panel =>
+            {
+                Get<TextBox>(panel, "txtExcelFile").Text = "http://127.0.0.1:8090/Documents/Price List.xlsx";
+                using (new Modal(Later(table =>
+                {
+                    Get<TextBox>(table, "TableNameTextBox").Text = "Items";
+                    Get<ComboBox>(table, "WorksheetComboBox").SelectedItem = "Prices";
+                    Get<TextBox>(table, "RangeTextBox").Text = "A1:C4";
+                    Get<CheckBox>(table, "IncludeHeadersCheckBox").Checked = true;
+                    Ok(table);
+                })))
+                    Click(panel, "btnAddRange_Click");
+            }, shown);
+            Assert.True(names.Contains("Items"), string.Join(" | ", names) + " || " + string.Join(" | ", shown));
+            Assert.Contains("Unit Price", names);
+        }
+    
+        [Theory, InlineData("word"), InlineData("powerpoint")]
+        public void WebServiceSourceTakesAWebMethodOfTheServicesWsdl(string kind)
+        {
+            var shown = new List<string>();
+            var names = Source(kind, "WebServiceBuilderPanel", "Engine", panel =>
+            {
+                Get<TextBox>(panel, "UrlTextBox").Text = "http://127.0.0.1:8090/_layouts/LormevikSlideGeneration/Engine.asmx";
+                Click(panel, "LoadMethodsButton_Click");
+                var methods = Get<ComboBox>(panel, "MethodComboBox");
+                Assert.Contains("TestMerge", methods.Items.Cast<string>());
+                methods.SelectedItem = "FormatValue";
+            }, shown);
+            Assert.True(names.Contains("FormatValueResult"), string.Join(" | ", names) + " || " + string.Join(" | ", shown));
+            Assert.Contains("format", names);
+        }
+    
+        [Fact]
+        public void WordSharePointSourceOnAFolderIsTestedOnTheFoldersRows()
+        {
+            OfficeSession s;
+            using (new Modal())
+                s = new OfficeSession("word", "Customer Letter.docx");
+            using (s)
+            {
+                var template = ((Word.ThisAddIn)s.AddIn).GetTemplateMetadata();
+                Microsoft.Office.Tools.CustomTaskPane pane = null;
+                Word.OfficeApplication.InsertTags(template, ((Word.ThisAddIn)s.AddIn).CustomTaskPanes, ref pane);
+                var rows = new List<string>();
+                using (new Modal(Later(builder =>
+                {
+                    Get<TextBox>(builder, "txtDatasourceName").Text = "Former";
+                    var panel = Get<UserControl>(builder, "SharePointBuilderPanel");
+                    dynamic folders = Get<object>(panel, "FoldersTreeView");
+                    folders.SelectNodeByFullPath("Lormevik Sample Site\\Customers\\Former Customers");
+                    Call(panel, "tvwFolders_AfterSelect", folders, new TreeViewEventArgs(folders.SelectedNode, TreeViewAction.ByMouse));
+                    var fields = Get<DataGridView>(panel, "FieldGridView");
+                    foreach (DataGridViewRow row in fields.Rows)
+                        Call(panel, "FieldGridView_CellContentClick", fields, new DataGridViewCellEventArgs(0, row.Index));
+                    Get<CheckBox>(panel, "TableTagCheckBox").Checked = true;
+                    Get<TextBox>(panel, "TableNameTextBox").Text = "Former";
+                    Ok(builder);
+                }), Later(Ok), results =>
+                {
+                    rows.AddRange(Get<ListView>(results, "ViewResultsListView").Items.Cast<ListViewItem>().SelectMany(i => i.SubItems.Cast<ListViewItem.ListViewSubItem>()).Select(i => i.Text));
+                    results.Close();
+                }))
+                {
+                    Click(pane.Control, "btnAddSource_Click");
+                    // The folder holds one of the list's four customers.
+                    Assert.Equal(new[] { "Former", "1 rows." }, rows);
+                }
+                var source = template.Properties.DataSourcesDefinition.DataSources.Single(d => d.Name == "Former");
+                Assert.EndsWith("Former Customers", ((dynamic)source.DataProvider).FullUrl);
+                Assert.Contains("Former", Names(Get<dynamic>(pane.Control, "TagsTreeView").NodesCollection));
+            }
+        }
+    
+        [Theory, InlineData("word"), InlineData("powerpoint")]
+        public void WithoutALicenceOnlyTheSharePointBuilderIsOfferedAndABadDatabaseIsReported(string kind)
+        {
+            OfficeSession s;
+            using (new Modal())
+                s = new OfficeSession(kind, kind == "word" ? "Customer Letter.docx" : "Customer Review.pptx");
+            using (s)
+            using (Form builder = kind == "word"
+                ? (Form)new Word.Dialogs.DataSourceBuilder(((Word.ThisAddIn)s.AddIn).GetTemplateMetadata(), new List<string[]>())
+                : new Slide.Dialogs.DataSourceBuilder(((Slide.ThisAddIn)s.AddIn).GetTemplateMetadata(), new List<string[]>()))
+            {
+                var enabled = new[] { "SharePointButton", "CustomButton", "SavedButton", "WebServiceButton", "StoredProcButton", "ExcelButton", "K2Button" }
+                    .Where(b => Get<DevComponents.DotNetBar.ButtonItem>(builder, b).Enabled);
+                Assert.Equal(new[] { "SharePointButton" }, enabled);
+
+                var panel = Get<UserControl>(builder, "StoredProcBuilderPanel");
+                var method = Get<ComboBox>(panel, "ConnectionMethodComboBox");
+                method.SelectedIndex = method.Items.Count - 1;
+                Get<TextBox>(panel, "ConnectionStringTextBox").Text = Database.Replace("lormevik_sample", "lormevik_missing");
+                using (var modal = new Modal())
+                {
+                    Click(panel, "btnConnect_Click");
+                    Assert.Contains(modal.Shown, f => f.StartsWith("ErrorDialog") && f.Contains("lormevik_missing"));
+                }
+                Assert.Empty(Get<ComboBox>(panel, "cmbProcedures").Items);
+            }
+        }
+    }
+}
