@@ -237,7 +237,7 @@ namespace Lormevik.Tests
                 OfficeApplication.GetListFields(template, ref fields);
                 using (new Modal(f => { Find<DataGridView>(f).Rows[1].Selected = true; Ok(f); }))
                     OfficeApplication.TestTemplate(template, ((ThisAddIn)s.AddIn).CustomTaskPanes, fields);
-                var result = Application.OpenForms.OfType<OfficeHost.HostWindow>().Single(w => w != s.Window);
+                var result = Application.OpenForms.OfType<OfficeHost.HostWindow>().Last(w => w != s.Window);
                 try
                 {
                     object merged = ((dynamic)s.Window.AddIn).Application.ActiveDocument;

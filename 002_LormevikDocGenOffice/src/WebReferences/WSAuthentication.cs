@@ -3,7 +3,11 @@ using System.Web.Services;
 using System.Web.Services.Description;
 using System.Web.Services.Protocols;
 
+#if SLIDEGEN
+namespace Lormevik.SlideGen.Office.WSAuthentication
+#else
 namespace Lormevik.DocGen.Office.WSAuthentication
+#endif
 {
     /// <summary>
     /// Client proxy for the server's forms sign-in web service (/_vti_bin/Authentication.asmx). A

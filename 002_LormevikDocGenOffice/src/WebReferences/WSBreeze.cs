@@ -3,7 +3,11 @@ using System.Web.Services;
 using System.Web.Services.Description;
 using System.Web.Services.Protocols;
 
+#if SLIDEGEN
+namespace Lormevik.SlideGen.Office.WSBreeze
+#else
 namespace Lormevik.DocGen.Office.WSBreeze
+#endif
 {
     /// <summary>
     /// Client proxy for the knowledge-source search web service (BreezeService.asmx). Searches go
