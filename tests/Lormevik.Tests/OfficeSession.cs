@@ -44,7 +44,7 @@ namespace Lormevik.Tests
 
     /// <summary>
     /// Answers the windows that a command opens modally: a timer, which ticks inside the modal
-    /// loop, hands each newly shown form to the given answer, in order.
+    /// loop, hands each newly shown form but the host's own windows to the given answer, in order.
     /// </summary>
     public sealed class Modal : IDisposable
     {
@@ -60,7 +60,7 @@ namespace Lormevik.Tests
                 _seen.Add(form);
             _timer.Tick += (s, e) =>
             {
-                foreach (var form in Application.OpenForms.Cast<Form>().Where(f => f.Visible && _seen.Add(f)).ToList())
+                foreach (var form in Application.OpenForms.Cast<Form>().Where(f => f.Visible && !(f is HostWindow) && _seen.Add(f)).ToList())
                 {
                     Shown.Add(form.GetType().Name + ": " + form.Text + " " + string.Join(" ", Texts(form)));
                     (_answers.Count > 0 ? _answers.Dequeue() : Close)(form);
