@@ -27,54 +27,7 @@ namespace Lormevik.Tests
     /// </summary>
     public class SlidePanesTests
     {
-        /// <summary>The sample deck opened as PowerPoint opens it, its licence error answered.</summary>
-        private sealed class Review : IDisposable
-        {
-            private readonly OfficeSession _session;
 
-            public Review()
-            {
-                using (new Modal())
-                    _session = new OfficeSession("powerpoint", "Customer Review.pptx");
-                // Shown after the licence error is answered, so that the answers leave the window alone.
-                _session.Window.Show();
-                Application.DoEvents();
-                AddIn = (ThisAddIn)_session.Window.AddIn;
-                Template = AddIn.GetTemplateMetadata();
-            }
-
-            public ThisAddIn AddIn { get; }
-
-            public TemplateMetadata Template { get; }
-
-            public Presentation Presentation => Template.OwnerPresentation;
-
-            /// <summary>The template as saved in the presentation.</summary>
-            public TemplateBase Saved => new TemplateMetadata(Presentation).Properties;
-
-            /// <summary>A data source with a table tag NAME (Order Number, Amount), as the SharePoint builder makes one.</summary>
-            public void AddTable(string name)
-            {
-                var source = new DataSourceBase { Name = name, UniqueId = Guid.NewGuid(), Tags = new List<Tag>() };
-                var table = new Tag { Name = name + "SPS." + name, FriendlyName = name, Type = typeof(System.Data.DataTable).ToString(), IsTable = "True", IsInputTag = "False", IsImageTag = "False", ChildTags = new List<Tag>(), DataSourceBase = source };
-                table.ChildTags.Add(new Tag { Name = name + "SPS.Title", FriendlyName = "Order Number", Type = "System.String", IsTable = "False", IsInputTag = "False", IsImageTag = "False", Parent = table });
-                table.ChildTags.Add(new Tag { Name = name + "SPS.Amount", FriendlyName = "Amount", Type = "System.Double", IsTable = "False", IsInputTag = "False", IsImageTag = "False", Parent = table });
-                source.Tags.Add(table);
-                Template.Properties.DataSourcesDefinition.DataSources.Add(source);
-                Template.SaveProperties();
-            }
-
-            /// <summary>The pane that the command opens.</summary>
-            public T Pane<T>(Command open) where T : UserControl
-            {
-                open(Template, AddIn.CustomTaskPanes, ref AddIn.CurrentTaskPane);
-                return (T)AddIn.CurrentTaskPane.Control;
-            }
-
-            public void Dispose() => _session.Dispose();
-        }
-
-        private delegate void Command(TemplateMetadata template, Microsoft.Office.Tools.CustomTaskPaneCollection panes, ref Microsoft.Office.Tools.CustomTaskPane pane);
 
         private static T Get<T>(object owner, string name) =>
             (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(owner);
@@ -131,7 +84,7 @@ namespace Lormevik.Tests
         [Fact]
         public void FormatChartLinksTheSelectedChartToATableTag()
         {
-            using (var deck = new Review())
+            using (var deck = new Deck())
             {
                 deck.AddTable("Orders");
                 Shape chart = deck.Presentation.Slides[2].Shapes[2];
@@ -157,7 +110,7 @@ namespace Lormevik.Tests
         [Fact]
         public void FormatTableRedrawsTheSelectedTableFromTheChosenColumns()
         {
-            using (var deck = new Review())
+            using (var deck = new Deck())
             {
                 deck.AddTable("Orders");
                 var table = new TableProperties { UniqueId = Guid.NewGuid(), TagName = "OrdersSPS.Orders", Header = TableProperties.HeaderType.Top };
@@ -185,7 +138,7 @@ namespace Lormevik.Tests
         [Fact]
         public void BusinessRulesPaneAddsReusesEditsAndDeletesARule()
         {
-            using (var deck = new Review())
+            using (var deck = new Deck())
             {
                 Shape title = deck.Presentation.Slides[1].Shapes[1];
                 Slide chartSlide = deck.Presentation.Slides[2];
@@ -226,7 +179,7 @@ namespace Lormevik.Tests
         [Fact]
         public void BusinessRuleBuilderRefusesARuleWithoutItemsOrWithAnEmptyOrTakenName()
         {
-            using (var deck = new Review())
+            using (var deck = new Deck())
             {
                 deck.Template.Properties.ConditionDefinition.ConditionList.Add(new Condition { Name = "Norway", Expression = "(@@InputSPS.Country == Norway)" });
                 var modal = new Modal(Modal.Close, Pick("InputSPS.Country"));
@@ -251,7 +204,7 @@ namespace Lormevik.Tests
         [Fact]
         public void RepeatingSectionsPaneAddsFinishesEditsAndDeletesASection()
         {
-            using (var deck = new Review())
+            using (var deck = new Deck())
             {
                 deck.AddTable("Orders");
                 deck.AddTable("Invoices");
@@ -290,7 +243,7 @@ namespace Lormevik.Tests
         [Fact]
         public void RepeatingSectionsRefuseNestingAndChangesToASectionThatHoldsTags()
         {
-            using (var deck = new Review())
+            using (var deck = new Deck())
             {
                 deck.AddTable("Orders");
                 var pane = deck.Pane<RepeatingSectionPanel>(OfficeApplication.InsertRepeatingSection);
@@ -319,7 +272,7 @@ namespace Lormevik.Tests
         [Fact]
         public void ContentSectionsPaneAddsEditsAndDeletesAGuidedCartOfBreezeDocuments()
         {
-            using (var deck = new Review())
+            using (var deck = new Deck())
             {
                 var pane = deck.Pane<ContentPanel>(OfficeApplication.InsertContentSections);
                 ListView list = Get<ListView>(pane, "ContentListView");
@@ -363,7 +316,7 @@ namespace Lormevik.Tests
         [Fact]
         public void AssociateTemplateWithAnotherListReplacesTheInputSourceAndNoneEndsTheAssociation()
         {
-            using (var deck = new Review())
+            using (var deck = new Deck())
             {
                 using (new Modal(Later(dialog =>
                 {
@@ -391,7 +344,7 @@ namespace Lormevik.Tests
         [Fact]
         public void TemplateInitiationMergesOnItemsAddedThatMeetTheirStartupRule()
         {
-            using (var deck = new Review())
+            using (var deck = new Deck())
             {
                 using (new Modal(Later(dialog =>
                 {
@@ -411,7 +364,7 @@ namespace Lormevik.Tests
         [Fact]
         public void TemplatePropertiesStoreTheMergedPresentationUnderItsNameInALibrary()
         {
-            using (var deck = new Review())
+            using (var deck = new Deck())
             {
                 using (new Modal(dialog =>
                 {
@@ -431,7 +384,7 @@ namespace Lormevik.Tests
         [Fact]
         public void TestTemplateMergesTheChosenItemOnTheServerAndOpensTheResult()
         {
-            using (var deck = new Review())
+            using (var deck = new Deck())
             {
                 using (new Modal(dialog =>
                 {
@@ -453,7 +406,7 @@ namespace Lormevik.Tests
         [Fact]
         public void TemplateCommandsAreForTheTemplateAdministratorOnly()
         {
-            using (var deck = new Review())
+            using (var deck = new Deck())
             {
                 deck.Template.Permissions.TemplatePermission = TemplatePermission.Designer;
                 var said = new List<string>();
@@ -472,7 +425,7 @@ namespace Lormevik.Tests
         [Fact]
         public void ChartPropertiesStorageAndTestMergeRefuseIncompleteInput()
         {
-            using (var deck = new Review())
+            using (var deck = new Deck())
             {
                 deck.AddTable("Orders");
                 deck.Presentation.Slides[2].Shapes[2].Select(MsoTriState.msoTrue);

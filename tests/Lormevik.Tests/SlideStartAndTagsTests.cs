@@ -26,46 +26,6 @@ namespace Lormevik.Tests
     /// </summary>
     public class SlideStartAndTagsTests
     {
-        /// <summary>The sample deck opened as PowerPoint opens it, its licence error answered.</summary>
-        private sealed class Deck : IDisposable
-        {
-            private readonly OfficeSession _session;
-
-            public Deck()
-            {
-                using (var modal = new Modal())
-                {
-                    _session = new OfficeSession("powerpoint", "Customer Review.pptx");
-                    _session.Window.Show();
-                    Application.DoEvents();
-                    Shown = modal.Shown;
-                }
-                AddIn = (ThisAddIn)_session.Window.AddIn;
-                Template = AddIn.GetTemplateMetadata();
-            }
-
-            public List<string> Shown { get; }
-
-            public OfficeHost.HostWindow Window => _session.Window;
-
-            public ThisAddIn AddIn { get; }
-
-            public TemplateMetadata Template { get; }
-
-            public Presentation Presentation => Template.OwnerPresentation;
-
-            public IEnumerable<Shape> Shapes => Presentation.Slides.Cast<Slide>().SelectMany(s => s.Shapes.Cast<Shape>());
-
-            public Shape Tagged(string tag) => Shapes.First(s => s.Tags["TAG"] == tag);
-
-            public TagsPanel Tags()
-            {
-                OfficeApplication.InsertTags(Template, AddIn.CustomTaskPanes, ref AddIn.CurrentTaskPane);
-                return (TagsPanel)AddIn.CurrentTaskPane.Control;
-            }
-
-            public void Dispose() => _session.Dispose();
-        }
 
         private static T Get<T>(object owner, string name) =>
             (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(owner);
