@@ -112,7 +112,14 @@ namespace Lormevik.DocGen.Office
         private bool ShowCredentials(TemplateMetadata templateMetadata)
         {
             using (CredentialsDialog credentials = new CredentialsDialog(templateMetadata))
+            {
+                // The sign-in view opens on the saved sign-in; the password is typed again.
+                UserSecurity security = UserSecurity.GetInstance();
+                credentials.Login = string.IsNullOrEmpty(security.Domain) ? security.Username : security.Domain + @"\" + security.Username;
+                credentials.UserAuthenticationType = security.UserAuthenticationType;
+                credentials.SecureTokenServiceUrl = security.SecureTokenServiceUrl;
                 return credentials.ShowDialog() == System.Windows.Forms.DialogResult.OK;
+            }
         }
 
         /// <summary>

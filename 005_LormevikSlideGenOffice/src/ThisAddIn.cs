@@ -110,7 +110,14 @@ namespace Lormevik.SlideGen.Office
         private bool ShowCredentials(TemplateMetadata templateMetadata)
         {
             using (var credentialsDialog = new CredentialsDialog(templateMetadata))
+            {
+                // The sign-in view opens on the saved sign-in; the password is typed again.
+                UserSecurity security = UserSecurity.GetInstance();
+                credentialsDialog.Login = string.IsNullOrEmpty(security.Domain) ? security.Username : security.Domain + @"\" + security.Username;
+                credentialsDialog.UserAuthenticationType = security.UserAuthenticationType;
+                credentialsDialog.SecureTokenServiceUrl = security.SecureTokenServiceUrl;
                 return credentialsDialog.ShowDialog() == DialogResult.OK;
+            }
         }
 
         /// <summary>

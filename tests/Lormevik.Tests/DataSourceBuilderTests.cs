@@ -203,14 +203,9 @@ namespace Lormevik.Tests
         [Fact]
         public void WordSharePointSourceOnAFolderIsTestedOnTheFoldersRows()
         {
-            OfficeSession s;
-            using (new Modal())
-                s = new OfficeSession("word", "Customer Letter.docx");
-            using (s)
+            using (var letter = new Letter())
             {
-                var template = ((Word.ThisAddIn)s.AddIn).GetTemplateMetadata();
-                Microsoft.Office.Tools.CustomTaskPane pane = null;
-                Word.OfficeApplication.InsertTags(template, ((Word.ThisAddIn)s.AddIn).CustomTaskPanes, ref pane);
+                var pane = letter.InsertTags();
                 var rows = new List<string>();
                 using (new Modal(Later(builder =>
                 {
@@ -231,13 +226,13 @@ namespace Lormevik.Tests
                     results.Close();
                 }))
                 {
-                    Click(pane.Control, "btnAddSource_Click");
+                    Click(pane, "btnAddSource_Click");
                     // The folder holds one of the list's four customers.
                     Assert.Equal(new[] { "Former", "1 rows." }, rows);
                 }
-                var source = template.Properties.DataSourcesDefinition.DataSources.Single(d => d.Name == "Former");
+                var source = letter.Template.Properties.DataSourcesDefinition.DataSources.Single(d => d.Name == "Former");
                 Assert.EndsWith("Former Customers", ((dynamic)source.DataProvider).FullUrl);
-                Assert.Contains("Former", Names(Get<dynamic>(pane.Control, "TagsTreeView").NodesCollection));
+                Assert.Contains("Former", Names(Get<dynamic>(pane, "TagsTreeView").NodesCollection));
             }
         }
     

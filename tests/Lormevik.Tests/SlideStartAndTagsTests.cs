@@ -27,6 +27,9 @@ namespace Lormevik.Tests
     public class SlideStartAndTagsTests
     {
 
+        [System.Runtime.InteropServices.DllImport("wininet.dll", CharSet = System.Runtime.InteropServices.CharSet.Auto)]
+        private static extern bool InternetSetCookie(string url, string name, string data);
+
         private static T Get<T>(object owner, string name) =>
             (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(owner);
 
@@ -146,6 +149,17 @@ namespace Lormevik.Tests
                         Assert.Contains(modal.Shown, f => f.StartsWith("ErrorDialog") && f.Contains(Text("Message_FormsBasedLogonFail")));
                     }
 
+                    // Federated and claims sign-in send the FedAuth cookie that the browser keeps for the
+                    // server (claims sign-in then needs no token service); it is a secure cookie, so over
+                    // http the server knows the Windows user.
+                    InternetSetCookie(deck.Template.ServerUrl, "FedAuth", "browser-token");
+                    foreach (var type in new[] { UserSecurity.AuthenticationType.Federated, UserSecurity.AuthenticationType.Claimsbased })
+                    {
+                        using (new Modal(signIn(type, string.Empty, string.Empty)))
+                            deck.AddIn.SignIn();
+                        Assert.Equal("Site Administrator", deck.AddIn.GetTemplateMetadata().Permissions.User.Name);
+                    }
+
                     using (new Modal(signIn(UserSecurity.AuthenticationType.SiteMinder, @"LORMEVIK\bob", "Bob123")))
                         deck.AddIn.SignIn();
                     Assert.Equal("Bob Berg", deck.AddIn.GetTemplateMetadata().Permissions.User.Name);
@@ -199,8 +213,7 @@ namespace Lormevik.Tests
                 Tag orders = deck.Template.Properties.DataSourcesDefinition.FindTagByName("OrdersSPS.Orders");
                 using (new Modal(Later(table =>
                 {
-                    Get<ListView>(table, "AvailableTagsListBox").Items[1].Selected = true;
-                    Click(table, "btnColumnRight_Click");
+                    Click(table, "btnAllColumnsRight_Click");
                     Ok(table);
                 })))
                     Call(pane, "InsertTableTag", orders, 96f);
@@ -209,7 +222,8 @@ namespace Lormevik.Tests
                 Assert.Equal("╞InputSPS.City╡", text.TextFrame.TextRange.Text);
                 Assert.Equal(MsoTriState.msoFalse, deck.Tagged("PhotosSPS.FileLeafRef").HasTextFrame);
                 Shape table = deck.Shapes.First(s => s.Tags["TABLENAME"] == "OrdersSPS.Orders");
-                Assert.Equal("╞OrdersSPS.Title╡", table.Table.Cell(2, 1).Shape.TextFrame.TextRange.Text);
+                Assert.Equal(new[] { "ID", "Title", "Customer", "OrderDate", "Amount", "Status", "CustomerCity" }.Select(c => "╞OrdersSPS." + c + "╡"),
+                    Enumerable.Range(1, table.Table.Columns.Count).Select(c => table.Table.Cell(2, c).Shape.TextFrame.TextRange.Text));
                 Assert.Contains(table.Tags["TABLEID"], UtilCustomXml.GetProperties(deck.Presentation, "TemplateTableProperties"));
                 var saved = new TemplateMetadata(deck.Presentation).Properties.DataSourcesDefinition.DataSources;
                 Assert.Equal(new[] { "Input", "Photos", "Orders" }, saved.Select(d => d.Name));

@@ -4,7 +4,6 @@ using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using Lormevik.DocGen.Office;
-using Microsoft.Office.Tools;
 using Xunit;
 
 namespace Lormevik.Tests
@@ -65,44 +64,18 @@ namespace Lormevik.Tests
         });
 
         /// <summary>Runs the pane's Add with the builder answered by the given steps, in the letter.</summary>
-        private static void Add(Action<object, Control> run, params Action<Form>[] answers) => Add(template => { }, run, answers);
+        private static void Add(Action<Letter, Control> run, params Action<Form>[] answers) => Add(template => { }, run, answers);
 
-        private static void Add(Action<TemplateMetadata> prepare, Action<object, Control> run, params Action<Form>[] answers)
+        private static void Add(Action<TemplateMetadata> prepare, Action<Letter, Control> run, params Action<Form>[] answers)
         {
-            OfficeSession session;
-            using (new Modal())
+            using (var letter = new Letter(show: true))
             {
-                session = new OfficeSession("word", "Customer Letter.docx");
-                session.Window.Show();
-            }
-            using (session)
-            {
-                var addIn = (ThisAddIn)session.AddIn;
-                TemplateMetadata template = addIn.GetTemplateMetadata();
-                prepare(template);
-                CustomTaskPane pane = null;
-                OfficeApplication.InsertContentSections(template, addIn.CustomTaskPanes, ref pane);
+                prepare(letter.Template);
+                var pane = letter.Pane<UserControl>(OfficeApplication.InsertContentSections);
                 using (new Modal(answers))
-                    Call(pane.Control, "btnAddContent_Click", null, EventArgs.Empty);
-                run(typeof(TemplateMetadata).GetProperty("OwnerDocument").GetValue(template), pane.Control);
+                    Call(pane, "btnAddContent_Click", null, EventArgs.Empty);
+                run(letter, pane);
             }
-        }
-
-        private static string Part(object document)
-        {
-            foreach (dynamic part in ((dynamic)document).CustomXMLParts)
-                if ((string)part.DocumentElement.BaseName == "LormevikTemplate")
-                    return part.XML;
-            return string.Empty;
-        }
-
-        private static List<dynamic> Controls(object document, string tag)
-        {
-            var found = new List<dynamic>();
-            foreach (dynamic control in ((dynamic)document).ContentControls)
-                if (((string)control.Tag ?? string.Empty).StartsWith(tag, StringComparison.Ordinal))
-                    found.Add(control);
-            return found;
         }
 
         /// <summary>The builder of the chosen section type, shown in the dialog.</summary>
@@ -116,11 +89,11 @@ namespace Lormevik.Tests
         [Fact]
         public void WordContentFromTheLibraryIsInsertedAndSaved()
         {
-            Add((document, pane) =>
+            Add((letter, pane) =>
             {
-                dynamic control = Controls(document, "CCSDOC_").Single();
+                dynamic control = letter.Controls("CCSDOC_").Single();
                 Assert.Equal(Text("Label_WordContent") + "Terms and Conditions", (string)control.Title);
-                Assert.Contains("Terms and Conditions.docx", Part(document));
+                Assert.Contains("Terms and Conditions.docx", letter.Part("LormevikTemplate"));
                 Assert.Contains("Terms and Conditions", Get<ListView>(pane, "ContentListView").Items.Cast<ListViewItem>().Select(i => i.Text));
             }, dialog =>
             {
@@ -134,11 +107,11 @@ namespace Lormevik.Tests
         [Fact]
         public void TemplateContentFromTheSiteIsInsertedAndSaved()
         {
-            Add((document, pane) =>
+            Add((letter, pane) =>
             {
-                dynamic control = Controls(document, "CCSTEMPLATE_").Single();
+                dynamic control = letter.Controls("CCSTEMPLATE_").Single();
                 Assert.Equal(Text("Label_TemplateContent") + "Order Confirmation", (string)control.Title);
-                Assert.Contains("<FullName>Order Confirmation.docx</FullName>", Part(document));
+                Assert.Contains("<FullName>Order Confirmation.docx</FullName>", letter.Part("LormevikTemplate"));
             }, dialog =>
             {
                 Control builder = Builder(dialog, "CCSTEMPLATE");
@@ -153,11 +126,11 @@ namespace Lormevik.Tests
         [Fact]
         public void MultipleDocumentsStitchIsInsertedAndSaved()
         {
-            Add((document, pane) =>
+            Add((letter, pane) =>
             {
-                Assert.Single(Controls(document, "STID_Annexes"));
-                Assert.Contains("<LookupFieldName>", Part(document));
-                Assert.Contains("<Name>Annexes</Name>", Part(document));
+                Assert.Single(letter.Controls("STID_Annexes"));
+                Assert.Contains("<LookupFieldName>", letter.Part("LormevikTemplate"));
+                Assert.Contains("<Name>Annexes</Name>", letter.Part("LormevikTemplate"));
             }, dialog =>
             {
                 Control builder = Builder(dialog, "CCSMULTIPLE");
@@ -172,11 +145,11 @@ namespace Lormevik.Tests
         public void FilteredWizardOnALibraryIsInsertedAndSaved()
         {
             Form builderDialog = null;
-            Add((document, pane) =>
+            Add((letter, pane) =>
             {
-                dynamic control = Controls(document, "STID_Contract Pick").Single();
+                dynamic control = letter.Controls("STID_Contract Pick").Single();
                 Assert.Equal(Text("Label_WizardFiltered") + "Contract Pick", (string)control.Title);
-                Assert.Contains("<SourceLibraryTitle>Documents</SourceLibraryTitle>", Part(document));
+                Assert.Contains("<SourceLibraryTitle>Documents</SourceLibraryTitle>", letter.Part("LormevikTemplate"));
             }, dialog =>
             {
                 builderDialog = dialog;
@@ -196,12 +169,12 @@ namespace Lormevik.Tests
         {
             int organisations = 0;
             // A document whose library content type carries the template XML allows guided carts.
-            Add(template => template.IsGuidedCartAllowed = true, (document, pane) =>
+            Add(template => template.IsGuidedCartAllowed = true, (letter, pane) =>
             {
                 Assert.NotEqual(0, organisations);
-                dynamic control = Controls(document, "STID_").Single();
+                dynamic control = letter.Controls("STID_").Single();
                 Assert.Equal(Text("Label_GuidedCart") + "Reading", (string)control.Title);
-                Assert.Contains("<FreeSearchText>contract</FreeSearchText>", Part(document));
+                Assert.Contains("<FreeSearchText>contract</FreeSearchText>", letter.Part("LormevikTemplate"));
             }, dialog =>
             {
                 Control builder = Builder(dialog, "CCSGUIDEDCART");
@@ -219,12 +192,12 @@ namespace Lormevik.Tests
         {
             var types = new List<string>();
             var said = new List<string>();
-            Add((document, pane) =>
+            Add((letter, pane) =>
             {
                 Assert.DoesNotContain("CCSGUIDEDCART", types);
                 Assert.Contains(Text("Message_ValidationEmptyContentSectionName"), said.Single());
-                Assert.Empty(Controls(document, "STID_"));
-                Assert.DoesNotContain("CCSWIZSTA", Part(document));
+                Assert.Empty(letter.Controls("STID_"));
+                Assert.DoesNotContain("CCSWIZSTA", letter.Part("LormevikTemplate"));
             }, dialog =>
             {
                 types.AddRange(Get<ComboBox>(dialog, "TypeComboBox").Items.Cast<object>().Select(item => (string)item.GetType().GetProperty("Name").GetValue(item)));

@@ -5,7 +5,6 @@ using System.Reflection;
 using System.Windows.Forms;
 using Lormevik.DocGen.Contracts;
 using Lormevik.DocGen.Office;
-using Microsoft.Office.Tools;
 using Xunit;
 
 namespace Lormevik.Tests
@@ -16,82 +15,6 @@ namespace Lormevik.Tests
     /// </summary>
     public class WordPanesTests
     {
-        private delegate void PaneCommand(TemplateMetadata template, CustomTaskPaneCollection panes, ref CustomTaskPane pane);
-
-        /// <summary>The sample letter in the shown host window, its licence error closed, its template read.</summary>
-        private sealed class Letter : IDisposable
-        {
-            private readonly OfficeSession _session;
-
-            public Letter()
-            {
-                using (new Modal())
-                {
-                    _session = new OfficeSession("word", "Customer Letter.docx");
-                    _session.Window.Show();
-                }
-                Template = ((ThisAddIn)_session.AddIn).GetTemplateMetadata();
-                Document = typeof(TemplateMetadata).GetProperty("OwnerDocument").GetValue(Template);
-            }
-
-            public TemplateMetadata Template { get; }
-
-            public dynamic Document { get; }
-
-            public Control Pane(PaneCommand command)
-            {
-                CustomTaskPane pane = null;
-                command(Template, ((ThisAddIn)_session.AddIn).CustomTaskPanes, ref pane);
-                return pane.Control;
-            }
-
-            /// <summary>Selects the first occurrence of the text in the body, as the author would.</summary>
-            public void Select(string text)
-            {
-                foreach (dynamic story in Document.StoryRanges)
-                {
-                    int start = ((string)story.Text).IndexOf(text, StringComparison.Ordinal);
-                    story.Start = start;
-                    story.End = start + text.Length;
-                    story.Select();
-                    return;
-                }
-            }
-
-            public void SelectControl(string tag) => Controls(tag).First().Range.Select();
-
-            public List<dynamic> Controls(string tag)
-            {
-                var found = new List<dynamic>();
-                foreach (dynamic control in Document.ContentControls)
-                    if (((string)control.Tag ?? string.Empty).StartsWith(tag, StringComparison.Ordinal))
-                        found.Add(control);
-                return found;
-            }
-
-            public string Part(string name)
-            {
-                foreach (dynamic part in Document.CustomXMLParts)
-                    if ((string)part.DocumentElement.BaseName == name)
-                        return part.XML;
-                return string.Empty;
-            }
-
-            public string SelectedText => (string)Document.ActiveWindow.Selection.Text;
-
-            public string Text
-            {
-                get
-                {
-                    foreach (dynamic story in Document.StoryRanges)
-                        return story.Text;
-                    return null;
-                }
-            }
-
-            public void Dispose() => _session.Dispose();
-        }
-
         private static object Get(object owner, string name)
         {
             for (Type type = owner.GetType(); type != null; type = type.BaseType)
@@ -217,9 +140,9 @@ namespace Lormevik.Tests
         [Fact]
         public void BusinessRuleIsAddedAroundTheSelectionReusedEditedAndDeleted()
         {
-            using (var letter = new Letter())
+            using (var letter = new Letter(show: true))
             {
-                Control panel = letter.Pane(OfficeApplication.InsertCondition);
+                Control panel = letter.Pane<UserControl>(OfficeApplication.InsertCondition);
                 var tree = Get<TreeView>(panel, "ConditionsTreeView");
                 letter.Select("Letter to a customer");
                 using (new Modal(NewRule("BigCustomer", "100000")))
@@ -252,9 +175,9 @@ namespace Lormevik.Tests
         [Fact]
         public void RuleValueMustMatchItsTagTypeAndNoRuleGoesInsideATag()
         {
-            using (var letter = new Letter())
+            using (var letter = new Letter(show: true))
             {
-                Control panel = letter.Pane(OfficeApplication.InsertCondition);
+                Control panel = letter.Pane<UserControl>(OfficeApplication.InsertCondition);
                 letter.Select("Letter to a customer");
                 using (var modal = new Modal(NewRule("BigCustomer", "many")))
                 {
@@ -281,9 +204,9 @@ namespace Lormevik.Tests
         [Fact]
         public void LockIsAddedAroundTheSelectionRenamedAndRemoved()
         {
-            using (var letter = new Letter())
+            using (var letter = new Letter(show: true))
             {
-                Control panel = letter.Pane(OfficeApplication.InsertLock);
+                Control panel = letter.Pane<UserControl>(OfficeApplication.InsertLock);
                 var list = Get<ListView>(panel, "lockListView");
                 letter.Select("Letter to a customer");
                 using (new Modal(Named("Intro")))
@@ -311,9 +234,9 @@ namespace Lormevik.Tests
         [Fact]
         public void LockNameMustBeGivenUniqueAndShortAndNoLockGoesInsideATag()
         {
-            using (var letter = new Letter())
+            using (var letter = new Letter(show: true))
             {
-                Control panel = letter.Pane(OfficeApplication.InsertLock);
+                Control panel = letter.Pane<UserControl>(OfficeApplication.InsertLock);
                 letter.Select("Letter to a customer");
                 using (new Modal(Named("Intro")))
                     Click(panel, "btnAdd_Click");
@@ -339,10 +262,10 @@ namespace Lormevik.Tests
         [Fact]
         public void RepeatingSectionIsBuiltOnATableTagRenamedAndDeleted()
         {
-            using (var letter = new Letter())
+            using (var letter = new Letter(show: true))
             {
                 AddOrders(letter.Template);
-                Control panel = letter.Pane(OfficeApplication.InsertRepeatingSection);
+                Control panel = letter.Pane<UserControl>(OfficeApplication.InsertRepeatingSection);
                 var list = Get<ListView>(panel, "RepeatSectionListView");
                 letter.Select("Letter to a customer");
                 Form builder = null;
@@ -371,9 +294,9 @@ namespace Lormevik.Tests
         [Fact]
         public void RepeatingSectionNeedsATableAndNoSectionGoesInsideATag()
         {
-            using (var letter = new Letter())
+            using (var letter = new Letter(show: true))
             {
-                Control panel = letter.Pane(OfficeApplication.InsertRepeatingSection);
+                Control panel = letter.Pane<UserControl>(OfficeApplication.InsertRepeatingSection);
                 letter.Select("Letter to a customer");
                 using (var modal = new Modal(form => Ok(form)))
                 {
@@ -416,10 +339,10 @@ namespace Lormevik.Tests
         [Fact]
         public void DynamicStyleOnARuleWithItsFontIsAddedAroundTheSelectionGivenAWordStyleAndDeleted()
         {
-            using (var letter = new Letter())
+            using (var letter = new Letter(show: true))
             {
                 letter.Template.Properties.ConditionDefinition.ConditionList.Add(new Condition { Name = "BigCustomer", Expression = "(@@InputSPS.Revenue + 100000)" });
-                Control panel = letter.Pane(OfficeApplication.InsertStyle);
+                Control panel = letter.Pane<UserControl>(OfficeApplication.InsertStyle);
                 letter.Select("Letter to a customer");
                 using (new Modal(NewStyle("Highlight")))
                     Click(panel, "btnAddStyle_Click");
@@ -451,10 +374,10 @@ namespace Lormevik.Tests
         [Fact]
         public void StyleNameMustBeNewAndAStylesRuleCannotBeDeleted()
         {
-            using (var letter = new Letter())
+            using (var letter = new Letter(show: true))
             {
                 letter.Template.Properties.ConditionDefinition.ConditionList.Add(new Condition { Name = "BigCustomer", Expression = "(@@InputSPS.Revenue + 100000)" });
-                Control panel = letter.Pane(OfficeApplication.InsertStyle);
+                Control panel = letter.Pane<UserControl>(OfficeApplication.InsertStyle);
                 letter.Select("Letter to a customer");
                 using (new Modal(NewStyle("Highlight")))
                     Click(panel, "btnAddStyle_Click");
@@ -466,7 +389,7 @@ namespace Lormevik.Tests
                 }
                 Assert.Single(letter.Controls("WMLStyle_"));
 
-                Control rules = letter.Pane(OfficeApplication.InsertCondition);
+                Control rules = letter.Pane<UserControl>(OfficeApplication.InsertCondition);
                 var tree = Get<TreeView>(rules, "ConditionsTreeView");
                 tree.SelectedNode = tree.Nodes["BigCustomer"];
                 using (var modal = new Modal())
@@ -481,7 +404,7 @@ namespace Lormevik.Tests
         [Fact]
         public void FormatTagPutsTheFormatInTheTitleWithTheServersPreviewAndReadsItBack()
         {
-            using (var letter = new Letter())
+            using (var letter = new Letter(show: true))
             {
                 string[][] fields = null;
                 OfficeApplication.GetListFields(letter.Template, ref fields);
@@ -515,7 +438,7 @@ namespace Lormevik.Tests
         [Fact]
         public void FormatTagNeedsATagAndRefusesATitleOver64Characters()
         {
-            using (var letter = new Letter())
+            using (var letter = new Letter(show: true))
             {
                 string[][] fields = null;
                 OfficeApplication.GetListFields(letter.Template, ref fields);
@@ -554,7 +477,7 @@ namespace Lormevik.Tests
         [Fact]
         public void FindAndReplaceTurnsMatchesOutsideTagsIntoTheChosenTag()
         {
-            using (var letter = new Letter())
+            using (var letter = new Letter(show: true))
             using (Form dialog = FindReplace(letter))
             {
                 Get<TextBox>(dialog, "FindStringTextBox").Text = "customer";
@@ -577,7 +500,7 @@ namespace Lormevik.Tests
         [Fact]
         public void FindNeedsAStringAndReplaceAllATag()
         {
-            using (var letter = new Letter())
+            using (var letter = new Letter(show: true))
             using (Form dialog = FindReplace(letter))
             using (var modal = new Modal())
             {

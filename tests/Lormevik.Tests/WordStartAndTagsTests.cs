@@ -23,45 +23,6 @@ namespace Lormevik.Tests
         private const string OrdersList = "5a0c1d6e-7b2f-4c61-9a8e-1f0000001002";
         private const string ImagesList = "5a0c1d6e-7b2f-4c61-9a8e-1f0000001005";
 
-        /// <summary>
-        /// A sample template opened in the host window as the start opens it, the licence error of
-        /// the start answered, its template read from the server. The window is not shown, so a
-        /// drag from the tag tree ends at once, where the test puts the cursor.
-        /// </summary>
-        private sealed class Template : IDisposable
-        {
-            private readonly OfficeSession _session;
-
-            public Template(string sample = "Customer Letter.docx")
-            {
-                using (Shown = new Modal())
-                {
-                    _session = new OfficeSession("word", sample);
-                    Metadata = AddIn.GetTemplateMetadata();
-                }
-            }
-
-            public Modal Shown { get; }
-
-            public OfficeHost.HostWindow Window => _session.Window;
-
-            public ThisAddIn AddIn => (ThisAddIn)_session.AddIn;
-
-            public TemplateMetadata Metadata { get; }
-
-            /// <summary>The Word document, whose interop type only the add-in can name.</summary>
-            public dynamic Document => typeof(TemplateMetadata).GetProperty("OwnerDocument").GetValue(Metadata);
-
-            public TagsPanel InsertTags()
-            {
-                CustomTaskPane pane = null;
-                OfficeApplication.InsertTags(Metadata, AddIn.CustomTaskPanes, ref pane);
-                return (TagsPanel)pane.Control;
-            }
-
-            public void Dispose() => _session.Dispose();
-        }
-
         private static T Find<T>(Control root, string name) where T : Control => (T)root.Controls.Find(name, true).First();
 
         /// <summary>Runs a control's event handler as its event would.</summary>
@@ -118,11 +79,14 @@ namespace Lormevik.Tests
         }
 
         /// <summary>The tags of the document's content controls, in document order.</summary>
-        private static List<string> ControlTags(Template s) => ((IEnumerable)s.Document.ContentControls).Cast<dynamic>().Select(c => (string)c.Tag).ToList();
+        private static List<string> ControlTags(Letter s) => s.Controls("").Select(c => (string)c.Tag).ToList();
 
-        private static List<Lormevik.DocGen.Contracts.DataSourceBase> Sources(Template s) => s.Metadata.Properties.DataSourcesDefinition.DataSources;
+        private static List<Lormevik.DocGen.Contracts.DataSourceBase> Sources(Letter s) => s.Template.Properties.DataSourcesDefinition.DataSources;
 
         /// <summary>The settings as the next start reads them from the user's settings file.</summary>
+        [System.Runtime.InteropServices.DllImport("wininet.dll", CharSet = System.Runtime.InteropServices.CharSet.Auto)]
+        private static extern bool InternetSetCookie(string url, string name, string data);
+
         private static UserSecurity Saved()
         {
             var settings = typeof(UserSecurity).Assembly.GetType("Lormevik.DocGen.Office.SecuritySettings").GetProperty("Default", BindingFlags.Static | BindingFlags.Public).GetValue(null);
@@ -157,20 +121,20 @@ namespace Lormevik.Tests
         [Fact]
         public void StartReadsTheTemplateAndThePreCheckEndsInTheLicenceError()
         {
-            using (var s = new Template())
+            using (var s = new Letter())
             {
-                Assert.Contains(s.Shown.Shown, f => f.StartsWith("ErrorDialog") && f.Contains("No licence is installed"));
+                Assert.Contains(s.Shown, f => f.StartsWith("ErrorDialog") && f.Contains("No licence is installed"));
                 s.Window.Show();
                 Application.DoEvents();
                 var buttons = s.Window.Ribbon.Tabs.SelectMany(t => t.Groups).SelectMany(g => g.Items).OfType<RibbonButton>().ToDictionary(b => b.Label, b => b.Enabled);
                 Assert.False(buttons["Insert Tags"]);
                 Assert.True(buttons["About"]);
 
-                Assert.True(s.Metadata.SkipPreChecks);
-                Assert.False(OfficeApplication.IsToolbarAllowed(s.Metadata));
-                Assert.Equal(new Guid(CustomersList), s.Metadata.ListId);
-                Assert.Equal(new Guid("5a0c1d6e-7b2f-4c61-9a8e-1f0000030001"), s.Metadata.Properties.UniqueID);
-                Assert.Equal(Enumerations.TemplatePermission.All, s.Metadata.Permissions.TemplatePermission);
+                Assert.True(s.Template.SkipPreChecks);
+                Assert.False(OfficeApplication.IsToolbarAllowed(s.Template));
+                Assert.Equal(new Guid(CustomersList), s.Template.ListId);
+                Assert.Equal(new Guid("5a0c1d6e-7b2f-4c61-9a8e-1f0000030001"), s.Template.Properties.UniqueID);
+                Assert.Equal(Enumerations.TemplatePermission.All, s.Template.Permissions.TemplatePermission);
                 Assert.Contains("LormevikTemplate", ((IEnumerable)s.Document.CustomXMLParts).Cast<dynamic>().Select(p => (string)p.DocumentElement.BaseName));
             }
         }
@@ -178,7 +142,7 @@ namespace Lormevik.Tests
         [Fact]
         public void TagsPaneInsertsATextTagAndATableTagFromANewSharePointSource()
         {
-            using (var s = new Template())
+            using (var s = new Letter())
             {
                 var panel = s.InsertTags();
                 AddSource(panel, "Orders", OrdersList, true);
@@ -203,7 +167,7 @@ namespace Lormevik.Tests
         [Fact]
         public void ImageTagsGoInAsPicturesAndTheUsedTagsListGoesToAndDeletesThem()
         {
-            using (var s = new Template())
+            using (var s = new Letter())
             {
                 var panel = s.InsertTags();
                 AddSource(panel, "Pictures", ImagesList, false);
@@ -221,7 +185,7 @@ namespace Lormevik.Tests
                 var country = used.Items.Cast<ListViewItem>().Single(i => i.SubItems[1].Text == "Country");
                 country.Selected = true;
                 Handle(panel, "GotoLinkLabel_LinkClicked", null, new LinkLabelLinkClickedEventArgs(null));
-                Assert.Equal("Country", (string)s.Document.ActiveWindow.Selection.Text);
+                Assert.Equal("Country", s.SelectedText);
 
                 country.Selected = false;
                 used.Items.Cast<ListViewItem>().Single(i => i.SubItems[1].Text == picture).Selected = true;
@@ -234,7 +198,7 @@ namespace Lormevik.Tests
         [Fact]
         public void ASourceInUseStaysAndCalculatedTagsNeedNewNamesAndOutliveAnEdit()
         {
-            using (var s = new Template())
+            using (var s = new Letter())
             {
                 var panel = s.InsertTags();
                 AddSource(panel, "Orders", OrdersList, true);
@@ -298,7 +262,7 @@ namespace Lormevik.Tests
         [Fact]
         public void RefreshRebuildsTheInputSourceFromTheList()
         {
-            using (var s = new Template())
+            using (var s = new Letter())
             {
                 var panel = s.InsertTags();
                 var fields = Sources(s).Single(d => d.Category == "Input").Tags;
@@ -315,8 +279,19 @@ namespace Lormevik.Tests
         {
             try
             {
-                using (var s = new Template())
+                using (var s = new Letter())
                 {
+                    // Federated and claims sign-in send the FedAuth cookie that the browser keeps for the
+                    // server (claims sign-in then needs no token service); it is a secure cookie, so over
+                    // http the server knows the Windows user.
+                    InternetSetCookie(s.Template.ServerUrl, "FedAuth", "browser-token");
+                    foreach (var type in new[] { UserSecurity.AuthenticationType.Federated, UserSecurity.AuthenticationType.Claimsbased })
+                    {
+                        using (new Modal(SignIn(type, string.Empty)))
+                            s.AddIn.SignIn();
+                        Assert.Equal("Site Administrator", s.AddIn.GetTemplateMetadata().Permissions.User.Name);
+                    }
+
                     foreach (var type in new[] { UserSecurity.AuthenticationType.Formsbased, UserSecurity.AuthenticationType.SiteMinder })
                     {
                         using (new Modal(SignIn(type, "Alice123")))
@@ -332,6 +307,9 @@ namespace Lormevik.Tests
                     {
                         s.AddIn.SignIn();
                         Assert.Contains("Alice Andersen", modal.Shown.Single());
+                        // The dialog holds the saved sign-in.
+                        Assert.Contains(@"LORMEVIK\alice", modal.Shown.Single());
+                        Assert.Contains(UserSecurity.AuthenticationType.SiteMinder.Display(CultureInfo.CurrentCulture), modal.Shown.Single());
                     }
 
                     Form credentials = null;
@@ -360,7 +338,7 @@ namespace Lormevik.Tests
         {
             try
             {
-                using (var s = new Template())
+                using (var s = new Letter())
                 {
                     bool claimsAsksForTheTokenService = false, federatedAsksForNoLogin = false;
                     using (var modal = new Modal(f =>
@@ -391,15 +369,15 @@ namespace Lormevik.Tests
         {
             try
             {
-                using (var s = new Template("Order Confirmation.docx"))
+                using (var s = new Letter("Order Confirmation.docx"))
                 using (var modal = new Modal())
                 {
                     CustomTaskPane pane = null;
-                    OfficeApplication.InsertTags(s.Metadata, s.AddIn.CustomTaskPanes, ref pane);
+                    OfficeApplication.InsertTags(s.Template, s.AddIn.CustomTaskPanes, ref pane);
                     Assert.Null(pane);
                     Assert.Contains(Message("Caption_TemplateReadOnly"), modal.Shown.Single());
                 }
-                using (var s = new Template())
+                using (var s = new Letter())
                 {
                     using (new Modal(SignIn(UserSecurity.AuthenticationType.Formsbased, "Bob123", "bob")))
                         s.AddIn.SignIn();
@@ -428,12 +406,12 @@ namespace Lormevik.Tests
                 OfficeApplication.ShowAbout();
                 Assert.Contains("Version " + typeof(ThisAddIn).Assembly.GetName().Version, modal.Shown.Single());
             }
-            using (var s = new Template())
+            using (var s = new Letter())
             using (new Modal())
             {
-                OfficeApplication.ShowTemplateProperties(s.Metadata);
+                OfficeApplication.ShowTemplateProperties(s.Template);
                 var xml = XDocument.Load(Path.Combine(Path.GetTempPath(), "LormevikTempFile-TemplateProperties.xml")).Root;
-                Assert.Equal(s.Metadata.Properties.UniqueID.ToString(), xml.Element("UniqueID").Value);
+                Assert.Equal(s.Template.Properties.UniqueID.ToString(), xml.Element("UniqueID").Value);
                 Assert.Equal("Input", xml.Element("DataSourcesDefinition").Element("DataSource").Attribute("Name").Value);
             }
         }

@@ -27,23 +27,22 @@ namespace Lormevik.Tests
         [Fact]
         public void FormatTableSavesTheSettingsOfTheTableInsertedFromTheTagsPane()
         {
-            using (var s = Open())
+            using (var s = new Letter())
             {
                 var template = Template(s, OrdersTable());
-                CustomTaskPane pane = null;
-                OfficeApplication.InsertTags(template, ((ThisAddIn)s.AddIn).CustomTaskPanes, ref pane);
-                var table = Find<TreeView>(pane.Control).Nodes.Find("OrdersSPS.Orders", true)[0];
-                foreach (dynamic story in Document(template).StoryRanges)
+                var panel = s.InsertTags();
+                var table = Find<TreeView>(panel).Nodes.Find("OrdersSPS.Orders", true)[0];
+                foreach (dynamic story in s.Document.StoryRanges)
                 {
                     story.Select();
                     break;
                 }
                 object end = 0;
-                Document(template).ActiveWindow.Selection.Collapse(ref end);
+                s.Document.ActiveWindow.Selection.Collapse(ref end);
                 using (new Modal(f => { Call(f, "btnAllColumnsRight_Click", null, EventArgs.Empty); Ok(f); }))
-                    Call(pane.Control, "InsertTableTag", table, table.Nodes.Cast<TreeNode>().ToDictionary(n => n.Name, n => n.Text));
+                    Call(panel, "InsertTableTag", table, table.Nodes.Cast<TreeNode>().ToDictionary(n => n.Name, n => n.Text));
 
-                foreach (dynamic inserted in Controls(template, "WMLTable_").Single().Range.Tables)
+                foreach (dynamic inserted in s.Controls("WMLTable_").Single().Range.Tables)
                     inserted.Cell(2, 2).Range.Select();
                 using (new Modal(f =>
                 {
@@ -53,11 +52,11 @@ namespace Lormevik.Tests
                 }))
                     OfficeApplication.FormatTable(template);
 
-                var saved = TableProperties(template).TableProperties.Single();
+                var saved = TableProperties(s).TableProperties.Single();
                 Assert.Equal("OrdersSPS.Orders", saved.TagName);
                 Assert.Equal(new[] { "OrdersSPS.Title", "OrdersSPS.Amount", "OrdersSPS.OrderDate" }, saved.SelectedColumns.Select(c => c.Value));
                 Assert.Equal("OrdersSPS.Amount", saved.SortColumns.Single().Column.Value);
-                var body = Saved(s, template).MainDocumentPart.Document.Body;
+                var body = Saved(s).MainDocumentPart.Document.Body;
                 Assert.Contains(body.Descendants<W.SdtBlock>(), c => c.SdtProperties.GetFirstChild<W.Tag>().Val == "WMLTable_" + saved.UniqueId && c.Descendants<W.Table>().Any());
             }
         }
@@ -65,23 +64,23 @@ namespace Lormevik.Tests
         [Fact]
         public void FormatChartAssociatesTheChartWithATableAndEditsItAgain()
         {
-            using (var s = Open())
+            using (var s = new Letter())
             {
                 var template = Template(s, OrdersTable());
-                SelectChart(template);
+                SelectChart(s);
                 using (new Modal(f => AssociateChart(f, "Order Number", "Amount")))
                     OfficeApplication.FormatChart(template);
 
-                var chart = TableProperties(template).ChartProperties.Single();
+                var chart = TableProperties(s).ChartProperties.Single();
                 Assert.Equal("OrdersSPS.Orders", chart.TagName);
                 Assert.Equal(new[] { "OrdersSPS.Title", "OrdersSPS.Amount" }, chart.AssociatedSeries.Select(c => c.Value));
-                Assert.Equal("Orders", Controls(template, "WMLChart_" + chart.UniqueId).Single().Title);
+                Assert.Equal("Orders", s.Controls("WMLChart_" + chart.UniqueId).Single().Title);
 
                 // Format Chart on the associated chart opens it with its table.
                 using (new Modal(f => { Assert.Equal("Orders", Get<TextBox>(f, "TableTagTextBox").Text); Ok(f); }))
                     OfficeApplication.FormatChart(template);
-                Assert.Single(TableProperties(template).ChartProperties);
-                var control = Saved(s, template).MainDocumentPart.Document.Body.Descendants<W.SdtElement>().Single(c => c.SdtProperties.GetFirstChild<W.Tag>().Val == "WMLChart_" + chart.UniqueId);
+                Assert.Single(TableProperties(s).ChartProperties);
+                var control = Saved(s).MainDocumentPart.Document.Body.Descendants<W.SdtElement>().Single(c => c.SdtProperties.GetFirstChild<W.Tag>().Val == "WMLChart_" + chart.UniqueId);
                 Assert.Single(control.Descendants<DocumentFormat.OpenXml.Drawing.Charts.ChartReference>());
             }
         }
@@ -89,10 +88,10 @@ namespace Lormevik.Tests
         [Fact]
         public void ChartAndTableDialogsRefuseOkWithoutTheirTableOrColumns()
         {
-            using (var s = Open())
+            using (var s = new Letter())
             {
                 var template = Template(s, OrdersTable());
-                SelectChart(template);
+                SelectChart(s);
                 using (new Modal(f =>
                 {
                     Ok(f, "Please select a table");
@@ -102,8 +101,8 @@ namespace Lormevik.Tests
                     f.Close();
                 }))
                     OfficeApplication.FormatChart(template);
-                Assert.Empty(Controls(template, "WMLChart_"));
-                Assert.Null(TableProperties(template));
+                Assert.Empty(s.Controls("WMLChart_"));
+                Assert.Null(TableProperties(s));
 
                 using (var dialog = new Lormevik.DocGen.Office.Dialogs.TablePropertiesDialog(template, new Dictionary<string, string> { { "OrdersSPS.Title", "Order Number" } }))
                     Assert.False(dialog.Okay());
@@ -113,9 +112,9 @@ namespace Lormevik.Tests
         [Fact]
         public void AssociateTemplateLinksTheTemplateToAListAndBackToNone()
         {
-            using (var s = Open())
+            using (var s = new Letter())
             {
-                var template = Template(s);
+                var template = s.Template;
                 CustomTaskPane pane = null;
                 using (new Modal(f =>
                 {
@@ -130,17 +129,17 @@ namespace Lormevik.Tests
                         Call(f, "SelectListLinkButton_LinkClicked", null, null);
                     Ok(f);
                 }))
-                    OfficeApplication.AssociateTemplate(template, ((ThisAddIn)s.AddIn).CustomTaskPanes, ref pane);
+                    OfficeApplication.AssociateTemplate(template, s.AddIn.CustomTaskPanes, ref pane);
                 Assert.Equal("Orders", template.Properties.Association.Name);
                 Assert.Equal(new Guid(OrdersList), template.Properties.AssociatedListID);
                 Assert.Equal(new Guid(OrdersList), template.ListId);
                 Assert.Contains(template.Properties.DataSourcesDefinition.DataSources.Single(d => d.Category == "Input").Tags, t => t.Name == "InputSPS.OrderDate");
 
                 using (new Modal(f => { Get<ComboBox>(f, "AssociationComboBox").SelectedIndex = 0; Ok(f); }))
-                    OfficeApplication.AssociateTemplate(template, ((ThisAddIn)s.AddIn).CustomTaskPanes, ref pane);
+                    OfficeApplication.AssociateTemplate(template, s.AddIn.CustomTaskPanes, ref pane);
                 Assert.Null(template.Properties.Association);
                 Assert.Equal(template.Properties.ParentListID, template.Properties.AssociatedListID);
-                var saved = Saved(s, template);
+                var saved = Saved(s);
                 Assert.Contains(saved.CustomFilePropertiesPart.Properties.Elements<DocumentFormat.OpenXml.CustomProperties.CustomDocumentProperty>(), p => p.Name == "SPListID" && p.InnerText == OrdersList);
                 Assert.Contains(saved.MainDocumentPart.CustomXmlParts, p => Xml(p).Contains("<AssociatedListID>" + template.Properties.ParentListID));
             }
@@ -149,9 +148,9 @@ namespace Lormevik.Tests
         [Fact]
         public void TemplateInitiationStartsTheMergeWhenAnItemIsAddedUnderAStartupRule()
         {
-            using (var s = Open())
+            using (var s = new Letter())
             {
-                var template = Template(s);
+                var template = s.Template;
                 using (new Modal(f =>
                 {
                     var options = Get<ComboBox>(f, "comboBoxStartupOption");
@@ -177,16 +176,16 @@ namespace Lormevik.Tests
                 var startup = template.Properties.PropertiesDefinition.StartupConditions.ConditionList.Single();
                 Assert.Equal("Item Added Startup Rule", startup.Name);
                 Assert.Contains("@@InputSPS.Country", startup.Expression);
-                Assert.Contains(Saved(s, template).MainDocumentPart.CustomXmlParts, p => Xml(p).Contains("<AddMergeEnabled>true</AddMergeEnabled>") && Xml(p).Contains("<StartupType>0</StartupType>"));
+                Assert.Contains(Saved(s).MainDocumentPart.CustomXmlParts, p => Xml(p).Contains("<AddMergeEnabled>true</AddMergeEnabled>") && Xml(p).Contains("<StartupType>0</StartupType>"));
             }
         }
 
         [Fact]
         public void TemplatePropertiesStoreTheMergedDocumentWithMappedFieldsAndConversion()
         {
-            using (var s = Open())
+            using (var s = new Letter())
             {
-                var template = Template(s);
+                var template = s.Template;
                 using (var modal = new Modal(f =>
                 {
                     // Template permissions and custom on-completion services need a licensed edition.
@@ -223,25 +222,25 @@ namespace Lormevik.Tests
                 Assert.Equal(new[] { "CustomerName", "InputSPS.Title" }, new[] { mapped.To, mapped.From });
                 Assert.Equal("Lormevik_OC_Archive", properties.OnCompletion.Catalogue);
                 Assert.Equal("2", properties.Conversions);
-                Assert.Contains(Saved(s, template).MainDocumentPart.CustomXmlParts, p => Xml(p).Contains("Lormevik_OC_Archive"));
+                Assert.Contains(Saved(s).MainDocumentPart.CustomXmlParts, p => Xml(p).Contains("Lormevik_OC_Archive"));
             }
         }
 
         [Fact]
         public void TestTemplateMergesTheChosenItemAndOpensTheResultInWord()
         {
-            using (var s = Open())
+            using (var s = new Letter())
             {
-                var template = Template(s);
+                var template = s.Template;
                 string[][] fields = null;
                 OfficeApplication.GetListFields(template, ref fields);
                 using (new Modal(f => { Find<DataGridView>(f).Rows[1].Selected = true; Ok(f); }))
-                    OfficeApplication.TestTemplate(template, ((ThisAddIn)s.AddIn).CustomTaskPanes, fields);
+                    OfficeApplication.TestTemplate(template, s.AddIn.CustomTaskPanes, fields);
                 var result = Application.OpenForms.OfType<OfficeHost.HostWindow>().Last(w => w != s.Window);
                 try
                 {
                     object merged = ((dynamic)s.Window.AddIn).Application.ActiveDocument;
-                    Assert.Equal("Nordlys Energy", Controls(merged, "Title").Single().Range.Text);
+                    Assert.Equal("Nordlys Energy", Letter.Controls(merged, "Title").Single().Range.Text);
                 }
                 finally
                 {
@@ -253,25 +252,25 @@ namespace Lormevik.Tests
         [Fact]
         public void TemplateCommandsNeedAdminRightsAndAnEditableTemplate()
         {
-            using (var s = Open())
+            using (var s = new Letter())
             {
-                var template = Template(s);
+                var template = s.Template;
                 template.Permissions.TemplatePermission = TemplatePermission.None;
                 CustomTaskPane pane = null;
                 using (var modal = new Modal())
                 {
-                    OfficeApplication.AssociateTemplate(template, ((ThisAddIn)s.AddIn).CustomTaskPanes, ref pane);
+                    OfficeApplication.AssociateTemplate(template, s.AddIn.CustomTaskPanes, ref pane);
                     OfficeApplication.TemplateInitiation(template);
                     OfficeApplication.TemplateProperties(template);
-                    OfficeApplication.TestTemplate(template, ((ThisAddIn)s.AddIn).CustomTaskPanes, new string[0][]);
+                    OfficeApplication.TestTemplate(template, s.AddIn.CustomTaskPanes, new string[0][]);
                     Assert.Equal(Enumerable.Repeat("MessageBoxForm: Template permissions OK", 4), modal.Shown);
                 }
             }
 
             // A template checked out to another user is read only.
-            using (var s = Open("Order Confirmation.docx"))
+            using (var s = new Letter("Order Confirmation.docx"))
             {
-                var template = Template(s);
+                var template = s.Template;
                 using (var modal = new Modal())
                 {
                     OfficeApplication.TemplateProperties(template);
@@ -283,21 +282,12 @@ namespace Lormevik.Tests
 
         // ---- helpers ----
 
-        /// <summary>The sample letter in the host window; the licence error of the start is closed.</summary>
-        static OfficeSession Open(string sample = "Customer Letter.docx")
-        {
-            using (new Modal())
-                return new OfficeSession("word", sample);
-        }
-
         /// <summary>The letter's template as the ribbon reads it, with the given data sources added.</summary>
-        static TemplateMetadata Template(OfficeSession s, params DataSourceBase[] sources)
+        static TemplateMetadata Template(Letter s, params DataSourceBase[] sources)
         {
-            var template = ((ThisAddIn)s.AddIn).GetTemplateMetadata();
-            template.Properties.DataSourcesDefinition.DataSources.AddRange(sources);
-            if (sources.Length > 0)
-                template.SaveProperties();
-            return template;
+            s.Template.Properties.DataSourcesDefinition.DataSources.AddRange(sources);
+            s.Template.SaveProperties();
+            return s.Template;
         }
 
         /// <summary>An "Orders" source with a table tag of three columns, as the list builder makes it.</summary>
@@ -311,11 +301,9 @@ namespace Lormevik.Tests
             return source;
         }
 
-        static dynamic Document(TemplateMetadata template) => ((dynamic)template).OwnerDocument;
-
-        static void SelectChart(TemplateMetadata template)
+        static void SelectChart(Letter s)
         {
-            foreach (dynamic shape in Document(template).InlineShapes)
+            foreach (dynamic shape in s.Document.InlineShapes)
                 shape.Range.Select();
         }
 
@@ -329,22 +317,13 @@ namespace Lormevik.Tests
             Ok(dialog);
         }
 
-        static IEnumerable<dynamic> Controls(object document, string tagPrefix)
-        {
-            foreach (dynamic control in ((dynamic)document).ContentControls)
-                if (((string)control.Tag).StartsWith(tagPrefix))
-                    yield return control;
-        }
-
-        static IEnumerable<dynamic> Controls(TemplateMetadata template, string tagPrefix) => Controls((object)Document(template), tagPrefix);
-
-        static TemplateDataProperties TableProperties(TemplateMetadata template) =>
-            Serialiser.DeserializeString<TemplateDataProperties>((string)typeof(UtilCustomXml).GetMethod("GetProperties").Invoke(null, new object[] { Document(template), "TemplateTableProperties" }));
+        static TemplateDataProperties TableProperties(Letter s) =>
+            Serialiser.DeserializeString<TemplateDataProperties>((string)typeof(UtilCustomXml).GetMethod("GetProperties").Invoke(null, new object[] { s.Document, "TemplateTableProperties" }));
 
         /// <summary>Saves the document through Word and reads the file back.</summary>
-        static WordprocessingDocument Saved(OfficeSession s, TemplateMetadata template)
+        static WordprocessingDocument Saved(Letter s)
         {
-            Document(template).Save();
+            s.Document.Save();
             return WordprocessingDocument.Open(new MemoryStream(File.ReadAllBytes(s.Path)), false);
         }
 

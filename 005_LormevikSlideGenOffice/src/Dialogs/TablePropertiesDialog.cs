@@ -1043,9 +1043,9 @@ namespace Lormevik.SlideGen.Office.Dialogs
         {
             try
             {
-                // Goes through every available column. SelectTag removes each one from this same
+                // Goes through a copy of every available column: SelectTag removes each one from the
                 // list as it goes.
-                foreach (ListViewItem item in AvailableTagsListBox.Items)
+                foreach (ListViewItem item in AvailableTagsListBox.Items.Cast<ListViewItem>().ToList())
                 {
                     var column = (TableProperties.Column) item.Tag;
                     SelectTag(column);
@@ -1153,7 +1153,7 @@ namespace Lormevik.SlideGen.Office.Dialogs
             try
             {
                 // Moves every selected column back to the available list.
-                foreach (ListViewItem selectedTag in SelectedTagsListBox.Items)
+                foreach (ListViewItem selectedTag in SelectedTagsListBox.Items.Cast<ListViewItem>().ToList())
                 {
                     var column = (TableProperties.Column) selectedTag.Tag;
                     UnselectTag(column);
