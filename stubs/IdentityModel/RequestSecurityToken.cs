@@ -1,18 +1,17 @@
-// Stand-in for WIF's Microsoft.IdentityModel.Protocols.WSTrust.RequestSecurityToken: the framework's request, AppliesTo taken as an EndpointAddress.
-using System.IdentityModel.Protocols.WSTrust;
+// Stand-in for WIF's Microsoft.IdentityModel.Protocols.WSTrust.RequestSecurityToken: the request type and the realm the token is asked for.
 using System.ServiceModel;
 
 namespace Microsoft.IdentityModel.Protocols.WSTrust
 {
-    public class RequestSecurityToken : System.IdentityModel.Protocols.WSTrust.RequestSecurityToken
+    public class RequestSecurityToken
     {
-        public RequestSecurityToken(string requestType) : base(requestType)
+        public RequestSecurityToken(string requestType)
         {
+            RequestType = requestType;
         }
 
-        public new EndpointAddress AppliesTo
-        {
-            set { base.AppliesTo = value == null ? null : new EndpointReference(value.Uri.AbsoluteUri); }
-        }
+        public string RequestType { get; private set; }
+
+        public EndpointAddress AppliesTo { get; set; }
     }
 }

@@ -1,13 +1,15 @@
-// Stand-in for WIF's Microsoft.IdentityModel.Protocols.WSTrust.RequestSecurityTokenResponse: holds the response the framework's WS-Trust channel read.
+// Stand-in for WIF's Microsoft.IdentityModel.Protocols.WSTrust.RequestSecurityTokenResponse: the token service's answer as it came.
+using System.Xml.Linq;
+
 namespace Microsoft.IdentityModel.Protocols.WSTrust
 {
     public class RequestSecurityTokenResponse
     {
-        internal readonly System.IdentityModel.Protocols.WSTrust.RequestSecurityTokenResponse Response;
-
-        internal RequestSecurityTokenResponse(System.IdentityModel.Protocols.WSTrust.RequestSecurityTokenResponse response)
+        internal RequestSecurityTokenResponse(XElement response)
         {
             Response = response;
         }
+
+        internal XElement Response { get; private set; }
     }
 }

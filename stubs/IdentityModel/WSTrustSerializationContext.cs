@@ -1,7 +1,7 @@
-// Stand-in for WIF's Microsoft.IdentityModel.Protocols.WSTrust.WSTrustSerializationContext: the framework's context with its default token handlers.
+// Stand-in for WIF's Microsoft.IdentityModel.Protocols.WSTrust.WSTrustSerializationContext, which the serializer takes.
 namespace Microsoft.IdentityModel.Protocols.WSTrust
 {
-    public class WSTrustSerializationContext : System.IdentityModel.Protocols.WSTrust.WSTrustSerializationContext
+    public class WSTrustSerializationContext
     {
     }
 }

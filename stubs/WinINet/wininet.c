@@ -1,11 +1,13 @@
 /* Stand-in for Windows' WinINet cookie store (wininet.dll), built as libwininet.so, which Mono
    loads for [DllImport("wininet.dll")]: the two calls that federated and claims sign-in make.
-   The cookies are session cookies, held for the life of the process as WinINet holds cookies
-   set without an expiry date: one value per host and name. */
+   The cookies are held for the life of the process, one value per host and name; an expiry date
+   in the past deletes the cookie, as it does in WinINet. */
+#define _GNU_SOURCE
 #include <errno.h>
 #include <stdint.h>
 #include <stdlib.h>
 #include <string.h>
+#include <time.h>
 
 #define ERROR_INSUFFICIENT_BUFFER 122
 #define ERROR_NO_MORE_ITEMS 259
@@ -23,11 +25,20 @@ static char *host_of(const char *url)
     return strndup(start, end - start);
 }
 
-/* With a name, data is the value; without one, data is "name=value". Attributes after ';' are dropped. */
+/* Whether the attributes after the value hold "expires=<date>" with a date that has passed. */
+static int expired(const char *attributes)
+{
+    const char *expires = strcasestr(attributes, "expires=");
+    struct tm date = { 0 };
+    return expires && strptime(expires + 8, "%a, %d-%b-%Y %H:%M:%S", &date) && timegm(&date) < time(NULL);
+}
+
+/* With a name, data is the value; without one, data is "name=value". Other attributes are dropped. */
 int InternetSetCookie(const char *url, const char *name, const char *data)
 {
-    char *host = host_of(url), *pair = strndup(data, strcspn(data, ";")), *value = pair, *equals;
-    struct cookie *c;
+    const char *attributes = data + strcspn(data, ";");
+    char *host = host_of(url), *pair = strndup(data, attributes - data), *value = pair, *equals;
+    struct cookie *c, **link;
     if (name == NULL) {
         if ((equals = strchr(pair, '=')) == NULL) {
             free(host);
@@ -39,17 +50,28 @@ int InternetSetCookie(const char *url, const char *name, const char *data)
         name = pair;
         value = equals + 1;
     }
-    for (c = cookies; c && (strcmp(c->host, host) || strcmp(c->name, name)); c = c->next)
+    for (link = &cookies; *link && (strcmp((*link)->host, host) || strcmp((*link)->name, name)); link = &(*link)->next)
         ;
-    if (c == NULL) {
-        c = calloc(1, sizeof *c);
-        c->host = strdup(host);
-        c->name = strdup(name);
-        c->next = cookies;
-        cookies = c;
+    c = *link;
+    if (expired(attributes)) {
+        if (c != NULL) {
+            *link = c->next;
+            free(c->host);
+            free(c->name);
+            free(c->value);
+            free(c);
+        }
+    } else {
+        if (c == NULL) {
+            c = calloc(1, sizeof *c);
+            c->host = strdup(host);
+            c->name = strdup(name);
+            c->next = cookies;
+            cookies = c;
+        }
+        free(c->value);
+        c->value = strdup(value);
     }
-    free(c->value);
-    c->value = strdup(value);
     free(host);
     free(pair);
     return 1;

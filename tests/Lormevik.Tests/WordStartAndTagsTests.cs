@@ -8,6 +8,7 @@ using System.Reflection;
 using System.Windows.Forms;
 using System.Xml.Linq;
 using Lormevik.DocGen.Office;
+using Lormevik.DocGen.Office.Authentication;
 using Lormevik.DocGen.Office.Panels;
 using Lormevik.Generation.Common;
 using Microsoft.Office.Tools;
@@ -281,15 +282,25 @@ namespace Lormevik.Tests
             {
                 using (var s = new Letter())
                 {
-                    // Federated and claims sign-in send the FedAuth cookie that the browser keeps for the
-                    // server (claims sign-in then needs no token service); it is a secure cookie, so over
-                    // http the server knows the Windows user.
-                    InternetSetCookie(s.Template.ServerUrl, "FedAuth", "browser-token");
-                    foreach (var type in new[] { UserSecurity.AuthenticationType.Federated, UserSecurity.AuthenticationType.Claimsbased })
+                    // Claims sign-in takes a token from the token service for the user, signs in with it at
+                    // the server's trust endpoint and keeps the FedAuth cookie in the browser's store, where
+                    // federated sign-in finds it. The cookie is secure, so over http the server knows the
+                    // Windows user.
+                    string server = s.Template.ServerUrl;
+                    InternetSetCookie(server, "FedAuth", "; expires=Thu, 01-Jan-1970 00:00:00 GMT");
+                    Action<Form> tokenService = f => Find<TextBox>(f, "TokenServiceTextBox").Text = server + "/_sts/trust";
+                    using (var modal = new Modal(tokenService + SignIn(UserSecurity.AuthenticationType.Claimsbased, "wrong")))
                     {
-                        using (new Modal(SignIn(type, string.Empty)))
+                        s.AddIn.SignIn();
+                        Assert.Contains(modal.Shown, f => f.StartsWith("ErrorDialog"));
+                    }
+                    Assert.Null(PingFederatedAuthentication.GetGlobalCookies(server));
+                    foreach (var type in new[] { UserSecurity.AuthenticationType.Claimsbased, UserSecurity.AuthenticationType.Federated })
+                    {
+                        using (new Modal(tokenService + SignIn(type, "Alice123")))
                             s.AddIn.SignIn();
                         Assert.Equal("Site Administrator", s.AddIn.GetTemplateMetadata().Permissions.User.Name);
+                        Assert.Matches("^FedAuth=.+", PingFederatedAuthentication.GetGlobalCookies(server));
                     }
 
                     foreach (var type in new[] { UserSecurity.AuthenticationType.Formsbased, UserSecurity.AuthenticationType.SiteMinder })

@@ -11,6 +11,9 @@ using System.ServiceModel.Channels;
 using System.ServiceModel.Description;
 using System.ServiceModel.Security;
 using System.ServiceModel;
+// WIF's channel factory and channel, not the framework's of the same names, which this platform lacks.
+using IWSTrustChannelContract = Microsoft.IdentityModel.Protocols.WSTrust.IWSTrustChannelContract;
+using WSTrustChannelFactory = Microsoft.IdentityModel.Protocols.WSTrust.WSTrustChannelFactory;
 
 #if SLIDEGEN
 namespace Lormevik.SlideGen.Office.Authentication
