@@ -5,6 +5,7 @@
 #define _GNU_SOURCE
 #include <errno.h>
 #include <stdint.h>
+#include <stdio.h>
 #include <stdlib.h>
 #include <string.h>
 #include <time.h>
@@ -33,26 +34,22 @@ static int expired(const char *attributes)
     return expires && strptime(expires + 8, "%a, %d-%b-%Y %H:%M:%S", &date) && timegm(&date) < time(NULL);
 }
 
-/* With a name, data is the value; without one, data is "name=value". Other attributes are dropped. */
+/* The link that holds the cookie of the URL's host with that name, or the list's end. */
+static struct cookie **find(const char *url, const char *name)
+{
+    char *host = host_of(url);
+    struct cookie **link;
+    for (link = &cookies; *link && (strcmp((*link)->host, host) || strcmp((*link)->name, name)); link = &(*link)->next)
+        ;
+    free(host);
+    return link;
+}
+
+/* The named cookie's value, then its attributes after ';', of which only an expiry date counts. */
 int InternetSetCookie(const char *url, const char *name, const char *data)
 {
     const char *attributes = data + strcspn(data, ";");
-    char *host = host_of(url), *pair = strndup(data, attributes - data), *value = pair, *equals;
-    struct cookie *c, **link;
-    if (name == NULL) {
-        if ((equals = strchr(pair, '=')) == NULL) {
-            free(host);
-            free(pair);
-            errno = 87; /* ERROR_INVALID_PARAMETER */
-            return 0;
-        }
-        *equals = '\0';
-        name = pair;
-        value = equals + 1;
-    }
-    for (link = &cookies; *link && (strcmp((*link)->host, host) || strcmp((*link)->name, name)); link = &(*link)->next)
-        ;
-    c = *link;
+    struct cookie **link = find(url, name), *c = *link;
     if (expired(attributes)) {
         if (c != NULL) {
             *link = c->next;
@@ -61,50 +58,36 @@ int InternetSetCookie(const char *url, const char *name, const char *data)
             free(c->value);
             free(c);
         }
-    } else {
-        if (c == NULL) {
-            c = calloc(1, sizeof *c);
-            c->host = strdup(host);
-            c->name = strdup(name);
-            c->next = cookies;
-            cookies = c;
-        }
-        free(c->value);
-        c->value = strdup(value);
+        return 1;
     }
-    free(host);
-    free(pair);
+    if (c == NULL) {
+        c = calloc(1, sizeof *c);
+        c->host = host_of(url);
+        c->name = strdup(name);
+        c->next = cookies;
+        cookies = c;
+    }
+    free(c->value);
+    c->value = strndup(data, attributes - data);
     return 1;
 }
 
-/* The host's cookies (only the named one, given a name) as "name=value; name=value". */
+/* The host's cookie of that name as "name=value". */
 int InternetGetCookieEx(const char *url, const char *name, char *data, uint32_t *size, int flags, void *reserved)
 {
-    char *host = host_of(url);
-    size_t length = 0;
-    struct cookie *c;
-    for (c = cookies; c; c = c->next)
-        if (!strcmp(c->host, host) && (name == NULL || !strcmp(c->name, name)))
-            length += (length ? 2 : 0) + strlen(c->name) + 1 + strlen(c->value);
-    if (length == 0) {
-        free(host);
+    struct cookie *c = *find(url, name);
+    size_t length;
+    if (c == NULL) {
         errno = ERROR_NO_MORE_ITEMS;
         return 0;
     }
+    length = strlen(c->name) + 1 + strlen(c->value);
     if (data == NULL || *size < length + 1) {
-        free(host);
         *size = length + 1;
         errno = ERROR_INSUFFICIENT_BUFFER;
         return 0;
     }
-    *data = '\0';
-    for (c = cookies; c; c = c->next)
-        if (!strcmp(c->host, host) && (name == NULL || !strcmp(c->name, name))) {
-            if (*data)
-                strcat(data, "; ");
-            strcat(strcat(strcat(data, c->name), "="), c->value);
-        }
+    sprintf(data, "%s=%s", c->name, c->value);
     *size = length;
-    free(host);
     return 1;
 }

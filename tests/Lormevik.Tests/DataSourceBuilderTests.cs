@@ -1,9 +1,9 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
+using static Lormevik.Tests.Forms;
 using Word = Lormevik.DocGen.Office;
 using Slide = Lormevik.SlideGen.Office;
 
@@ -17,14 +17,6 @@ namespace Lormevik.Tests
     public class DataSourceBuilderTests
     {
         const string Database = "Data Source=.;Initial Catalog=lormevik_sample;User Id=lormevik;Password=lormevik";
-
-        private static T Get<T>(object owner, string name) =>
-            (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(owner);
-
-        private static object Call(object owner, string name, params object[] arguments) =>
-            owner.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(owner, arguments);
-
-        private static void Click(object owner, string handler) => Call(owner, handler, null, null);
 
         /// <summary>
         /// The sample's tags pane; the named panel of the data source builder dialog builds a source
@@ -73,18 +65,6 @@ namespace Lormevik.Tests
                 tree.LoadTemplateTags(template.Properties.DataSourcesDefinition);
                 return Names(tree.NodesCollection);
             }
-        }
-
-        /// <summary>An answer run once the modal loop has the form, so that it may open modal forms itself.</summary>
-        private static Action<Form> Later(Action<Form> answer) => form => form.BeginInvoke(answer, form);
-
-        /// <summary>OK on a dialog, as a click on its base's button.</summary>
-        private static void Ok(Form dialog)
-        {
-            var type = dialog.GetType();
-            while (type.Name != "DialogParent")
-                type = type.BaseType;
-            ((Button)type.GetField("OKButton", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(dialog)).PerformClick();
         }
 
         /// <summary>Mono's file dialog: the file name typed, then Save or Open.</summary>

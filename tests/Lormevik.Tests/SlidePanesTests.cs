@@ -1,10 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using Lormevik.SlideGen.Contracts;
-using Lormevik.SlideGen.Dialogs;
 using Lormevik.SlideGen.Office;
 using Lormevik.SlideGen.Office.ContentSectionBuilders;
 using Lormevik.SlideGen.Office.Dialogs;
@@ -15,6 +13,7 @@ using Microsoft.Office.Core;
 using Microsoft.Office.Interop.PowerPoint;
 using Xunit;
 using static Lormevik.Generation.Common.Enumerations;
+using static Lormevik.Tests.Forms;
 using Application = System.Windows.Forms.Application;
 using Shape = Microsoft.Office.Interop.PowerPoint.Shape;
 
@@ -27,34 +26,6 @@ namespace Lormevik.Tests
     /// </summary>
     public class SlidePanesTests
     {
-
-
-        private static T Get<T>(object owner, string name) =>
-            (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(owner);
-
-        private static object Call(object owner, string name, params object[] arguments) =>
-            owner.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(owner, arguments);
-
-        /// <summary>A button's handler, as its click runs it.</summary>
-        private static void Click(object owner, string handler) => Call(owner, handler, null, EventArgs.Empty);
-
-        /// <summary>An answer run once the modal loop has the form, so that it may open modal forms itself.</summary>
-        private static Action<Form> Later(Action<Form> answer) => form => form.BeginInvoke(answer, form);
-
-        private static void Ok(Form dialog) =>
-            ((Button)typeof(DialogParent).GetField("OKButton", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(dialog)).PerformClick();
-
-        private static Action<Form> Answer(DialogResult result) => form => form.DialogResult = result;
-
-        /// <summary>Notes what a message box said and closes it.</summary>
-        private static Action<Form> Read(List<string> said) => form =>
-        {
-            said.Add(Get<string>(form, "msgbox_text"));
-            form.Close();
-        };
-
-        private static string Text(string name) => Lormevik.Generation.Common.ResourceManager.GetGlobalResourceObject(name);
-
         /// <summary>The tag picker's answer: the tag chosen, then OK.</summary>
         private static Action<Form> Pick(string tag) => picker =>
         {

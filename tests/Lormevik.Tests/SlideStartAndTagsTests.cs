@@ -2,10 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using Lormevik.SlideGen.Contracts;
-using Lormevik.SlideGen.Dialogs;
 using Lormevik.SlideGen.Office;
 using Lormevik.SlideGen.Office.Dialogs;
 using Lormevik.SlideGen.Office.Panels;
@@ -15,6 +13,7 @@ using Microsoft.Office.Core;
 using Microsoft.Office.Interop.PowerPoint;
 using Microsoft.Office.Tools.Ribbon;
 using Xunit;
+using static Lormevik.Tests.Forms;
 using Application = System.Windows.Forms.Application;
 using Shape = Microsoft.Office.Interop.PowerPoint.Shape;
 
@@ -26,35 +25,8 @@ namespace Lormevik.Tests
     /// </summary>
     public class SlideStartAndTagsTests
     {
-
-        [System.Runtime.InteropServices.DllImport("wininet.dll", CharSet = System.Runtime.InteropServices.CharSet.Auto)]
-        private static extern bool InternetSetCookie(string url, string name, string data);
-
-        private static T Get<T>(object owner, string name) =>
-            (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(owner);
-
-        private static object Call(object owner, string name, params object[] arguments) =>
-            owner.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(owner, arguments);
-
+        /// <summary>A handler run with null event arguments: some take a link's, which EventArgs.Empty is not.</summary>
         private static void Click(object owner, string handler) => Call(owner, handler, null, null);
-
-        /// <summary>An answer run once the modal loop has the form, so that it may open modal forms itself.</summary>
-        private static Action<Form> Later(Action<Form> answer) => form => form.BeginInvoke(answer, form);
-
-        /// <summary>OK on a dialog, as a click (on the base's button: a dialog may declare an unused one of the same name).</summary>
-        private static void Ok(Form dialog) =>
-            ((Button)typeof(DialogParent).GetField("OKButton", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(dialog)).PerformClick();
-
-        private static Action<Form> Answer(DialogResult result) => form => form.DialogResult = result;
-
-        /// <summary>Notes what a message box said (Mono draws its text, kept in msgbox_text) and closes it.</summary>
-        private static Action<Form> Read(List<string> said) => form =>
-        {
-            said.Add(Get<string>(form, "msgbox_text"));
-            form.Close();
-        };
-
-        private static string Text(string name) => Lormevik.Generation.Common.ResourceManager.GetGlobalResourceObject(name);
 
         private static TreeNode Node(TagTreeView tree, string name) => tree.NodesCollection.Find(name, true).First();
 

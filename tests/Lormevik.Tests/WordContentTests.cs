@@ -1,10 +1,10 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using Lormevik.DocGen.Office;
 using Xunit;
+using static Lormevik.Tests.Forms;
 
 namespace Lormevik.Tests
 {
@@ -14,35 +14,6 @@ namespace Lormevik.Tests
     /// </summary>
     public class WordContentTests
     {
-        private static object Get(object owner, string name)
-        {
-            const BindingFlags all = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly;
-            for (Type type = owner.GetType(); type != null; type = type.BaseType)
-            {
-                FieldInfo field = type.GetField(name, all);
-                if (field != null)
-                    return field.GetValue(owner);
-            }
-            throw new MissingMemberException(owner.GetType().Name, name);
-        }
-
-        private static T Get<T>(object owner, string name) => (T)Get(owner, name);
-
-        private static void Call(object owner, string name, params object[] arguments)
-        {
-            Type type = owner.GetType();
-            while (type.GetMethod(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic) == null)
-                type = type.BaseType;
-            try
-            {
-                type.GetMethod(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).Invoke(owner, arguments);
-            }
-            catch (TargetInvocationException e)
-            {
-                throw e.InnerException;
-            }
-        }
-
         /// <summary>Runs the action once the current modal step has returned to the message loop.</summary>
         private static void Later(Action action, int delay = 300)
         {
@@ -211,7 +182,5 @@ namespace Lormevik.Tests
         }
 
         private static IEnumerable<string> Texts(Control control) => control.Controls.Cast<Control>().SelectMany(c => Texts(c).Prepend(c.Text));
-
-        private static string Text(string name) => Lormevik.Generation.Common.ResourceManager.GetGlobalResourceObject(name);
     }
 }

@@ -1,11 +1,11 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using Lormevik.DocGen.Contracts;
 using Lormevik.DocGen.Office;
 using Xunit;
+using static Lormevik.Tests.Forms;
 
 namespace Lormevik.Tests
 {
@@ -15,48 +15,6 @@ namespace Lormevik.Tests
     /// </summary>
     public class WordPanesTests
     {
-        private static object Get(object owner, string name)
-        {
-            for (Type type = owner.GetType(); type != null; type = type.BaseType)
-            {
-                const BindingFlags all = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly;
-                FieldInfo field = type.GetField(name, all);
-                if (field != null)
-                    return field.GetValue(owner);
-                PropertyInfo property = type.GetProperty(name, all);
-                if (property != null)
-                    return property.GetValue(owner);
-            }
-            throw new MissingMemberException(owner.GetType().Name, name);
-        }
-
-        private static T Get<T>(object owner, string name) => (T)Get(owner, name);
-
-        private static void Call(object owner, string name, params object[] arguments)
-        {
-            for (Type type = owner.GetType(); type != null; type = type.BaseType)
-            {
-                MethodInfo method = type.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly)
-                    .FirstOrDefault(m => m.Name == name && m.GetParameters().Length == arguments.Length);
-                if (method != null)
-                {
-                    try
-                    {
-                        method.Invoke(owner, arguments);
-                    }
-                    catch (TargetInvocationException e)
-                    {
-                        throw e.InnerException;
-                    }
-                    return;
-                }
-            }
-            throw new MissingMethodException(owner.GetType().Name, name);
-        }
-
-        /// <summary>Raises a button's or link's handler, as a click does.</summary>
-        private static void Click(object owner, string handler) => Call(owner, handler, null, EventArgs.Empty);
-
         /// <summary>
         /// OK on the dialog once the message loop runs again, as a click; a dialog that refuses
         /// (its error answered by the Modal) is closed, so the command under test returns.
@@ -67,17 +25,6 @@ namespace Lormevik.Tests
             if (dialog.DialogResult == DialogResult.None)
                 dialog.Close();
         }, delay);
-
-        private static Action<Form> Answer(DialogResult result) => form => form.DialogResult = result;
-
-        /// <summary>Notes what a message box said (Mono draws its text, kept in msgbox_text) and closes it.</summary>
-        private static Action<Form> Read(List<string> said) => form =>
-        {
-            said.Add(Get<string>(form, "msgbox_text"));
-            form.Close();
-        };
-
-        private static string Text(string name) => Lormevik.Generation.Common.ResourceManager.GetGlobalResourceObject(name);
 
         /// <summary>Runs the action once the current modal step has returned to the message loop.</summary>
         private static void Later(Action action, int delay = 200)

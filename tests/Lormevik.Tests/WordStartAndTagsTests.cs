@@ -14,6 +14,7 @@ using Lormevik.Generation.Common;
 using Microsoft.Office.Tools;
 using Microsoft.Office.Tools.Ribbon;
 using Xunit;
+using static Lormevik.Tests.Forms;
 
 namespace Lormevik.Tests
 {
@@ -85,9 +86,6 @@ namespace Lormevik.Tests
         private static List<Lormevik.DocGen.Contracts.DataSourceBase> Sources(Letter s) => s.Template.Properties.DataSourcesDefinition.DataSources;
 
         /// <summary>The settings as the next start reads them from the user's settings file.</summary>
-        [System.Runtime.InteropServices.DllImport("wininet.dll", CharSet = System.Runtime.InteropServices.CharSet.Auto)]
-        private static extern bool InternetSetCookie(string url, string name, string data);
-
         private static UserSecurity Saved()
         {
             var settings = typeof(UserSecurity).Assembly.GetType("Lormevik.DocGen.Office.SecuritySettings").GetProperty("Default", BindingFlags.Static | BindingFlags.Public).GetValue(null);
@@ -116,8 +114,6 @@ namespace Lormevik.Tests
         }
 
         private static void Yes(Form messageBox) => messageBox.Controls.OfType<Button>().First(b => b.Text == "Yes").PerformClick();
-
-        private static string Message(string key) => ResourceManager.GetGlobalResourceObject(key, CultureInfo.CurrentCulture);
 
         [Fact]
         public void StartReadsTheTemplateAndThePreCheckEndsInTheLicenceError()
@@ -209,7 +205,7 @@ namespace Lormevik.Tests
                 using (var modal = new Modal())
                 {
                     Handle(panel, "btnDeleteSource_Click");
-                    Assert.Contains(Message("Caption_FailDeleteDataSource"), modal.Shown.Single());
+                    Assert.Contains(Text("Caption_FailDeleteDataSource"), modal.Shown.Single());
                 }
                 Assert.Contains(Sources(s), d => d.Name == "Input");
 
@@ -229,7 +225,7 @@ namespace Lormevik.Tests
                 using (var modal = new Modal(f => total(again = f), f => { f.Close(); again.BeginInvoke(new Action(again.Close)); }))
                 {
                     Handle(panel, "btnAddTag_Click");
-                    Assert.StartsWith("ErrorDialog: " + Message("LormevikValidationException"), modal.Shown[1]);
+                    Assert.StartsWith("ErrorDialog: " + Text("LormevikValidationException"), modal.Shown[1]);
                 }
                 Assert.Single(Tags(panel).Nodes.Find("OrdersSPS.Total", true));
 
@@ -242,11 +238,11 @@ namespace Lormevik.Tests
                 using (new Modal(f =>
                 {
                     Find<TextBox>(f, "txtAggregateCalculationName").Text = "Average";
-                    Find<ComboBox>(f, "comboBoxAggregatedFunction").SelectedItem = Message("Calculation_TotalAverage");
+                    Find<ComboBox>(f, "comboBoxAggregatedFunction").SelectedItem = Text("Calculation_TotalAverage");
                     ClickLater(Find<Control>(f, "OKButton"));
                 }))
                     Handle(panel, "btnEditTag_Click");
-                Assert.Equal(Message("Calculation_TotalAverage"), Sources(s).Single(d => d.Name == "Orders").FindTagByName("OrdersSPS.Average").Calculation.AggregateFunction);
+                Assert.Equal(Text("Calculation_TotalAverage"), Sources(s).Single(d => d.Name == "Orders").FindTagByName("OrdersSPS.Average").Calculation.AggregateFunction);
 
                 Select(Tags(panel), Node(panel, "OrdersSPS.Average"));
                 using (new Modal(Yes))
@@ -363,7 +359,7 @@ namespace Lormevik.Tests
                     }))
                     {
                         s.AddIn.SignIn();
-                        Assert.Contains(modal.Shown, f => f.StartsWith("ErrorDialog") && f.Contains(Message("Message_FormsBasedLogonFail")));
+                        Assert.Contains(modal.Shown, f => f.StartsWith("ErrorDialog") && f.Contains(Text("Message_FormsBasedLogonFail")));
                     }
                     Assert.True(claimsAsksForTheTokenService);
                     Assert.True(federatedAsksForNoLogin);
@@ -386,7 +382,7 @@ namespace Lormevik.Tests
                     CustomTaskPane pane = null;
                     OfficeApplication.InsertTags(s.Template, s.AddIn.CustomTaskPanes, ref pane);
                     Assert.Null(pane);
-                    Assert.Contains(Message("Caption_TemplateReadOnly"), modal.Shown.Single());
+                    Assert.Contains(Text("Caption_TemplateReadOnly"), modal.Shown.Single());
                 }
                 using (var s = new Letter())
                 {
@@ -399,7 +395,7 @@ namespace Lormevik.Tests
                         CustomTaskPane pane = null;
                         OfficeApplication.InsertTags(bob, s.AddIn.CustomTaskPanes, ref pane);
                         Assert.Null(pane);
-                        Assert.Contains(Message("Caption_TemplatePermissions"), modal.Shown.Single());
+                        Assert.Contains(Text("Caption_TemplatePermissions"), modal.Shown.Single());
                     }
                 }
             }

@@ -12,6 +12,7 @@ using Microsoft.Office.Tools;
 using Xunit;
 using W = DocumentFormat.OpenXml.Wordprocessing;
 using static Lormevik.Generation.Common.Enumerations;
+using static Lormevik.Tests.Forms;
 
 namespace Lormevik.Tests
 {
@@ -347,20 +348,6 @@ namespace Lormevik.Tests
 
         /// <summary>An assertion that fails inside a dialog is shown by the command's own error handler: it fails the test here.</summary>
         static void NoErrors(Modal modal) => Assert.DoesNotContain(modal.Shown, f => f.StartsWith("ErrorDialog"));
-
-        static T Get<T>(object owner, string field)
-        {
-            for (var type = owner.GetType(); type != null; type = type.BaseType)
-            {
-                var info = type.GetField(field, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.DeclaredOnly);
-                if (info != null)
-                    return (T)info.GetValue(owner);
-            }
-            throw new MissingFieldException(owner.GetType().Name, field);
-        }
-
-        static object Call(object owner, string method, params object[] arguments) =>
-            owner.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(owner, arguments);
 
         static T Find<T>(Control root) where T : Control =>
             root as T ?? root.Controls.Cast<Control>().Select(Find<T>).FirstOrDefault(c => c != null);

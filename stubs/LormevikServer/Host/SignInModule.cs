@@ -76,7 +76,6 @@ namespace Lormevik.Server
                 {
                     response.Write(new XElement(Soap + "Envelope", new XElement(Soap + "Body",
                         new XElement(Trust + "RequestSecurityTokenResponseCollection", new XElement(Trust + "RequestSecurityTokenResponse",
-                            message.Descendants(XName.Get("AppliesTo", "http://schemas.xmlsoap.org/ws/2004/09/policy")).FirstOrDefault(),
                             new XElement(Trust + "RequestedSecurityToken", new XElement(Saml + "Assertion",
                                 new XElement(Saml + "AuthenticationStatement", new XElement(Saml + "Subject", new XElement(Saml + "NameIdentifier", SampleSite.Attr(user, "Login")))))))))).ToString());
                 }
