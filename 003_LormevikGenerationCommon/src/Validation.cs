@@ -63,17 +63,20 @@ namespace Lormevik.Generation.Common
         }
 
         /// <summary>
-        /// A tag name: letters, digits, underscores and hyphens, not starting with a digit or hyphen.
+        /// A tag name: letters, digits, underscores and hyphens, not starting with a digit or hyphen;
+        /// a stored procedure's input tag keeps the parameter's leading '@'.
         /// </summary>
         public static ValidationResult ValidateTagName(string name)
         {
-            return Validate(name, @"^[A-Za-z_][A-Za-z0-9_\-]*$", "Message_ValidationIllegalTagName");
+            return Validate(name, @"^@?[A-Za-z_][A-Za-z0-9_\-]*$", "Message_ValidationIllegalTagName");
         }
 
         private static ValidationResult Validate(string name, string pattern, string messageKey)
         {
             ValidationResult result = new ValidationResult();
-            if (!Regex.IsMatch(name ?? string.Empty, pattern))
+            if (string.IsNullOrWhiteSpace(name))
+                result.Messages.Add(ResourceManager.GetGlobalResourceObject("Message_ValidationEmptyName", CultureInfo.CurrentCulture));
+            else if (!Regex.IsMatch(name, pattern))
                 result.Messages.Add(ResourceManager.GetGlobalResourceObject(messageKey, CultureInfo.CurrentCulture));
             return result;
         }

@@ -85,19 +85,37 @@ namespace Lormevik.Tests
         public void StoredProcedureSourceIsBuiltFromPostgreSqlThroughTheServer(string kind)
         {
             var shown = new List<string>();
-            var names = Source(kind, "StoredProcBuilderPanel", "Totals", panel =>
+            var names = Source(kind, "StoredProcBuilderPanel", "Orders", panel =>
             {
                 var method = Get<ComboBox>(panel, "ConnectionMethodComboBox");
                 method.SelectedIndex = method.Items.Count - 1;
                 Get<TextBox>(panel, "ConnectionStringTextBox").Text = Database;
                 Click(panel, "btnConnect_Click");
-                var procedures = Get<ComboBox>(panel, "cmbProcedures");
-                procedures.SelectedItem = "get_order_totals";
-                using (new Modal())
+                Get<ComboBox>(panel, "cmbProcedures").SelectedItem = "get_customer_orders";
+                var inputs = Get<TableLayoutPanel>(panel, "InputFieldTable").Controls.OfType<ComboBox>().ToList();
+                inputs[0].SelectedValue = "CustomerNo";
+                inputs[1].SelectedIndex = 1;
+                using (new Modal(Later(value =>
+                {
+                    Get<TextBox>(value, "ValueTextBox").Text = "Open";
+                    Ok(value);
+                })))
+                    inputs[1].SelectedIndex = 0;
+                using (new Modal(item =>
+                {
+                    Get<DataGridView>(Get(item, "sharePointItemSelector1"), "ItemsDataGridView").Rows[0].Selected = true;
+                    Ok(item);
+                }))
                     Click(panel, "btnGenerate_Click");
+                // OK of the builder, with the button of the stored procedure builder chosen
+                Form builder = panel.FindForm();
+                Call(builder, "DataSourceTypeButton_Click", Get(builder, "StoredProcButton"), EventArgs.Empty);
+                using (var modal = new Modal())
+                    Assert.True((bool)Call(builder, "Okay"), string.Join(" | ", modal.Shown));
             }, shown);
-            Assert.True(names.Contains("Totals"), string.Join(" | ", names) + " || " + string.Join(" | ", shown));
-            Assert.Contains("total", names);
+            Assert.True(names.Contains("Orders"), string.Join(" | ", names) + " || " + string.Join(" | ", shown));
+            Assert.Contains("order_no", names);
+            Assert.Contains("@order_status", names);
         }
     
         [Theory, InlineData("word"), InlineData("powerpoint")]

@@ -246,19 +246,23 @@ namespace Lormevik.Tests
                     Click(pane, "btnAddTag_Click");
                 Assert.Equal("[InputSPS.Revenue]*2", sources[0].FindTagByName("InputSPS.Double Revenue").Calculation.CustomCalculation);
 
-                // A second calculated tag of the same name is refused.
-                tree.SelectedNode = Node(tree, "Input");
-                using (var modal = new Modal(Later(calculation =>
+                // A second calculated tag of the same name, or one without a name, is refused.
+                foreach (var (name, message) in new[] { ("Double Revenue", "Message_ValidationTagNameExists"), ("", "Message_ValidationEmptyName") })
                 {
-                    Get<TextBox>(calculation, "txtCustomCalculationName").Text = "Double Revenue";
-                    Get<RichTextBox>(calculation, "richtxtCustomCalculations").Text = "2";
-                    Ok(calculation);
-                    calculation.Close();
-                })))
-                {
-                    Click(pane, "btnAddTag_Click");
-                    Assert.Contains(modal.Shown, f => f.StartsWith("ErrorDialog") && f.Contains(Text("Message_ValidationTagNameExists")));
+                    tree.SelectedNode = Node(tree, "Input");
+                    using (var modal = new Modal(Later(calculation =>
+                    {
+                        Get<TextBox>(calculation, "txtCustomCalculationName").Text = name;
+                        Get<RichTextBox>(calculation, "richtxtCustomCalculations").Text = "2";
+                        Ok(calculation);
+                        calculation.Close();
+                    })))
+                    {
+                        Click(pane, "btnAddTag_Click");
+                        Assert.Contains(modal.Shown, f => f.StartsWith("ErrorDialog") && f.Contains(Text(message)));
+                    }
                 }
+                Assert.Null(sources[0].FindTagByName("InputSPS."));
 
                 Click(pane, "RefreshLinkLabel_LinkClicked");
                 Assert.NotNull(sources.Single().FindTagByName("InputSPS.Double Revenue"));
@@ -373,11 +377,14 @@ namespace Lormevik.Tests
                         Ok(select);
                     })))
                         Call(dialog, "SelectTagLinkButton_LinkClicked", null, null);
+                    var text = deck.Presentation.Slides[2].Shapes[1].TextFrame.TextRange;
+                    text.Text = "Revenue and Revenue";
                     using (new Modal(Read(said)))
                         Click(dialog, "ReplaceAllButton_Click");
 
-                    // The tag shape "Annual Revenue" is not searched; the text on slide 2 is replaced.
-                    Assert.Equal("╞InputSPS.Revenue╡", deck.Presentation.Slides[2].Shapes[1].TextFrame.TextRange.Text);
+                    // The tag shape "Annual Revenue" is not searched; the text on slide 2 is replaced,
+                    // and the word inside a tag put in after an earlier tag is left.
+                    Assert.Equal("╞InputSPS.Revenue╡ and ╞InputSPS.Revenue╡", text.Text);
                     Assert.Equal("Annual Revenue", deck.Tagged("InputSPS.Revenue").TextFrame.TextRange.Text);
                 }
                 finally

@@ -254,10 +254,9 @@ namespace Lormevik.SlideGen.Office.Dialogs
                     // a frame whose range starts at 1 and a match at 12 it is the 11 characters
                     // before the match.
                     string prevTextBeforeFound = textBeforeFound.Substring(textFrame.TextRange.Start - 1, foundObject.Start - 1);
-                    // An opening marker with no closing marker before the match means the match
-                    // sits inside a tag, so it is skipped. Only the first marker of each kind
-                    // counts, so any earlier closed tag makes this test false.
-                    if (prevTextBeforeFound.Contains("╞") && !prevTextBeforeFound.Contains("╡"))
+                    // An opening marker after the last closing marker before the match means the
+                    // match sits inside a tag, so it is skipped.
+                    if (prevTextBeforeFound.LastIndexOf("╞") > prevTextBeforeFound.LastIndexOf("╡"))
                     {
                         //If found user value is a text with in tag just ignore
                         //Find next from the position of found object end position
