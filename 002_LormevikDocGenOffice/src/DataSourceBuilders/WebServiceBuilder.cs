@@ -1,7 +1,11 @@
 using System;
+using System.Collections;
 using System.Collections.Generic;
+using System.ComponentModel;
+using System.Data;
 using System.Globalization;
 using System.Linq;
+using System.Net;
 using System.Reflection;
 using System.Web.Services;
 using System.Web.Services.Protocols;
@@ -129,10 +133,63 @@ namespace Lormevik.DocGen.Office.DataSourceBuilders
             return dataSource;
         }
 
+        /// <summary>
+        /// Runs the method once through the proxy that LoadMethods built, with the typed values and
+        /// the list fields' values of a picked list item, and shows what it returns.
+        /// </summary>
         public void Test()
         {
             if (_outputTags.Count == 0)
                 throw new LormevikValidationException(ResourceManager.GetGlobalResourceObject("Message_ValidationOutputFieldsCount", CultureInfo.CurrentCulture));
+            // A stored source shown again has no proxy until its methods are loaded again.
+            if (_proxyType == null)
+                return;
+
+            MethodInfo method = WebMethods().First(m => m.Name == (string)MethodComboBox.SelectedItem);
+            ParameterInfo[] parameters = method.GetParameters();
+            var inputs = new object[parameters.Length];
+            Hashtable listItem = null;
+            if (parameters.Length > 0)
+            {
+                using (var selectListItem = new SelectListItem(_templateMetadata, _spListFields.ToArray()))
+                {
+                    if (selectListItem.ShowDialog() != DialogResult.OK)
+                        return;
+                    listItem = selectListItem.InputFields;
+                }
+            }
+            for (int i = 0; i < parameters.Length; i++)
+            {
+                Tag tag = _inputTags[i];
+                object value = tag.Mapped == null ? tag.UserValue : listItem == null ? null : listItem[tag.Mapped];
+                try
+                {
+                    inputs[i] = TypeDescriptor.GetConverter(parameters[i].ParameterType).ConvertFromInvariantString(Convert.ToString(value, CultureInfo.InvariantCulture));
+                }
+                catch (Exception)
+                {
+                    throw new LormevikValidationException(ResourceManager.GetGlobalResourceObject("Message_ValidationInputValueTypeIncorrect", CultureInfo.CurrentCulture) + tag.FriendlyName);
+                }
+            }
+
+            var proxy = (SoapHttpClientProtocol)Activator.CreateInstance(_proxyType);
+            proxy.Url = UrlTextBox.Text.Trim();
+            proxy.Credentials = string.IsNullOrEmpty(_credentials.UserName) ? CredentialCache.DefaultCredentials : new NetworkCredential(_credentials.UserName, _credentials.Password, _credentials.Domain);
+            object result;
+            try
+            {
+                result = method.Invoke(proxy, inputs);
+            }
+            catch (TargetInvocationException ex)
+            {
+                // The service's fault (a SoapException) goes to the caller, which shows it.
+                throw ex.InnerException;
+            }
+
+            var values = new List<object>();
+            AddOutputValues(values, result, method.ReturnType, false, 0);
+            using (var testResults = new TagTestResults(_outputTags.Select((tag, i) => new EngineTag(tag.Name, values[i], values[i] == null ? null : values[i].GetType())).ToList(), _outputTags))
+                testResults.ShowDialog();
         }
 
         private void Rename(Tag tag, DataSourceBase dataSource)
@@ -186,8 +243,9 @@ namespace Lormevik.DocGen.Office.DataSourceBuilders
         }
 
         /// <summary>
-        /// A simple value gives one tag, an array a table tag with the element's members as columns,
-        /// and a class one tag per public member (nested classes down to three levels).
+        /// A simple value gives one tag, an array a table tag with the element's members as columns
+        /// (a simple element one column named after its type), and a class one tag per public member
+        /// (nested classes down to three levels).
         /// </summary>
         private static void AddOutputTags(List<Tag> tags, string name, Type type, Tag parent, int depth)
         {
@@ -199,7 +257,7 @@ namespace Lormevik.DocGen.Office.DataSourceBuilders
             {
                 Tag table = NewTag(name, "System.Data.DataTable", true, false);
                 tags.Add(table);
-                AddOutputTags(table.ChildTags, IsSimple(type.GetElementType()) ? name : string.Empty, type.GetElementType(), table, depth + 1);
+                AddOutputTags(table.ChildTags, IsSimple(type.GetElementType()) ? type.GetElementType().Name : string.Empty, type.GetElementType(), table, depth + 1);
             }
             else if (!type.IsArray && depth < 3)
             {
@@ -207,6 +265,40 @@ namespace Lormevik.DocGen.Office.DataSourceBuilders
                 {
                     Type memberType = member is PropertyInfo ? ((PropertyInfo)member).PropertyType : ((FieldInfo)member).FieldType;
                     AddOutputTags(tags, member.Name, memberType, parent, depth + 1);
+                }
+            }
+        }
+
+        /// <summary>
+        /// The result's values in the order AddOutputTags made the tags; an array gives a table
+        /// with one row per element.
+        /// </summary>
+        private static void AddOutputValues(List<object> values, object value, Type type, bool inTable, int depth)
+        {
+            if (IsSimple(type))
+            {
+                values.Add(value);
+            }
+            else if (type.IsArray && !inTable)
+            {
+                var table = new DataTable();
+                foreach (object element in (Array)value ?? new object[0])
+                {
+                    var row = new List<object>();
+                    AddOutputValues(row, element, type.GetElementType(), true, depth + 1);
+                    while (table.Columns.Count < row.Count)
+                        table.Columns.Add();
+                    table.Rows.Add(row.ToArray());
+                }
+                values.Add(table);
+            }
+            else if (!type.IsArray && depth < 3)
+            {
+                foreach (MemberInfo member in type.GetProperties().Cast<MemberInfo>().Concat(type.GetFields()))
+                {
+                    Type memberType = member is PropertyInfo ? ((PropertyInfo)member).PropertyType : ((FieldInfo)member).FieldType;
+                    object memberValue = value == null ? null : member is PropertyInfo ? ((PropertyInfo)member).GetValue(value, null) : ((FieldInfo)member).GetValue(value);
+                    AddOutputValues(values, memberValue, memberType, inTable, depth + 1);
                 }
             }
         }
