@@ -23,7 +23,7 @@ namespace Lormevik.Tests
         /// as the dialog's OK does, the source is added as the pane adds it, and the names the pane
         /// then lists are returned.
         /// </summary>
-        private static List<string> Source(string kind, string panelName, string name, Action<UserControl> drive, List<string> shown = null)
+        private static List<string> Source(string kind, string panelName, string name, Action<UserControl> drive, List<string> shown = null, bool readAgain = false)
         {
             OfficeSession s;
             using (new Modal())
@@ -61,6 +61,10 @@ namespace Lormevik.Tests
                     template.Properties.DataSourcesDefinition.DataSources.Add(dataSource);
                     template.SaveProperties();
                 }
+                // The template as the document now holds it, read anew.
+                if (readAgain)
+                    template = Activator.CreateInstance(template.GetType(), kind == "word"
+                        ? new object[] { template.OwnerDocument, template.Factory } : new object[] { template.OwnerPresentation });
                 dynamic tree = Get<object>(pane.Control, "TagsTreeView");
                 tree.LoadTemplateTags(template.Properties.DataSourcesDefinition);
                 return Names(tree.NodesCollection);
@@ -121,12 +125,17 @@ namespace Lormevik.Tests
 
             names = Source(kind, "SavedDataSourceBuilderPanel", "Saved", panel =>
             {
+                Get<RadioButton>(panel, "PrefixTagNamesCheckBox").Checked = true;
+                Get<TextBox>(panel, "PrefixValueTextBox").Text = "Q1_";
                 Get<TextBox>(panel, "ImportPathTextBox").Text = file;
                 Click(panel, "GenerateButton_Click");
-            });
+                // A path to no file leaves the loaded source as it was.
+                Get<TextBox>(panel, "ImportPathTextBox").Text = file + ".missing";
+                Click(panel, "GenerateButton_Click");
+            }, readAgain: true);
             System.IO.File.Delete(file);
             Assert.Contains("Saved", names);
-            Assert.Contains("Region", names);
+            Assert.Contains("Q1_Region", names);
         }
     
         [Theory, InlineData("word"), InlineData("powerpoint")]

@@ -259,7 +259,7 @@ namespace Lormevik.SlideGen.Office.DataSourceBuilders
                 //load from file
                 var dataSourceText = System.IO.File.ReadAllText(ImportPathTextBox.Text);
                 //Backward compatibility
-                dataSourceText = dataSourceText.Replace("DataSourceMetadata", "DataSourceMetaData");
+                dataSourceText = dataSourceText.Replace("DataSourceMetaData", "DataSourceMetadata");
                 // This replaces the data source object, so a name set through DataSourceName
                 // before Generate is lost unless the host supplies it again.
                 _dataSource = Serialiser.DeserializeString<DataSourceBase>(dataSourceText);
