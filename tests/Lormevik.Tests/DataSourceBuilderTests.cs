@@ -196,21 +196,39 @@ namespace Lormevik.Tests
         {
             var faults = new List<string>();
             var rows = new List<string>();
+            var formatted = new List<string>();
             var names = Source(kind, "WebServiceBuilderPanel", "Lists", panel =>
             {
+                var builder = panel.FindForm();
+                Call(builder, "DataSourceTypeButton_Click", Get<object>(builder, "WebServiceButton"), EventArgs.Empty);
+                var inputs = Get<TableLayoutPanel>(panel, "InputsTable");
+                var methods = Get<ComboBox>(panel, "MethodComboBox");
+                Action<Form> read = results =>
+                {
+                    rows.AddRange(Get<ListView>(results, "ViewResultsListView").Items.Cast<ListViewItem>().SelectMany(i => i.SubItems.Cast<ListViewItem.ListViewSubItem>()).Select(i => i.Text));
+                    results.Close();
+                };
+                // A method with an object parameter takes the typed value as it is.
+                Get<TextBox>(panel, "UrlTextBox").Text = "http://127.0.0.1:8090/_layouts/LormevikSlideGeneration/Engine.asmx";
+                Click(panel, "LoadMethodsButton_Click");
+                methods.SelectedItem = "FormatValue";
+                object[] values = { 2, "N2", "98765.4" };
+                for (int i = 0; i < values.Length; i++)
+                    inputs.GetControlFromPosition(1, i).Text = values[i].ToString();
+                using (var modal = new Modal(Later(Ok), read))
+                    Assert.True((bool)Call(builder, "Okay"), string.Join(" | ", modal.Shown));
+                formatted.AddRange(rows);
+                rows.Clear();
+
                 Get<TextBox>(panel, "UrlTextBox").Text = "http://127.0.0.1:8090/_layouts/LormevikSlideGeneration/SharePoint.asmx";
                 Click(panel, "LoadMethodsButton_Click");
-                var methods = Get<ComboBox>(panel, "MethodComboBox");
                 Assert.Contains("GetSharePointListFieldsInfo", methods.Items.Cast<string>());
                 methods.SelectedItem = "GetSharePointListInfo";
                 // The builder's OK runs the method once: with the sample's site and web and a list
                 // the service refuses, then with the sample's list, whose title, url and template
                 // it returns.
-                var builder = panel.FindForm();
-                Call(builder, "DataSourceTypeButton_Click", Get<object>(builder, "WebServiceButton"), EventArgs.Empty);
                 dynamic template = Get<object>(panel, "_templateMetadata");
-                var inputs = Get<TableLayoutPanel>(panel, "InputsTable");
-                object[] values = { template.SiteId, template.WebId, Guid.Empty, 1033 };
+                values = new object[] { template.SiteId, template.WebId, Guid.Empty, 1033 };
                 for (int i = 0; i < values.Length; i++)
                     inputs.GetControlFromPosition(1, i).Text = values[i].ToString();
                 using (var modal = new Modal(Later(Ok)))
@@ -219,13 +237,10 @@ namespace Lormevik.Tests
                     faults.AddRange(modal.Shown);
                 }
                 inputs.GetControlFromPosition(1, 2).Text = template.ListId.ToString();
-                using (var modal = new Modal(Later(Ok), results =>
-                {
-                    rows.AddRange(Get<ListView>(results, "ViewResultsListView").Items.Cast<ListViewItem>().SelectMany(i => i.SubItems.Cast<ListViewItem.ListViewSubItem>()).Select(i => i.Text));
-                    results.Close();
-                }))
+                using (var modal = new Modal(Later(Ok), read))
                     Assert.True((bool)Call(builder, "Okay"), string.Join(" | ", modal.Shown));
             });
+            Assert.Equal(new[] { "FormatValueResult", "98,765.40" }, formatted);
             Assert.Contains(faults, f => f.StartsWith("ErrorDialog") && f.Contains("The list " + Guid.Empty + " does not exist"));
             Assert.Equal(new[] { "GetSharePointListInfoResult", "3 rows." }, rows);
             Assert.Contains("GetSharePointListInfoResult", names);

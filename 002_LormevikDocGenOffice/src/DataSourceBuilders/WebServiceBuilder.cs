@@ -164,7 +164,8 @@ namespace Lormevik.DocGen.Office.DataSourceBuilders
                 object value = tag.Mapped == null ? tag.UserValue : listItem == null ? null : listItem[tag.Mapped];
                 try
                 {
-                    inputs[i] = TypeDescriptor.GetConverter(parameters[i].ParameterType).ConvertFromInvariantString(Convert.ToString(value, CultureInfo.InvariantCulture));
+                    // An object parameter takes the value as it is; the others are converted to their type.
+                    inputs[i] = parameters[i].ParameterType == typeof(object) ? value : TypeDescriptor.GetConverter(parameters[i].ParameterType).ConvertFromInvariantString(Convert.ToString(value, CultureInfo.InvariantCulture));
                 }
                 catch (Exception)
                 {
