@@ -355,8 +355,11 @@ namespace Lormevik.DocGen.Contracts
                 else
                 {
                     // No criteria on an external list means no filter at all, so Where is removed
-                    // from its parent; this throws if Where was never attached.
-                    this._whereElement.ParentNode.RemoveChild(this._whereElement);
+                    // from its parent when it has been attached to one.
+                    if (this._whereElement.ParentNode != null)
+                    {
+                        this._whereElement.ParentNode.RemoveChild(this._whereElement);
+                    }
                 }
             }
         }
