@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.Globalization;
 using System.Linq;
+using System.Text.RegularExpressions;
 using Lormevik.Generation.Common;
 using Lormevik.SystemFramework.Exceptions;
 
@@ -143,10 +144,10 @@ namespace Lormevik.DocGen.Contracts
 							rawTagValue = "-1";
 						}
 						
-						displayFieldString = displayFieldString.Replace(tagName, rawTagValue);
+						displayFieldString = displayFieldString.Remove(tagStartOffset, tagName.Length).Insert(tagStartOffset, rawTagValue);
 						// Replace affects every occurrence, so the same tag used in several fields
 						// is resolved everywhere at once.
-						expressionString = expressionString.Replace(tagName, rawTagValue);
+						expressionString = Regex.Replace(expressionString, Regex.Escape(tagName) + @"(?![^\s)])", m => rawTagValue);
 					}
 					
 					// Branch order matters because IndexOf matches substrings: "!=" is tested
@@ -204,11 +205,11 @@ namespace Lormevik.DocGen.Contracts
 						{
 							expressionString = DateTimeCompare("!=", displayFieldString, expressionString, resourceManager);
 						}
-						else if (displayFieldString.IndexOf("-") > -1)
+						else if (displayFieldString.IndexOf(" - ") > -1)
 						{
 							expressionString = DateTimeCompare("-", displayFieldString, expressionString, resourceManager);
 						}
-						else if (displayFieldString.IndexOf("+") > -1)
+						else if (displayFieldString.IndexOf(" + ") > -1)
 						{
 							expressionString = DateTimeCompare("+", displayFieldString, expressionString, resourceManager);
 						}
