@@ -40,7 +40,7 @@ namespace Lormevik.DocGen.Contracts
 
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            return Type?.GetHashCode() ?? 0;
         }
 
         public virtual string SerializeObject()
