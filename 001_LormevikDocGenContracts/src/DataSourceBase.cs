@@ -205,7 +205,7 @@ namespace Lormevik.DocGen.Contracts
                     var tagDoc = new XmlDocument();
                     tagDoc.LoadXml(reader.ReadOuterXml()); // Tag node
 
-                    XmlNodeList tagNodeList = tagDoc.SelectNodes("//Tag");
+                    XmlNodeList tagNodeList = tagDoc.DocumentElement.SelectNodes("Tag");
 
                     // Tag data we read first, we dont want to move on yet to the Metadata node
                     // otherwise we lose this node
@@ -266,10 +266,15 @@ namespace Lormevik.DocGen.Contracts
 
                     // data provider
 
-                    var doc = new XmlDocument();
-                    doc.LoadXml(reader.ReadOuterXml());
+                    if (reader.MoveToContent() == XmlNodeType.Element)
+                    {
+                        var doc = new XmlDocument();
+                        doc.LoadXml(reader.ReadOuterXml());
 
-                    SetDataProviders(doc);
+                        SetDataProviders(doc);
+                    }
+
+                    reader.ReadEndElement();
                 }
 
             }
@@ -278,6 +283,7 @@ namespace Lormevik.DocGen.Contracts
             {
                 writer.WriteAttributeString("Name", Name);
                 writer.WriteAttributeString("Category", Category);
+                writer.WriteAttributeString("UniqueId", UniqueId.ToString());
 
                 writer.WriteStartElement("Tags");
 
@@ -395,6 +401,9 @@ namespace Lormevik.DocGen.Contracts
 
             private static bool DeleteTag(Tag tag, List<Tag> childTags)
             {
+                if (childTags == null)
+                    return false;
+
                 foreach (Tag ctag in childTags)
                 {
                     if (tag.Name == ctag.Name)
@@ -419,6 +428,9 @@ namespace Lormevik.DocGen.Contracts
 
             private static bool UpdateTag(Tag oldTag, Tag newTag, List<Tag> tags)
             {
+                if (tags == null)
+                    return false;
+
                 for (int i = 0; i < tags.Count; i++)
                 {
                     if (tags[i].Name == oldTag.Name)
