@@ -25,9 +25,10 @@ namespace Lormevik.DocGen.Contracts
         #region Public variables and properties
 
         /// <summary>
-        /// Backing field for Permissions. It is public, so the XML serializer may also write it
-        /// next to the property.
+        /// Backing field for Permissions. It is public but excluded from XML, so only the
+        /// property is serialized.
         /// </summary>
+        [XmlIgnore]
         public List<Permissions> _permissions;
 
         /// <summary>
@@ -265,18 +266,16 @@ namespace Lormevik.DocGen.Contracts
         /// </summary>
         public List<Permissions> Permissions
         {
-            // A null backing field returns a new empty list on each read, so adding to that list
-            // is lost. Assign the property to keep changes.
+            // A null backing field gets a new empty list on the first read, so the XML serializer,
+            // which adds the items read to this list, keeps them.
             get
             {
                 if (this._permissions == null)
                 {
-                    return new List<Permissions>();
+                    this._permissions = new List<Permissions>();
                 }
-                else
-                {
-                    return this._permissions;
-                }
+
+                return this._permissions;
             }
 
             set
