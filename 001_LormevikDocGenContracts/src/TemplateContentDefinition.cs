@@ -100,9 +100,13 @@ namespace Lormevik.DocGen.Contracts
                 Sections = new List<ContentSection>();
                 reader.MoveToContent();
                 // IsEmptyElement is captured before any reading. For an empty element ReadOuterXml
-                // is not called, so the reader is not advanced past it.
+                // is not called, so the reader is advanced past it with Read.
                 bool isEmptyElement = reader.IsEmptyElement;
                 reader.MoveToElement();
+                if (isEmptyElement)
+                {
+                    reader.Read();
+                }
 
                 if (!isEmptyElement)
                 {
