@@ -106,7 +106,11 @@ namespace Lormevik.DocGen.Contracts
             bool isEmptyElement = reader.IsEmptyElement;
             reader.MoveToElement();
 
-            if (!isEmptyElement)
+            if (isEmptyElement)
+            {
+                reader.Read();
+            }
+            else
             {
                 string propertyElementMarkup = reader.ReadOuterXml();
 
