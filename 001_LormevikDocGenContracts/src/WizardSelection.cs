@@ -224,25 +224,33 @@ namespace Lormevik.DocGen.Contracts
             if (reader.Name == "SourceLibraryWebId") { this.SourceLibraryWebId = reader.ReadElementString("SourceLibraryWebId"); }
             if (reader.Name == "SourceLibraryId") { this.SourceLibraryId = reader.ReadElementString("SourceLibraryId"); }
 
-            // The rest of the current element is captured in one piece, which also advances the
+            // The rest of the current element is captured, which also advances the
             // reader past this Section.
-            String remaindingOuterXml = reader.ReadOuterXml();
+            System.Text.StringBuilder remaindingXml = new System.Text.StringBuilder("<Section>");
+            while (reader.NodeType != System.Xml.XmlNodeType.EndElement && !reader.EOF)
+            {
+                remaindingXml.Append(reader.ReadOuterXml());
+            }
+            remaindingXml.Append("</Section>");
+            reader.ReadEndElement();
+            String remaindingOuterXml = remaindingXml.ToString();
 
             System.Xml.XmlDocument doc = new System.Xml.XmlDocument();
             doc.LoadXml(remaindingOuterXml);
             this.WizardStaticDocuments = new List<WizardStaticDocument>();
-            // "//" matches at any depth, so static documents inside nested sections are also
-            // collected at this level.
-            foreach (System.Xml.XmlNode node in doc.SelectNodes("//WizardStaticDocument"))
+            // Only the static documents of this section are collected; nested sections read their own.
+            foreach (System.Xml.XmlNode node in doc.SelectNodes("/*/WizardStaticDocuments/WizardStaticDocument"))
             {
                 this.WizardStaticDocuments.Add(Serialiser.DeserializeString<WizardStaticDocument>(node.OuterXml));
             }
             
             this.WizardContentSections = new List<WizardSelection>();
-            // Each WizardContentSections container is deserialized as a single WizardSelection.
-            foreach (System.Xml.XmlNode node in doc.SelectNodes("//WizardContentSections"))
+            // Each child of the WizardContentSections container is deserialized as a WizardSelection.
+            foreach (System.Xml.XmlNode node in doc.SelectNodes("/*/WizardContentSections/*"))
             {
-                this.WizardContentSections.Add(Serialiser.DeserializeString<WizardSelection>(node.OuterXml));
+                WizardSelection section = new WizardSelection();
+                section.ReadXml(new System.Xml.XmlNodeReader(node));
+                this.WizardContentSections.Add(section);
             }
         }
 
