@@ -97,8 +97,9 @@ namespace Lormevik.DocGen.Contracts
             {
                 XmlNodeList sectionNodeList = node.SelectNodes("Section");
                 WizardSelection parentWizardSelection = new WizardSelection();
-                // A Section node without a TemplateUrl attribute throws here.
-                String parentWizardSelectionTemplateUrl = node.Attributes["TemplateUrl"].Value;
+                // A Sections node without a TemplateUrl attribute gives a null TemplateUrl.
+                XmlAttribute templateUrlAttribute = node.Attributes["TemplateUrl"];
+                String parentWizardSelectionTemplateUrl = templateUrlAttribute != null ? templateUrlAttribute.Value : null;
 
                 foreach (XmlNode childSelectionNode in sectionNodeList)
                 {
