@@ -99,7 +99,7 @@ namespace Lormevik.DocGen.Office.Authentication
                 // Only the first form on the page is used; its action becomes the target of the
                 // next post. A page with no form, or a form without an action attribute, throws
                 // here.
-                request.Url = (form.Attributes["action"].Value ?? string.Empty).Trim(); // the url to post back to
+                request.Url = HttpUtility.HtmlDecode(form.Attributes["action"].Value ?? string.Empty).Trim(); // the url to post back to
 
                 // post form back to the given URL
                 fields = ReadInputFields(html);
