@@ -116,11 +116,22 @@ namespace Lormevik.DocGen.Office
                 // the controls in the document.
                 string tableProperties = UtilCustomXml.GetProperties(templateMetadata.OwnerDocument, "TemplateTableProperties");
                 var templateTableProperties = Serialiser.DeserializeString<TemplateDataProperties>(tableProperties);
-                var table =
-                    templateTableProperties.TableProperties.FirstOrDefault(
-                        tp => tp.UniqueId == uniqueId);
-                // When no entry has this id, table is null and nothing matching is removed.
-                templateTableProperties.TableProperties.Remove(table);
+                if (tag.Contains("WMLChart_"))
+                {
+                    var chart =
+                        templateTableProperties.ChartProperties.FirstOrDefault(
+                            cp => cp.UniqueId == uniqueId);
+                    // When no entry has this id, chart is null and nothing matching is removed.
+                    templateTableProperties.ChartProperties.Remove(chart);
+                }
+                else
+                {
+                    var table =
+                        templateTableProperties.TableProperties.FirstOrDefault(
+                            tp => tp.UniqueId == uniqueId);
+                    // When no entry has this id, table is null and nothing matching is removed.
+                    templateTableProperties.TableProperties.Remove(table);
+                }
                 UtilCustomXml.SaveProperties(templateMetadata.OwnerDocument, "TemplateTableProperties",
                                              Serialiser.SerializeToString(templateTableProperties));
             }
