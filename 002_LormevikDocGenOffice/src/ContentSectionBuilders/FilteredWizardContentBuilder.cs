@@ -22,6 +22,7 @@ namespace Lormevik.DocGen.Office.ContentSectionBuilders {
 		private string _sourceLibraryWebId;
 		private string _sourceLibraryTitle;
 		private string _sourceLibraryId;
+		private ContentSection _originalContentSection;
 		#endregion
 
 		#region Public Properties
@@ -71,6 +72,7 @@ namespace Lormevik.DocGen.Office.ContentSectionBuilders {
 			try
 			{
 				_templateMetadata = templateMetadata;
+				_originalContentSection = contentSection;
 				PopulateScreen(contentSection);
 			}
 			catch (Exception ex)
@@ -164,7 +166,7 @@ namespace Lormevik.DocGen.Office.ContentSectionBuilders {
 		{
 			foreach (ContentSection contentSection in _templateMetadata.Properties.ContentDefinition.Sections)
 			{
-				if (contentSection.Type == "CCSMULTIPLE" && contentSection.Name == ContentSectionName)
+				if (contentSection != _originalContentSection && (contentSection.Type == "CCSMULTIPLE" || contentSection.Type == "CCSWIZFIL") && contentSection.Name == ContentSectionName)
 					return true;
 			}
 			return false;
