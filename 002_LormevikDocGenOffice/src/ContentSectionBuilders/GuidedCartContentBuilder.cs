@@ -370,14 +370,14 @@ namespace Lormevik.DocGen.Office.ContentSectionBuilders
         #endregion
         #region DoesNameExist()
         /// <summary>
-        /// Compares only against sections whose Type is "CCSMULTIPLE". Matching is exact and
+        /// Compares against "CCSMULTIPLE" sections and other "CCSGUIDEDCART" sections. Matching is exact and
         /// case-sensitive, so "Intro" and "intro" do not collide.
         /// </summary>
         private bool DoesNameExist()
         {
             foreach (ContentSection contentSection in _templateMetadata.Properties.ContentDefinition.Sections)
             {
-                if (contentSection.Type != "CCSMULTIPLE")
+                if (contentSection.Type != "CCSMULTIPLE" && (contentSection.Type != "CCSGUIDEDCART" || contentSection.Tag == String.Format("STID_{0}", _sectionIdentifier)))
                 {
                     continue;
                 }
