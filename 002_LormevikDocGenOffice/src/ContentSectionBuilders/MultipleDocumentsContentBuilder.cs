@@ -67,7 +67,7 @@ namespace Lormevik.DocGen.Office.ContentSectionBuilders
         {
             try
             {
-                // The combo box must be filled before PopulateScreen, or FindString has no items
+                // The combo box must be filled before PopulateScreen, or FindStringExact has no items
                 // to match and the saved lookup field is not selected.
                 BindLookupFields();
                                 
@@ -223,9 +223,9 @@ namespace Lormevik.DocGen.Office.ContentSectionBuilders
             if (multiDocumentSection != null)
             {
                 // The saved name is the combo box's Text, which is the display name, so it is
-                // matched against DisplayName. FindString matches the first item that starts with
+                // matched against DisplayName. FindStringExact matches the first item equal to
                 // it, and returns -1 when none does, which leaves nothing selected.
-                LookupFieldComboBox.SelectedIndex = LookupFieldComboBox.FindString(multiDocumentSection.LookupFieldName);
+                LookupFieldComboBox.SelectedIndex = LookupFieldComboBox.FindStringExact(multiDocumentSection.LookupFieldName);
                 // Setting Lock fires AllowLockCheckBox_CheckedChanged, which copies Lock into
                 // Refresh, so Refresh must be restored after Lock or the saved value is lost.
                 AllowLockCheckBox.Checked = multiDocumentSection.Lock;
