@@ -245,7 +245,7 @@ namespace Lormevik.DocGen.Office.DataSourceBuilders
                         ListViewItem.ListViewSubItem sub = item.SubItems.Add(friendlyName);
                         // CreateDataSource reads SubItems[1].Tag.ToString() for every item, so
                         // each list item must carry its full type name here.
-                        sub.Tag = tag.Type;
+                        sub.Tag = tag.Type ?? string.Empty;
                     }
                 }
             }
@@ -753,6 +753,14 @@ namespace Lormevik.DocGen.Office.DataSourceBuilders
             catch (SoapException ex)
             {
                 CommonFunctions.ShowSoapError(ex);
+            }
+            catch (System.IO.IOException ex)
+            {
+                CommonFunctions.ShowError("LormevikSystemException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_System", CultureInfo.CurrentCulture) + Environment.NewLine + ex.Message);
+            }
+            catch (UnauthorizedAccessException ex)
+            {
+                CommonFunctions.ShowError("LormevikSystemException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_System", CultureInfo.CurrentCulture) + Environment.NewLine + ex.Message);
             }
         }
 
