@@ -787,7 +787,7 @@ namespace Lormevik.DocGen.Office.DataSourceBuilders
             if( !this.DynamicPathCheckBox.Checked ) {
                 // Unchecking removes the first tag whose name ends in "XLS.DynamicPath", whatever
                 // its data source prefix, so a tag left with an older name prefix is still found.
-                Tag tag = this._dataSource.Tags.Where( x => x.Name.EndsWith( "XLS.DynamicPath" ) ).FirstOrDefault();
+                Tag tag = this._dataSource == null ? null : this._dataSource.Tags.Where( x => x.Name.EndsWith( "XLS.DynamicPath" ) ).FirstOrDefault();
                 if( tag != null ) {
                     this._dataSource.Tags.Remove( tag );
                 }
@@ -805,6 +805,8 @@ namespace Lormevik.DocGen.Office.DataSourceBuilders
         {
             // Reuses the existing tag found by exact name, so repeated calls update one tag rather
             // than adding duplicates.
+            if( this._dataSource == null )
+                return;
             Tag dynamicPathTag = this._dataSource.Tags.Where( x => x.Name == this._dataSourceName + "XLS.DynamicPath" ).FirstOrDefault();
             if( dynamicPathTag == null ) {
                 dynamicPathTag = new Tag();
