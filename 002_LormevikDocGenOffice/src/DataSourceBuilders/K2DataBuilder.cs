@@ -222,6 +222,7 @@ namespace Lormevik.DocGen.Office.DataSourceBuilders
                                 {
                                     // Rebinding replaces the items, so the selection made from
                                     // Mapped above is lost.
+                                    ((ComboBox)field).SelectedIndexChanged -= Field_SelectedIndexChanged;
                                     PopulateInputFieldWithUserValue(field as ComboBox, tag.UserValue);
                                     ComboBox combo = field as ComboBox;
 
@@ -234,6 +235,7 @@ namespace Lormevik.DocGen.Office.DataSourceBuilders
                                             break;
                                         }
                                     }
+                                    combo.SelectedIndexChanged += Field_SelectedIndexChanged;
                                 }
                             }
                             else if (field is TextBox && (field.Name == tag.Name || field.Name == tag.FriendlyName))
@@ -1136,8 +1138,7 @@ namespace Lormevik.DocGen.Office.DataSourceBuilders
                     TagsTreeView.ExpandAll();
                     if (TagsTreeView.NodesCollection.Count == 0)
                         ResetTagsView();
-                    // Test rethrows its exceptions, but only SoapException is handled in this
-                    // handler.
+                    // Test rethrows its exceptions, and they are reported by this handler.
                     Test();
                 }
             }
@@ -1145,6 +1146,22 @@ namespace Lormevik.DocGen.Office.DataSourceBuilders
             catch (SoapException webEx)
             {
                 CommonFunctions.ShowSoapError(webEx);
+            }
+            catch (LormevikBusinessException ce)
+            {
+                CommonFunctions.ShowError("LormevikBusinessException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_Business",System.Globalization.CultureInfo.CurrentCulture) + Environment.NewLine + ce.Message);
+            }
+            catch (LormevikSystemException se)
+            {
+                CommonFunctions.ShowError("LormevikSystemException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_System",System.Globalization.CultureInfo.CurrentCulture) + Environment.NewLine + se.Message);
+            }
+            catch (LormevikValidationException ce)
+            {
+                CommonFunctions.ShowError("LormevikValidationException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_Validation",System.Globalization.CultureInfo.CurrentCulture) + Environment.NewLine + ce.Message);
+            }
+            catch (Exception ex)
+            {
+                CommonFunctions.ShowError("LormevikSystemException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_System",System.Globalization.CultureInfo.CurrentCulture) + Environment.NewLine + ex.Message);
             }
         }
 
