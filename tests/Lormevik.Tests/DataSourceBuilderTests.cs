@@ -147,9 +147,13 @@ namespace Lormevik.Tests
                 Get<TextBox>(panel, "PrefixValueTextBox").Text = "Q1_";
                 Get<TextBox>(panel, "ImportPathTextBox").Text = file;
                 Click(panel, "GenerateButton_Click");
-                // A path to no file leaves the loaded source as it was.
+                // A path to no file is reported and leaves the loaded source as it was.
                 Get<TextBox>(panel, "ImportPathTextBox").Text = file + ".missing";
-                Click(panel, "GenerateButton_Click");
+                using (var modal = new Modal())
+                {
+                    Click(panel, "GenerateButton_Click");
+                    Assert.Contains(modal.Shown, f => f.StartsWith("ErrorDialog") && f.Contains(".missing"));
+                }
             }, readAgain: true);
             System.IO.File.Delete(file);
             Assert.Contains("Saved", names);

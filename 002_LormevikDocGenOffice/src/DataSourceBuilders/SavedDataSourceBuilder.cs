@@ -290,9 +290,9 @@ namespace Lormevik.DocGen.Office.DataSourceBuilders
                 // Replace the old incorrectly named DataSourceMetaData into DataSourceMetadata
                 xmlFileText = xmlFileText.Replace("DataSourceMetaData", "DataSourceMetadata"); // To allow support for older versions of the @qdf files, just a small temporary fix
                 
-                // The field is replaced only if deserialization succeeds. On failure the previous
-                // data source stays in place.
-                _dataSource = Serialiser.DeserializeString<DataSourceBase>(xmlFileText);
+                // The field is replaced only once the loaded data source has been validated and
+                // prepared. On failure the previous data source stays in place.
+                var loadedDataSource = Serialiser.DeserializeString<DataSourceBase>(xmlFileText);
 
                 // ============================= Client-Side Preparations ======================================
                 // Enforce valid types, and the char limit unless the checkbox has been checked
@@ -300,19 +300,21 @@ namespace Lormevik.DocGen.Office.DataSourceBuilders
                 // Names are checked here, before any prefix is added, so the 20-character limit
                 // applies to the names as stored in the file. A prefixed name can therefore end up
                 // longer than 20 characters without failing.
-                EnforceTypes(_dataSource.Tags, ignoreCharLimitValidation);
+                EnforceTypes(loadedDataSource.Tags, ignoreCharLimitValidation);
 
                 // Fix the name of the datasource to whatever was entered in the builder form
-                _dataSource.Name = (Parent.FindForm() as DataSourceBuilder).DatasourceName;
+                loadedDataSource.Name = (Parent.FindForm() as DataSourceBuilder).DatasourceName;
                 
                 // Set the unique identifier in the datasource
-                _dataSource.UniqueId = _uniqueId;
+                loadedDataSource.UniqueId = _uniqueId;
 
                 // Call the prefixing function if the check box is checked
                 if (PrefixTagNamesCheckBox.Checked)
                 {
-                    PrefixDataSourceTagNames(PrefixValueTextBox.Text, _dataSource.Tags);
+                    PrefixDataSourceTagNames(PrefixValueTextBox.Text, loadedDataSource.Tags);
                 }
+
+                _dataSource = loadedDataSource;
 
                 // ============================= END Client-Side Preparations ======================================
 
@@ -352,11 +354,12 @@ namespace Lormevik.DocGen.Office.DataSourceBuilders
             }
             catch (InvalidOperationException ioEx)
             {
-                CommonFunctions.ShowError("LormevikValidationException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_Validation") + Environment.NewLine + ioEx.Message + Environment.NewLine + ioEx.InnerException.Message);
+                CommonFunctions.ShowError("LormevikValidationException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_Validation") + Environment.NewLine + ioEx.Message + Environment.NewLine + (ioEx.InnerException != null ? ioEx.InnerException.Message : String.Empty));
             }
-            catch (Exception)
+            catch (Exception ex)
             {
                 TagsTreeView.NodesCollection.Clear();
+                CommonFunctions.ShowError("LormevikSystemException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_System") + Environment.NewLine + ex.Message);
             }
         }
 
