@@ -1034,7 +1034,10 @@ namespace Lormevik.DocGen.Office.DataSourceBuilders
                     // For a lookup criterion mapped to another field, the tag type is taken from
                     // that field, searched by display or internal name in _spListFields.
                     string[] field = (from s in _spListFields where s[1] == tag.Mapped || s[0] == tag.Mapped select s).FirstOrDefault();
-                    tag.Type = System.Type.GetType(Tools.GetXMLDataType(field[2])).ToString();
+                    if (field != null)
+                    {
+                      tag.Type = System.Type.GetType(Tools.GetXMLDataType(field[2])).ToString();
+                    }
                   }
                 }
               }
