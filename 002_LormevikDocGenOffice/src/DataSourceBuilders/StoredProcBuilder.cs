@@ -254,8 +254,9 @@ namespace Lormevik.DocGen.Office.DataSourceBuilders
                                 {
                                     // Rebinding adds the "~UserValue~" row, with the saved value
                                     // as its display text. The loop below then selects that row.
-                                    // The Field_SelectedIndexChanged it raises only clears the
-                                    // tree, and the tree is reloaded further down.
+                                    // Field_SelectedIndexChanged is detached meanwhile, so the
+                                    // marker row does not open the enter-value dialog.
+                                    (control as ComboBox).SelectedIndexChanged -= Field_SelectedIndexChanged;
                                     PopulateInputFieldWithUserValue((control as ComboBox), tag.UserValue);
                                     var comboBox = control as ComboBox;
                                     for (int i = 0; i < comboBox.Items.Count; i++)
@@ -267,6 +268,7 @@ namespace Lormevik.DocGen.Office.DataSourceBuilders
                                             break;
                                         }
                                     }
+                                    comboBox.SelectedIndexChanged += Field_SelectedIndexChanged;
                                 }
                                 else if (control is TextBox && control.Name == tag.FriendlyName)
                                 {
@@ -997,7 +999,7 @@ namespace Lormevik.DocGen.Office.DataSourceBuilders
                     // No collected input values means the procedure has no inputs or none were
                     // gathered. The parameterless overload then collects them itself before
                     // testing.
-                    if (_inputTags.Count == 0)
+                    if (_inputTags == null || _inputTags.Count == 0)
                     {
                         ShowTestResult();
                     }
