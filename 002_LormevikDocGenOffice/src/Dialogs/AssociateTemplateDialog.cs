@@ -79,10 +79,11 @@ namespace Lormevik.DocGen.Office.Dialogs
             // The combo box index is used directly as the association type, so the list built in
             // LoadValues must stay in enum order starting at None; K2 has no entry in the list, so
             // a stored K2 association would have no matching index.
-            AssociationComboBox.SelectedIndex = (int)Association.Type;
+            if ((int)Association.Type < AssociationComboBox.Items.Count)
+                AssociationComboBox.SelectedIndex = (int)Association.Type;
             // Filled after SelectedIndex because the SelectedIndexChanged handler empties the text
             // and tag.
-            if (Association.Type != AssociationType.None)
+            if (Association.Type != AssociationType.None && AssociationComboBox.SelectedIndex == (int)Association.Type)
             {
                 SourceTextBox.Text = Association.Name;
                 SourceTextBox.Tag = Association;
