@@ -101,7 +101,7 @@ namespace Lormevik.DocGen.Office.Dialogs
             SortOrder sortOrder = (SortOrder)Enum.Parse(typeof(SortOrder), SortOrderPictureBox.Tag.ToString());
             // Shortens the enum name to the code sent to the service: "ASCENDING" becomes "ASC"
             // and "DESCENDING" becomes "DESC".
-            string sortOrderText = sortOrder.ToString().ToUpper().Replace("ENDING", string.Empty);
+            string sortOrderText = sortOrder.ToString().ToUpperInvariant().Replace("ENDING", string.Empty);
 
             int itemIndex = 0;
             if (PageIntegerInput.Value > 1)
