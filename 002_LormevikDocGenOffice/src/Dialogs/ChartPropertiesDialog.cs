@@ -135,6 +135,10 @@ namespace Lormevik.DocGen.Office.Dialogs
                 {
                     this._templateDataProperties = new Lormevik.DocGen.Contracts.TemplateDataProperties();
                 }
+                else if (this._templateDataProperties.ChartProperties == null)
+                {
+                    this._templateDataProperties.ChartProperties = new List<Lormevik.DocGen.Contracts.ChartProperties>();
+                }
 
                 // For a new chart the tag name can be empty. In that case no columns are loaded
                 // and only the Category and series rows are built, with nothing but the
@@ -313,6 +317,7 @@ namespace Lormevik.DocGen.Office.Dialogs
                 // This is only stored once validation has passed. Filters are collected
                 // separately, when ChartProperties is read.
                 _chartProperties.AssociatedSeries = linkedFields;
+                return true;
             }
             catch (System.Web.Services.Protocols.SoapException soapException)
             {
@@ -343,8 +348,8 @@ namespace Lormevik.DocGen.Office.Dialogs
                     + System.Environment.NewLine + exception.Message);
             }
 
-            // If any exception was caught and reported above, this still returns true.
-            return true;
+            // If any exception was caught and reported above, this returns false.
+            return false;
         }
 
         /// <summary>
@@ -753,6 +758,7 @@ namespace Lormevik.DocGen.Office.Dialogs
             FilterValueTextBox.Text = string.Empty;
             // This undoes the read-only state that picking a tag value sets.
             FilterValueTextBox.ReadOnly = false;
+            FilterValueTextBox.Tag = null;
             DateTimePickerFilterValue.Value = DateTime.Now;
         }
 
@@ -840,8 +846,8 @@ namespace Lormevik.DocGen.Office.Dialogs
         }
 
         /// <summary>
-        /// Preselects a saved mapping in each row. A column matches when its name equals the row's
-        /// name, or, for the Category row, when it is flagged as the category.
+        /// Preselects a saved mapping in each row. A column matches when it is saved against the
+        /// row's name, or, for the Category row, when it is flagged as the category.
         /// </summary>
         private void DetermineAssociationSelection()
         {
@@ -858,7 +864,7 @@ namespace Lormevik.DocGen.Office.Dialogs
                         if (item.GetType() == typeof(Lormevik.DocGen.Contracts.ChartProperties.Series))
                         {
                             var series = (Lormevik.DocGen.Contracts.ChartProperties.Series) item;
-                            if (series.Name == combBoxName || (combBoxName == "Category" && series.IsCategory))
+                            if (series.AssociatedSeries == combBoxName || (combBoxName == "Category" && series.IsCategory))
                             {
                                 comboBox.SelectedItem = item;
                                 break;
@@ -884,7 +890,7 @@ namespace Lormevik.DocGen.Office.Dialogs
                 foreach (var childTag in tag.ChildTags)
                 {
                     // Don't include DataTable children
-                    if (childTag.Type == typeof (Microsoft.Office.Interop.Word.DataTable).ToString()) continue;
+                    if (childTag.Type == typeof (System.Data.DataTable).ToString()) continue;
 
                     var series = new Lormevik.DocGen.Contracts.ChartProperties.Series
                     {
@@ -1296,13 +1302,17 @@ namespace Lormevik.DocGen.Office.Dialogs
         }
 
         /// <summary>
-        /// Any key release clears the picked tag, so from then on the box holds literal text.
+        /// A key release on an editable box clears the held value, so from then on the box holds
+        /// literal text. A picked tag is cleared only by Backspace or Delete.
         /// </summary>
         private void FilterValueTextBox_KeyUp(object sender, KeyEventArgs e)
         {
             try
             {
-                this.FilterValueTextBox.Tag = null;
+                if (!this.FilterValueTextBox.ReadOnly)
+                {
+                    this.FilterValueTextBox.Tag = null;
+                }
 
                 // Allow the user to delete a tag once inserted.
                 if (this.FilterValueTextBox.ReadOnly)
@@ -1311,6 +1321,7 @@ namespace Lormevik.DocGen.Office.Dialogs
                     // make it editable again.
                     if (e.KeyCode == Keys.Back || e.KeyCode == Keys.Delete)
                     {
+                        this.FilterValueTextBox.Tag = null;
                         this.FilterValueTextBox.ReadOnly = false;
                         this.FilterValueTextBox.Text = string.Empty;
                         ToggleFilterValueBoxes();
