@@ -1163,7 +1163,7 @@ namespace Lormevik.DocGen.Office.Dialogs
                 }
 
                 // For names with a section prefix ("Section_Name"), only the text after the first
-                // underscore is checked for emptiness and duplicates. Example: "Orders_" fails as
+                // underscore is checked for emptiness. Example: "Orders_" fails as
                 // empty.
                 if (conditionName.Contains("_"))
                 {
@@ -1176,17 +1176,17 @@ namespace Lormevik.DocGen.Office.Dialogs
 
                 // The duplicate check runs only when the name differs from the condition this
                 // dialog was opened with, so re-saving an edited rule under its own name passes.
-                if ((_condition == null) || ((_condition != null) && conditionName != _condition.Name))
+                if ((_condition == null) || ((_condition != null) && condition.Name != _condition.Name))
                 {
                     // Comparison is trimmed and upper-cased, so "Total " and "TOTAL" count as the
                     // same name. Reusing an existing rule (IsExisting) is never a duplicate.
-                    multiExistCondition = conditionDefinition.ConditionList.FindAll(c => c.Name.Trim().ToUpper() == conditionName.Trim().ToUpper());
+                    multiExistCondition = conditionDefinition.ConditionList.FindAll(c => c.Name.Trim().ToUpper() == conditionName.Trim().ToUpper() || c.Name.Trim().ToUpper() == condition.Name.Trim().ToUpper());
                     if (multiExistCondition.Count > 0 && !IsExisting)
                     {
                         throw new LormevikValidationException(ResourceManager.GetGlobalResourceObject("Message_ValidationDuplicateConditionName", System.Globalization.CultureInfo.CurrentCulture));
                     }
 
-                    multiExistCondition = conditionDefinition.RepeatingConditionList.FindAll(c => c.Name.Trim().ToUpper() == conditionName.Trim().ToUpper());
+                    multiExistCondition = conditionDefinition.RepeatingConditionList.FindAll(c => c.Name.Trim().ToUpper() == condition.Name.Trim().ToUpper());
                     if (multiExistCondition.Count > 0 && !IsExisting)
                     {
                         throw new LormevikValidationException(ResourceManager.GetGlobalResourceObject("Message_ValidationDuplicateConditionName", System.Globalization.CultureInfo.CurrentCulture));
@@ -1535,6 +1535,7 @@ namespace Lormevik.DocGen.Office.Dialogs
                                 panelTextBox.ReadOnly = true;
                                 panelCriteria.Text = dlg.SelectedTag.Value;
                                 panelCriteria.Tag = dlg.SelectedTag.Key + "|" + xmlType;
+                                panelCriteria.KeyUp -= new KeyEventHandler(CriteriaExpressionTextBox_KeyUp);
                                 panelCriteria.KeyUp += new KeyEventHandler(CriteriaExpressionTextBox_KeyUp);
                             }
                         }
