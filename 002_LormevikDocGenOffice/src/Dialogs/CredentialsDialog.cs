@@ -33,7 +33,8 @@ namespace Lormevik.DocGen.Office.Dialogs
             {
                 if (LoginTextBox.Text.Contains(@"\"))
                 {
-                    return LoginTextBox.Text.Split(new string[] { @"\" }, StringSplitOptions.RemoveEmptyEntries)[1];
+                    string[] parts = LoginTextBox.Text.Split(new string[] { @"\" }, StringSplitOptions.RemoveEmptyEntries);
+                    return parts.Length > 1 ? parts[1] : (parts.FirstOrDefault() ?? string.Empty);
 
                 }
                 return LoginTextBox.Text;
@@ -68,7 +69,8 @@ namespace Lormevik.DocGen.Office.Dialogs
             {
                 if (LoginTextBox.Text.Contains(@"\"))
                 {
-                    return LoginTextBox.Text.Split(new string[] { @"\" }, StringSplitOptions.RemoveEmptyEntries)[0];
+                    string[] parts = LoginTextBox.Text.Split(new string[] { @"\" }, StringSplitOptions.RemoveEmptyEntries);
+                    return parts.Length > 1 ? parts[0] : string.Empty;
 
                 }
                 return string.Empty;
