@@ -250,6 +250,7 @@ namespace Lormevik.DocGen.Office.Dialogs
         /// <returns></returns>
         public override bool Okay()
         {
+            DataSourceBase previousDataSource = _dataSource;
             try
             {
                 // Stays null when no source button is checked. The next use then throws
@@ -288,6 +289,7 @@ namespace Lormevik.DocGen.Office.Dialogs
                 if (_dataSource == null)
                 {
                     CommonFunctions.ShowError(ResourceManager.GetGlobalResourceObject("Caption_Error", CultureInfo.CurrentCulture), ResourceManager.GetGlobalResourceObject("Message_ValidationNoOutputTags", CultureInfo.CurrentCulture));
+                    AddCalculatedTags(previousDataSource);
                     return false;
                 }
 
@@ -295,8 +297,8 @@ namespace Lormevik.DocGen.Office.Dialogs
                 // Use the data source in order to perform ofther validations
                 panel.Test();
 
-                // Runs only after validation and Test succeed. On failure the calculations stay
-                // removed from the current data source until a later successful Okay.
+                // Runs only after validation and Test succeed. On failure the calculations are
+                // put back into the previous data source.
                 AddCalculatedTags(_dataSource);
                 return true;
             }
@@ -325,6 +327,7 @@ namespace Lormevik.DocGen.Office.Dialogs
                 Cursor = Cursors.Default;
             }
 
+            AddCalculatedTags(previousDataSource);
             return false;
         }
 
@@ -606,10 +609,10 @@ namespace Lormevik.DocGen.Office.Dialogs
                                                 MessageBoxButtons.YesNo,
                                                 MessageBoxIcon.Warning);
 
-                            // Answering Yes returns at once and skips validation of every
-                            // remaining tag.
-                            if (result == DialogResult.Yes)
-                                return;
+                            // Yes accepts this conflict and goes on with the next tag; No rejects
+                            // the source.
+                            if (result != DialogResult.Yes)
+                                throw;
                         }
                         else
                         {
