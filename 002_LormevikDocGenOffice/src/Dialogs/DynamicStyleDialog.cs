@@ -181,13 +181,14 @@ namespace Lormevik.DocGen.Office.Dialogs
         {
             var query = new List<DynamicStyle>();
             
-            // This throws when StyleList is null, even though LoadStyleConditions allows a null
-            // list.
-            query.AddRange(_templateStyleProperties.StyleList);
+            // A null StyleList or RepeatingStyleList is skipped, as LoadStyleConditions allows
+            // null lists.
+            if (_templateStyleProperties.StyleList != null)
+                query.AddRange(_templateStyleProperties.StyleList);
 
             if (_isRepeatingStyle)
             {
-                foreach (var item in _templateStyleProperties.RepeatingStyleList)
+                foreach (var item in _templateStyleProperties.RepeatingStyleList ?? new List<DynamicStyle>())
                 {
                     query.Add(item);
                 }
@@ -400,8 +401,7 @@ namespace Lormevik.DocGen.Office.Dialogs
 
         /// <summary>
         /// Adds the rule to the repeating or plain list and saves the template properties at once.
-        /// Errors of an unlisted type are dropped silently, so the caller cannot tell that the save
-        /// failed.
+        /// Errors are shown to the user, but the caller is not told that the save failed.
         /// </summary>
         private void AddConditionProperty(Condition condition, bool isRepeatingCondition)
         {
@@ -426,8 +426,9 @@ namespace Lormevik.DocGen.Office.Dialogs
             {
                 CommonFunctions.ShowError("LormevikValidationException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_Validation", CultureInfo.CurrentCulture) + Environment.NewLine + ex.Message);
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                CommonFunctions.ShowError("LormevikSystemException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_System", CultureInfo.CurrentCulture) + Environment.NewLine + ex.Message);
             }
         }
 
