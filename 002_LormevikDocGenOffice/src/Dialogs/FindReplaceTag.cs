@@ -186,6 +186,7 @@ namespace Lormevik.DocGen.Office.Dialogs
                 // increment them.
                 _replaceCount = 0;
                 _findCount = 0;
+                _flag = 0;
             }
         }
 
