@@ -119,6 +119,9 @@ namespace Lormevik.DocGen.Office.Dialogs
                 // is appended so the author sees which rule failed.
                 if (validationResult.Messages.Count > 0)
                     throw new LormevikValidationException(ResourceManager.GetGlobalResourceObject("Message_ValidationIllegalCharsRepeatingSectionName", CultureInfo.CurrentCulture) + Environment.NewLine + validationResult.ToString());
+
+                if (txtTableName.Text != _currentTableName && _usedRepeatingSections.Contains(txtTableName.Text))
+                    throw new LormevikValidationException(ResourceManager.GetGlobalResourceObject("Message_ValidationUsedRepeatSection", CultureInfo.CurrentCulture));
                
                 return true;
 
