@@ -229,7 +229,7 @@ namespace Lormevik.DocGen.Office.Dialogs
 
             // Skips the preview until both a font and a size are present. This happens on first
             // load, because the font list has no initial selection.
-            if (fontObject == null || sizeObject == null)
+            if (fontObject == null || sizeObject == null || !((float)Convert.ToDouble(sizeObject) > 0))
                 return;
 
             // Get the font style
@@ -399,7 +399,7 @@ namespace Lormevik.DocGen.Office.Dialogs
                     UnderlineChecked = checkBoxUnderline.Checked,
                     BoldChecked = checkBoxBold.Checked,
                     ItalicChecked = checkBoxItalic.Checked,
-                    SelectedFont = GetComboxBoxValue(comboBoxFont).ToString(),
+                    SelectedFont = GetComboxBoxValue(comboBoxFont) as string,
                     SelectedSize = (float)Convert.ToDouble(GetComboxBoxValue(comboBoxSize)),
                     SelectedForeColour = foreColourPickerButton.SelectedColor.ToArgb(),
                     SelectedBackColour = backColourPickerButton.SelectedColor.Name,
