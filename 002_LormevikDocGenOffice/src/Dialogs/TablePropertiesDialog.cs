@@ -348,11 +348,14 @@ namespace Lormevik.DocGen.Office.Dialogs
                 _tableProperties.Header = TableProperties.HeaderType.None;
             }
 
-            // Unchecked leaves IncludeFooter at its current value; it is never set back to false
-            // here.
+            // IncludeFooter follows the footer checkbox, so unticking it removes the footer.
             if (checkBoxAddFooterRow.Checked)
             {
                 _tableProperties.IncludeFooter = true;
+            }
+            else
+            {
+                _tableProperties.IncludeFooter = false;
             }
 
             foreach (ListViewItem item in AvailableTagsListBox.Items)
