@@ -492,7 +492,8 @@ namespace Lormevik.DocGen.Office.Dialogs
                 // Index 0 is the default format. Each stored conversion id moves the selection to
                 // its entry, so when there are several, the last one wins.
                 comboBoxConversionFormat.SelectedIndex = 0;
-                if (_templateMetadata.Properties.PropertiesDefinition.Conversions != null)
+                if (_templateMetadata.Properties.PropertiesDefinition != null &&
+                    _templateMetadata.Properties.PropertiesDefinition.Conversions != null)
                 {
                     // Conversions is stored as a comma-separated list of conversion type ids. Save
                     // writes a single id.
@@ -509,7 +510,8 @@ namespace Lormevik.DocGen.Office.Dialogs
                 }
                 // end WAS
 
-                if (_templateMetadata.Properties.PropertiesDefinition.Storage != null)
+                if (_templateMetadata.Properties.PropertiesDefinition != null &&
+                    _templateMetadata.Properties.PropertiesDefinition.Storage != null)
                 {
                     // This decodes the storage type written by Okay. Any other value leaves both
                     // checkboxes as they are.
@@ -549,7 +551,8 @@ namespace Lormevik.DocGen.Office.Dialogs
                 }
 
                 // on completion
-                if (_templateMetadata.Properties.PropertiesDefinition.OnCompletion != null)
+                if (_templateMetadata.Properties.PropertiesDefinition != null &&
+                    _templateMetadata.Properties.PropertiesDefinition.OnCompletion != null)
                 {
                     // A URL means a custom service and takes precedence over a catalogue name. An
                     // empty URL still copies its TargetNamespace into the tag.
