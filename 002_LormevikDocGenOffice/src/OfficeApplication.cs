@@ -296,11 +296,11 @@ namespace Lormevik.DocGen.Office
                 if (!CanInsert(templateMetadata))
                     return;
 
-                // Any enclosing content control with a tag is passed on as a table. InsertTable
-                // then needs the tag to be "WMLTable_" followed by a Guid, and anything else
-                // throws into the catch below.
-                var tableContentControl = UtilContentControl.GetFirstParentContentControl(templateMetadata.OwnerDocument.Application.ActiveDocument);
-                if (tableContentControl != null && tableContentControl.Tag != null)
+                // The search is for the nearest enclosing table control. InsertTable then needs
+                // the tag to be "WMLTable_" followed by a Guid, and anything else throws into
+                // the catch below.
+                var tableContentControl = UtilContentControl.GetFirstParentContentControl(templateMetadata.OwnerDocument.Application.ActiveDocument, "WMLTable_");
+                if (tableContentControl != null && tableContentControl.Tag != null && tableContentControl.Tag.StartsWith("WMLTable_"))
                 {
                     InsertTable(templateMetadata, tableContentControl);
                 }
