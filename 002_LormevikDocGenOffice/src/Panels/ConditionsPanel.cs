@@ -414,7 +414,6 @@ namespace Lormevik.DocGen.Office.Panels
                                 foreach (DynamicStyle style in definedStyles)
                                 {
                                     style.Condition = frmConditionBuilder.Condition;
-                                    break;
                                 }
                             }
                         }
