@@ -531,15 +531,6 @@ namespace Lormevik.DocGen.Office.Panels
                 {
                     if (contentBuilderDialog.ShowDialog() != DialogResult.OK) return;
 
-                    // remove former content control definition
-                    if (templateContentSection != null)
-                    {
-                        // The old section is taken out here and the dialog's section is added back
-                        // in UpdateContentHolder, so after an edit the definition holds one entry
-                        // for this control.
-                        templateContentsDefinition.Sections.Remove(templateContentSection);
-                    }
-
                     // get selected content control
                     var contentHolder = ContentListView.SelectedItems[0].Tag as ContentControl;
                     // The title from before the update is kept to look the item up again after the
@@ -547,6 +538,16 @@ namespace Lormevik.DocGen.Office.Panels
                     // focus.
                     controlTitle = contentHolder.Title;
                     UpdateContentHolder(contentHolder, templateContentsDefinition, contentBuilderDialog);
+
+                    // remove former content control definition
+                    if (templateContentSection != null)
+                    {
+                        // The old section is taken out once UpdateContentHolder has added the
+                        // dialog's section, so after an edit the definition holds one entry for
+                        // this control, and a failed update keeps the old one.
+                        templateContentsDefinition.Sections.Remove(templateContentSection);
+                    }
+
                     // Saving happens here and not inside UpdateContentHolder.
                     _templateMetadata.SaveProperties();
                 }
@@ -866,6 +867,7 @@ namespace Lormevik.DocGen.Office.Panels
             }
             catch (Exception)
             {
+                throw;
             }
         }
 
