@@ -178,6 +178,8 @@ namespace Lormevik.DocGen.Office.Panels
 								Word.ContentControl ctrl = listViewItem.Tag as Word.ContentControl;
 								if (ctrl != null)
 								{
+									// A table picked in the builder gives a new key, as on insert.
+									bool tablePicked = rBuilder.TableKey != listViewItem.SubItems[1].Text;
 									// The list item is replaced rather than edited in place, and
 									// the new item keeps the same content control in Tag.
 									listViewItem.Remove();
@@ -185,7 +187,7 @@ namespace Lormevik.DocGen.Office.Panels
 									lsvItem.Tag = ctrl;
 									RepeatSectionListView.Items.Add(lsvItem);
 									ctrl.Title = ResourceManager.GetGlobalResourceObject("Label_RepeatSection", CultureInfo.CurrentCulture) + rBuilder.TableName;
-									ctrl.Tag = "WMLRSection_" + Tools.EncodeXmlString(rBuilder.TableName);
+									ctrl.Tag = "WMLRSection_" + Tools.EncodeXmlString(tablePicked ? rBuilder.TableKey : rBuilder.TableName);
 								}
 								tableKeyRef = rBuilder.TableName;
 							}
