@@ -174,7 +174,9 @@ namespace Lormevik.DocGen.Office.Panels {
                             CommonFunctions.ShowError("LormevikBusinessException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_Business") + Environment.NewLine + ex.Message);
                         } catch(LormevikValidationException ex) {
                             CommonFunctions.ShowError("LormevikValidationException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_Validation") + Environment.NewLine + ex.Message);
-                        } catch(Exception) { }
+                        } catch(Exception ex) {
+                            CommonFunctions.ShowError("LormevikSystemException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_System") + Environment.NewLine + ex.Message);
+                        }
                     }
                 }
             }
@@ -264,7 +266,9 @@ namespace Lormevik.DocGen.Office.Panels {
                 CommonFunctions.ShowError("LormevikBusinessException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_Business") + Environment.NewLine + ex.Message);
             } catch(LormevikValidationException ex) {
                 CommonFunctions.ShowError("LormevikValidationException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_Validation") + Environment.NewLine + ex.Message);
-            } catch(Exception) { }
+            } catch(Exception ex) {
+                CommonFunctions.ShowError("LormevikSystemException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_System") + Environment.NewLine + ex.Message);
+            }
 
             // Update toolbar buttons.
             ToggleToolbarButtons();
@@ -546,7 +550,8 @@ namespace Lormevik.DocGen.Office.Panels {
                 CommonFunctions.ShowError("LormevikBusinessException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_Business") + Environment.NewLine + ex.Message);
             } catch(LormevikValidationException ex) {
                 CommonFunctions.ShowError("LormevikValidationException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_Validation") + Environment.NewLine + ex.Message);
-            } catch(Exception) { 
+            } catch(Exception ex) {
+                CommonFunctions.ShowError("LormevikSystemException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_System") + Environment.NewLine + ex.Message);
             }
         }
 
