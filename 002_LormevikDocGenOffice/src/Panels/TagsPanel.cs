@@ -172,6 +172,7 @@ namespace Lormevik.DocGen.Office.Panels
             }
             catch (Exception ex)
             {
+                CommonFunctions.ShowError("LormevikSystemException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_System", System.Globalization.CultureInfo.CurrentCulture) + Environment.NewLine + ex.Message);
             }
         }
 
@@ -619,6 +620,7 @@ namespace Lormevik.DocGen.Office.Panels
                             if (tablePropertiesDialog.ShowDialog() == DialogResult.OK)
                             {
                                 TemplateDataProperties updatedProperties = tablePropertiesDialog.TemplateDataProperties;
+                                this._templateDataProperties = updatedProperties;
                                 UtilCustomXml.SaveProperties(this._document, "TemplateTableProperties", Serialiser.SerializeToString(updatedProperties));
                             }
                         }
@@ -949,6 +951,7 @@ namespace Lormevik.DocGen.Office.Panels
             }
             catch (Exception ex)
             {
+                CommonFunctions.ShowError("LormevikSystemException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_System", System.Globalization.CultureInfo.CurrentCulture) + Environment.NewLine + ex.Message);
             }
             finally
             {
@@ -1171,7 +1174,7 @@ namespace Lormevik.DocGen.Office.Panels
 
             foreach (ContentControl contentControl in controls)
             {
-                if (contentControl != null && contentControl.Tag.StartsWith("WMLChart_"))
+                if (contentControl != null && contentControl.Tag != null && contentControl.Tag.StartsWith("WMLChart_"))
                 {
                     // The chart range is selected first because the chart is then read from the
                     // active selection.
@@ -1240,11 +1243,16 @@ namespace Lormevik.DocGen.Office.Panels
             {
                 foreach (Contracts.Field field in conditions.DisplayFields.Field)
                 {
-                    // A match on either ExpressionTag or CriteriaTag rewrites Expression and
-                    // ExpressionTag. CriteriaTag itself is left as it was.
-                    if (field.ExpressionTag == oldTagName || field.CriteriaTag == oldTagName)
+                    // A match on ExpressionTag rewrites Expression and ExpressionTag. A match on
+                    // CriteriaTag rewrites CriteriaTag.
+                    if (field.ExpressionTag == oldTagName)
                     {
                         field.Expression = field.ExpressionTag = newTagName;
+                    }
+
+                    if (field.CriteriaTag == oldTagName)
+                    {
+                        field.CriteriaTag = newTagName;
                     }
                 }
 
@@ -1279,7 +1287,7 @@ namespace Lormevik.DocGen.Office.Panels
 
                         #region Update tag table inside tables.
 
-                        if (contentControl.ParentContentControl != null && contentControl.ParentContentControl.Tag.StartsWith("WMLTable_"))
+                        if (contentControl.ParentContentControl != null && contentControl.ParentContentControl.Tag != null && contentControl.ParentContentControl.Tag.StartsWith("WMLTable_"))
                         {
                             Microsoft.Office.Interop.Word.Range tableRange = contentControl.ParentContentControl.Range;
                             tableRange.Select();
@@ -1467,9 +1475,9 @@ namespace Lormevik.DocGen.Office.Panels
 
             foreach (TreeNode tagNode in this.TagsTreeView.SelectedNode.Nodes)
             {
-                // This is matched without brackets. A tag named Date counts as used when the
-                // merged name contains "[DueDate]".
-                if (templatePropertiesDefinition.MergedTemplateName.Contains(tagNode.Name))
+                // This is matched with brackets. A tag named Date does not count as used when the
+                // merged name contains only "[DueDate]".
+                if (templatePropertiesDefinition.MergedTemplateName.Contains("[" + tagNode.Name + "]"))
                 {
                     this._foundTagInDataSource = tagNode.Text;
                     return false;
