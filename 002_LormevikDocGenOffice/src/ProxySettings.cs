@@ -22,6 +22,8 @@ namespace Lormevik.DocGen.Office
         IWebProxy myProxy = WebRequest.DefaultWebProxy;
         Uri uri = new Uri(service.Url);
         Uri proxyURI = myProxy.GetProxy(uri);
+        if (proxyURI == null || proxyURI == uri || myProxy.IsBypassed(uri))
+          return;
         WebProxy p = new WebProxy(proxyURI.ToString(), true);
         service.Proxy = p;
 
