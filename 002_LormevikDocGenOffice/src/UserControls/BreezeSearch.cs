@@ -135,11 +135,18 @@ namespace Lormevik.DocGen.Office.UserControls
                 // The same proxy also serves the organisation and filter-menu calls, so its
                 // address is saved before it is pointed at the search endpoint.
                 string savedUrl = _breezeService.Url;
-                _breezeService.Url = _breezeService.GetKsSearchUrl();
-                SearchResult result = _breezeService.PerformSearch(searchParameters);
-                // This puts the address back, so later calls on the proxy reach the original
-                // endpoint.
-                _breezeService.Url = savedUrl;
+                SearchResult result;
+                try
+                {
+                    _breezeService.Url = _breezeService.GetKsSearchUrl();
+                    result = _breezeService.PerformSearch(searchParameters);
+                }
+                finally
+                {
+                    // This puts the address back, so later calls on the proxy reach the original
+                    // endpoint.
+                    _breezeService.Url = savedUrl;
+                }
 
                 return result;
             }
