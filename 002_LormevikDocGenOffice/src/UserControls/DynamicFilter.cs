@@ -129,7 +129,7 @@ namespace Lormevik.DocGen.Office.UserControls
                 // still has a target.
                 foreach (DynamicFilterRule rule in rules.Where(rule => !rule.Target.UseCustomValue && rule.Target.Field != null))
                 {
-                    if (!targetFields.Exists(fld => fld.FieldName == rule.Target.Field.FieldName))
+                    if (targetFields == null || !targetFields.Exists(fld => fld.FieldName == rule.Target.Field.FieldName))
                     {
                         rule.Target.UseCustomValue = true;
                         rule.Target.CustomValue = string.Empty;
