@@ -134,14 +134,27 @@ namespace Lormevik.DocGen.Office
 				{
 					foreach (Microsoft.Office.Interop.Word.InlineShape subShape in inlineShape.Range.InlineShapes)
 					{
-						if (subShape.AlternativeText != inlineShape.AlternativeText)
+						if (subShape.AlternativeText != inlineShape.AlternativeText && IsLoadableInlineShape(subShape))
 						{
-							result.AddRange(LoadInlineShapes(inlineShape.Range.InlineShapes));
+							result.Add(subShape);
 						}
 					}
 				}
 			}
 			return result;
+		}
+
+		private static bool IsLoadableInlineShape(Word.InlineShape shape)
+		{
+			string text = shape.AlternativeText;
+			if (shape.Type != WdInlineShapeType.wdInlineShapePicture || !text.Contains("_")
+				|| text.Substring(text.LastIndexOf("_")).Contains("."))
+			{
+				return false;
+			}
+			return !(shape.Range.ParentContentControl != null &&
+				shape.Range.ParentContentControl.Tag != null &&
+				shape.Range.ParentContentControl.Tag.StartsWith("WMLRepeat_"));
 		}
 	}
 		#endregion
