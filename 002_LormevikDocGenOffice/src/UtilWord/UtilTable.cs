@@ -47,6 +47,10 @@ namespace Lormevik.DocGen.Office.UtilWord
 				}
 			}
 			Word.Table table = CreateTable(document, rowCount, columnCount);
+			if (table == null)
+			{
+				return null;
+			}
 			if (headerType == TableProperties.HeaderType.FirstRow)
 			{
 				table.ApplyStyleHeadingRows = true;
@@ -75,12 +79,20 @@ namespace Lormevik.DocGen.Office.UtilWord
 			if (tableProperties.Autosize)
 			{
 				table = CreateTable(document, 2, 1);
+				if (table == null)
+				{
+					return null;
+				}
 				table.AllowAutoFit = true;
 				table.AutoFitBehavior(WdAutoFitBehavior.wdAutoFitContent);
 			}
 			else
 			{
 				table = CreateTable(document, 2, !tableProperties.FixedFirstColumn ? 1 : 2);
+				if (table == null)
+				{
+					return null;
+				}
 				table.AllowAutoFit = false;
 				foreach (Column column in table.Columns)
 				{
