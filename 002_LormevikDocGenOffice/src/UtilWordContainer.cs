@@ -78,7 +78,7 @@ namespace Lormevik.DocGen.Office
 							if(wordContainers[i].Children.Count == 0)
 							{
 								wordContainers.Remove(wordContainers[i]);
-								return;
+								continue;
 							}
 						}
 					}
@@ -182,6 +182,7 @@ namespace Lormevik.DocGen.Office
 
 		private List<WordContainer> GetWordContainersInHeaderFooters(Sections sections)
 		{
+			List<ContentControl> peekedBeforeHeaderFooters = _peekedContentControls;
 			List<WordContainer> containers = new List<WordContainer>();
 			foreach (Microsoft.Office.Interop.Word.Section section in sections)
 			{
@@ -195,6 +196,7 @@ namespace Lormevik.DocGen.Office
 				}
 			}
 
+			_peekedContentControls = peekedBeforeHeaderFooters;
 			return containers;
 		}
 	
