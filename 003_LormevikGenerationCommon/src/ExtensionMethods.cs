@@ -28,17 +28,10 @@ namespace Lormevik.Generation.Common
 
 			if (expression != null)
 			{
-				// Only text after the last ']' is rewritten, so bracketed column names keep their
-				// characters. Under de-DE, "[Amount] > 1.234,5" becomes "[Amount] > 1234.5". With
-				// no ']', pos is -1 and the whole expression is rewritten.
-				int pos = expression.LastIndexOf(']');
-				string strTest = expression.Remove(0, pos + 1);
-				string strLeft = expression.Substring(0, pos + 1);
-				// Group separators must go before decimals are swapped; reversed, de-DE would
-				// strip the new '.'.
-				strTest = strTest.Replace(dataTable.Locale.NumberFormat.NumberGroupSeparator, string.Empty);
-				strTest = strTest.Replace(dataTable.Locale.NumberFormat.NumberDecimalSeparator, CultureInfo.InvariantCulture.NumberFormat.NumberDecimalSeparator);
-				expr = strLeft + strTest;
+				// Text outside bracketed column names, quoted strings and IN value lists is
+				// rewritten, so those keep their characters. Under de-DE, "[Amount] > 1.234,5"
+				// becomes "[Amount] > 1234.5".
+				expr = InvariantLiterals(expression, dataTable.Locale.NumberFormat);
 			}
 
 			// With a null expression, expr stays empty and all rows are returned.
@@ -46,6 +39,57 @@ namespace Lormevik.Generation.Common
 				return dataTable.Select(expr, sort);
 
 			return dataTable.Select(expr);
+		}
+
+		private static string InvariantLiterals(string expression, NumberFormatInfo format)
+		{
+			var result = new System.Text.StringBuilder();
+			int start = 0;
+			int i = 0;
+			while (i < expression.Length)
+			{
+				char c = expression[i];
+				bool list = c == '(' && FollowsIn(expression, i);
+				if (c != '[' && c != '\'' && !list)
+				{
+					i++;
+					continue;
+				}
+				result.Append(RewriteNumbers(expression.Substring(start, i - start), format));
+				int end = i + 1;
+				bool quoted = false;
+				while (end < expression.Length)
+				{
+					char d = expression[end];
+					if (c == '[' && d == '\\') end++;
+					else if (c == '[' && d == ']') break;
+					else if (c == '\'' && d == '\'') break;
+					else if (list && d == '\'') quoted = !quoted;
+					else if (list && !quoted && d == ')') break;
+					end++;
+				}
+				end = Math.Min(end + 1, expression.Length);
+				result.Append(expression, i, end - i);
+				start = i = end;
+			}
+			result.Append(RewriteNumbers(expression.Substring(start), format));
+			return result.ToString();
+		}
+
+		private static bool FollowsIn(string expression, int index)
+		{
+			int j = index - 1;
+			while (j >= 0 && char.IsWhiteSpace(expression[j])) j--;
+			return j >= 1 && string.Compare(expression, j - 1, "IN", 0, 2, StringComparison.OrdinalIgnoreCase) == 0
+				&& (j < 2 || !(char.IsLetterOrDigit(expression[j - 2]) || expression[j - 2] == '_'));
+		}
+
+		private static string RewriteNumbers(string text, NumberFormatInfo format)
+		{
+			// Group separators must go before decimals are swapped; reversed, de-DE would
+			// strip the new '.'.
+			text = text.Replace(format.NumberGroupSeparator, string.Empty);
+			return text.Replace(format.NumberDecimalSeparator, CultureInfo.InvariantCulture.NumberFormat.NumberDecimalSeparator);
 		}
 
 		/// <summary>
