@@ -159,14 +159,15 @@ namespace Lormevik.Generation.Common
         public static string GetDateFormatType(string format, ResourceManager resourceManager)
         {
             // Maps both ways: a localized display name returns its standard date format code, and
-            // a standard code returns the localized display name. Comparisons ignore case, and
+            // a standard code returns the localized display name. Comparisons ignore case, except
+            // for codes that differ only by case, which are compared exactly, and
             // each display name is checked before the code that follows it, so the order of the
             // branches decides which one wins.
             if (format.ToLower() == resourceManager.GetResourceObject("DateFormats_ShortDate").ToLower())
             {
                 return "d";
             }
-            else if (format.ToLower() == "d".ToLower())
+            else if (format == "d")
             {
                 return resourceManager.GetResourceObject("DateFormats_ShortDate");
             }
@@ -182,7 +183,7 @@ namespace Lormevik.Generation.Common
             {
                 return "F";
             }
-            else if (format.ToLower() == "F".ToLower())
+            else if (format == "F")
             {
                 return resourceManager.GetResourceObject("DateFormats_FullDateLongTime");
             }
@@ -198,7 +199,7 @@ namespace Lormevik.Generation.Common
             {
                 return "G";
             }
-            else if (format.ToLower() == "G".ToLower())
+            else if (format == "G")
             {
                 return resourceManager.GetResourceObject("DateFormats_GeneralDateLongTime");
             }
@@ -214,7 +215,7 @@ namespace Lormevik.Generation.Common
             {
                 return "T";
             }
-            else if (format.ToLower() == "T".ToLower())
+            else if (format == "T")
             {
                 return resourceManager.GetResourceObject("DateFormats_LongTime");
             }
@@ -400,7 +401,7 @@ namespace Lormevik.Generation.Common
 
                     // Skips the whitespace after '.', '!' or '?' to reach the first character of
                     // the next sentence, which is then uppercased.
-                    while (valueArray[index + innerIndex].ToString().Trim() == string.Empty)
+                    while (index + innerIndex < valueArray.Length - 1 && valueArray[index + innerIndex].ToString().Trim() == string.Empty)
                     {
                         innerIndex++;
                     }
@@ -481,10 +482,10 @@ namespace Lormevik.Generation.Common
         {
             decimal val;
 
-            // Parses with the current culture first. If that fails, every '.' is replaced with ','
+            // Parses with the invariant culture first. If that fails, every '.' is replaced with ','
             // and the value is converted again. If the value is still not a number,
             // Convert.ToDecimal throws a FormatException.
-            if (!decimal.TryParse(uiVersionLabel, out val))
+            if (!decimal.TryParse(uiVersionLabel, NumberStyles.Float, CultureInfo.InvariantCulture, out val))
             {
                 val = Convert.ToDecimal(uiVersionLabel.Replace(".", ","));
             }
@@ -501,8 +502,8 @@ namespace Lormevik.Generation.Common
         /// <returns>local DateTime</returns>
         public static DateTime GetLocalDateTime(DateTime spDateTimeValue)
         {
-            //Specify SPDateTimeValue as local datetime kind
-            DateTime utcTime = DateTime.SpecifyKind(spDateTimeValue, DateTimeKind.Local);
+            //Specify SPDateTimeValue as utc datetime kind
+            DateTime utcTime = DateTime.SpecifyKind(spDateTimeValue, DateTimeKind.Utc);
             
             //Convert DateTime to Local DateTime format
             DateTime localTime = utcTime.ToLocalTime();
