@@ -20,6 +20,7 @@ namespace Lormevik.Generation.Common
       MemoryStream memStream = new MemoryStream();
       // Opening an empty stream with OpenOrCreate creates a new package on it.
       Package pkg = Package.Open(memStream, FileMode.OpenOrCreate);
+      pkg.Close();
       return memStream.ToArray();
     }
 
