@@ -187,10 +187,11 @@ namespace Lormevik.SlideGen.Contracts
                             tagValue = "-1";
                         }
 
-                        // Replacing by tag name also rewrites any longer tag name that starts with
-                        // this one, e.g. "@@Amt" inside "@@AmtTotal".
-                        partToEvaluate = partToEvaluate.Replace(tagName, tagValue);
-                        expressionString = expressionString.Replace(tagName, tagValue);
+                        // Only the tag at the found position is replaced, and the full expression
+                        // is updated by swapping this field's text for its new form.
+                        string previousPart = partToEvaluate;
+                        partToEvaluate = partToEvaluate.Remove(indexOfTags, tagName.Length).Insert(indexOfTags, tagValue);
+                        expressionString = expressionString.Replace(previousPart, partToEvaluate);
                     }
 
                     // "tag" holds the last tag resolved for this field. With a CriteriaTag that is
@@ -255,13 +256,13 @@ namespace Lormevik.SlideGen.Contracts
                         {
                             expressionString = Condition.DateTimeCompare("!=", partToEvaluate, expressionString, resourceManager);
                         }
-                        else if (partToEvaluate.IndexOf("-") > -1)
+                        else if (partToEvaluate.IndexOf(" - ") > -1)
                         {
-                            // Plain "-" and "+" later become "<" and ">"; any hyphen in the text
-                            // reaches this branch if no earlier operator matched.
+                            // Plain "-" and "+" later become "<" and ">"; only a spaced " - "
+                            // operator reaches this branch if no earlier operator matched.
                             expressionString = Condition.DateTimeCompare("-", partToEvaluate, expressionString, resourceManager);
                         }
-                        else if (partToEvaluate.IndexOf("+") > -1)
+                        else if (partToEvaluate.IndexOf(" + ") > -1)
                         {
                             expressionString = Condition.DateTimeCompare("+", partToEvaluate, expressionString, resourceManager);
                         }
