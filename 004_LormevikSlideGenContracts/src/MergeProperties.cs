@@ -47,9 +47,8 @@ namespace Lormevik.SlideGen.Contracts
 		[XmlIgnore]
 		public List<MergedContentSection> MergedContentSections
 		{
-			// A fresh list is returned while the field is null, so items added to it are lost
-			// until a list is assigned.
-			get { return _mergedContentSections == null ? new List<MergedContentSection>() : _mergedContentSections; }
+			// A list is created and kept on first access while the field is null.
+			get { return _mergedContentSections ?? (_mergedContentSections = new List<MergedContentSection>()); }
 			set { _mergedContentSections = value; }
 		}
 
@@ -136,8 +135,8 @@ namespace Lormevik.SlideGen.Contracts
 				using (XmlWriter xmlWriter = XmlWriter.Create(stringWriter, settings))
 				{
 					serializer.Serialize(xmlWriter, mergeProperties, serializerNamespaces);
-					// The string is read while the XmlWriter is still open, so content it has not
-					// yet flushed may be absent.
+					// The XmlWriter is flushed before the string is read.
+					xmlWriter.Flush();
 					return stringWriter.ToString();
 				}
 			}
@@ -154,9 +153,8 @@ namespace Lormevik.SlideGen.Contracts
 			}
 			public int GetHashCode(object[] tag)
 			{
-				// The hash uses element 0 without trimming or lower-casing, so names differing
-				// only in case or spaces can hash apart and both survive Distinct.
-				return (tag[0]).GetHashCode();
+				// The hash uses element 0 trimmed and lower-cased, matching Equals.
+				return tag[0].ToString().Trim().ToLower().GetHashCode();
 			}
 		}
 
