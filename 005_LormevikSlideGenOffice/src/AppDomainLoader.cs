@@ -197,7 +197,8 @@ namespace Lormevik.DocGen.Office
             var results = compilerProvider.CompileAssemblyFromDom(compilerParameters, codeCompileUnit);
 
             foreach(CompilerError cErr in results.Errors)
-                throw new Exception("Compilation error while building the data source assembly: " + cErr.ErrorText);
+                if (!cErr.IsWarning)
+                    throw new Exception("Compilation error while building the data source assembly: " + cErr.ErrorText);
 
             return results.CompiledAssembly;
         }
