@@ -300,9 +300,10 @@ namespace Lormevik.SlideGen.Office.ContentSectionBuilders
         {
             foreach (ContentSection httpSection in _templateMetadata.Properties.ContentDefinition.Sections)
             {
-                // Only sections of type CCSMULTIPLE count as duplicates. Names are compared with
+                // Only sections of type CCSMULTIPLE or CCSGUIDEDCART count as duplicates; the
+                // section being edited, found by its tag, is skipped. Names are compared with
                 // ordinal, case-sensitive equality, so "Intro" and "intro" do not clash.
-                if (httpSection.Type == "CCSMULTIPLE" && httpSection.Name == ContentSectionName) return true;
+                if ((httpSection.Type == "CCSMULTIPLE" || (httpSection.Type == "CCSGUIDEDCART" && httpSection.Tag != "STID_" + _sectionIdentifier)) && httpSection.Name == ContentSectionName) return true;
             }
             return false;
         }
