@@ -996,8 +996,8 @@ namespace Lormevik.SlideGen.Office.DataSourceBuilders
                     if (exportDialogResult == DialogResult.OK &&
                         !String.IsNullOrEmpty(dialog.FileName))
                     {
-                        // WriteAllText replaces an existing file. Only SoapException is caught in
-                        // this handler, so file errors reach the caller.
+                        // WriteAllText replaces an existing file. File errors are shown as a
+                        // system error by this handler.
                         File.WriteAllText(dialog.FileName, serializedData);
                     }
                 }
@@ -1005,6 +1005,24 @@ namespace Lormevik.SlideGen.Office.DataSourceBuilders
             catch (SoapException ex)
             {
                 CommonFunctions.ShowSoapError(ex);
+            }
+            catch (IOException ex)
+            {
+                CommonFunctions.ShowError(
+                    "LormevikSystemException",
+                    Resx.GetGlobalResourceObject(
+                        "ExceptionMessage_System",
+                        CultureInfo.CurrentCulture) + Environment.NewLine +
+                    ex.Message);
+            }
+            catch (UnauthorizedAccessException ex)
+            {
+                CommonFunctions.ShowError(
+                    "LormevikSystemException",
+                    Resx.GetGlobalResourceObject(
+                        "ExceptionMessage_System",
+                        CultureInfo.CurrentCulture) + Environment.NewLine +
+                    ex.Message);
             }
         }
 
