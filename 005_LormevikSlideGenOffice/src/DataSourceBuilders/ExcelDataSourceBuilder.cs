@@ -920,7 +920,7 @@ namespace Lormevik.SlideGen.Office.DataSourceBuilders
             if (!DynamicPathCheckBox.Checked)
             {
                 //remove dynamic path tag
-                var tagToRemove = _dataSource.Tags.FirstOrDefault(tag => tag.Name.EndsWith("XLS.DynamicPath"));
+                var tagToRemove = _dataSource == null ? null : _dataSource.Tags.FirstOrDefault(tag => tag.Name.EndsWith("XLS.DynamicPath"));
                 if (tagToRemove != null)
                 {
                     _dataSource.Tags.Remove(tagToRemove);
@@ -941,6 +941,11 @@ namespace Lormevik.SlideGen.Office.DataSourceBuilders
         {
             // The lookup and create steps make this idempotent: repeated calls update the one
             // dynamic path tag instead of adding more.
+            if (_dataSource == null)
+            {
+                return;
+            }
+
             var dynamicPathTag = _dataSource.Tags.FirstOrDefault(tag => tag.Name == _dataSourceName + "XLS.DynamicPath");
             if (dynamicPathTag == null)
             {
