@@ -217,6 +217,7 @@ namespace Lormevik.SlideGen.Office.DataSourceBuilders
                                         // Rebinding adds the "~UserValue~" row at index 1, after
                                         // "<Enter a value>", with the saved value as its display
                                         // text. The loop below then selects that row.
+                                        (control as ComboBox).SelectedIndexChanged -= Field_SelectedIndexChanged;
                                         PopulateInputFieldWithUserValue(control as ComboBox, tag.UserValue);
                                         //set index of item in the combo box that corresponds to the saved mapping. In this case ~User Value~
                                         var combo = control as ComboBox;
@@ -230,6 +231,7 @@ namespace Lormevik.SlideGen.Office.DataSourceBuilders
                                                     break;
                                                 }
                                         }
+                                        combo.SelectedIndexChanged += Field_SelectedIndexChanged;
                                     }
                                 }
                                 else if (control is TextBox)
@@ -1094,6 +1096,14 @@ namespace Lormevik.SlideGen.Office.DataSourceBuilders
                     catch (SoapException ex)
                     {
                         CommonFunctions.ShowSoapError(ex);
+                    }
+                    catch (LormevikValidationException vex)
+                    {
+                        CommonFunctions.ShowError("LormevikValidationException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_Validation", CultureInfo.CurrentCulture) + Environment.NewLine + vex.Message);
+                    }
+                    catch (Exception ex)
+                    {
+                        CommonFunctions.ShowError("LormevikSystemException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_System", CultureInfo.CurrentCulture) + Environment.NewLine + ex.Message);
                     }
                 }
                 private void BrowseSmartObjectButton_Click(object sender, EventArgs e)
