@@ -262,10 +262,11 @@ namespace Lormevik.SlideGen.Office.DataSourceBuilders
                 dataSourceText = dataSourceText.Replace("DataSourceMetaData", "DataSourceMetadata");
                 // This replaces the data source object, so a name set through DataSourceName
                 // before Generate is lost unless the host supplies it again.
-                _dataSource = Serialiser.DeserializeString<DataSourceBase>(dataSourceText);
+                var loadedDataSource = Serialiser.DeserializeString<DataSourceBase>(dataSourceText);
                 bool ignoreCharLimitValidation = chbIgnoreCharLimit.Checked;
                 //Check type for all tags
-                EnforceTypes(_dataSource.Tags, ignoreCharLimitValidation);
+                EnforceTypes(loadedDataSource.Tags, ignoreCharLimitValidation);
+                _dataSource = loadedDataSource;
                 // The name comes from the host only when it is a DataSourceBuilder. Otherwise the
                 // name read from the file is kept.
                 var parentForm = Parent.FindForm() as DataSourceBuilder;
@@ -323,16 +324,17 @@ namespace Lormevik.SlideGen.Office.DataSourceBuilders
             catch (InvalidOperationException invalidOpEx)
             {
                 // Invalid operation failures are reported as validation errors, with the inner
-                // exception's message on a second line.
+                // exception's message, when there is one, on a second line.
                 CommonFunctions.ShowError("LormevikValidationException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_Validation",
                     CultureInfo.CurrentCulture) + Environment.NewLine + invalidOpEx.Message 
-                    + Environment.NewLine + invalidOpEx.InnerException.Message);
+                    + (invalidOpEx.InnerException != null ? Environment.NewLine + invalidOpEx.InnerException.Message : string.Empty));
             }
-            catch (Exception)
+            catch (Exception exception)
             {       
-                // Any other failure, such as an unreadable file, clears the tree without showing a
-                // message.
+                // Any other failure, such as an unreadable file, clears the tree and is shown.
                 TagsTreeView.NodesCollection.Clear();
+                CommonFunctions.ShowError("LormevikSystemException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_System",
+                    CultureInfo.CurrentCulture) + Environment.NewLine + exception.Message);
              }
         }            
 
@@ -341,7 +343,7 @@ namespace Lormevik.SlideGen.Office.DataSourceBuilders
             CommonFunctions.ShowLearnMoreBalloon(this.FindForm(),
                 lnkLearnMoreIgnoreCharLimit, ResourceManager.GetGlobalResourceObject("Message_LearnMoreIgnoreCharLimit",
                     CultureInfo.CurrentCulture), ResourceManager.GetGlobalResourceObject("Message_LearnMoreIgnoreCharLimitBody",
-                    CultureInfo.CurrentCulture), balloonTipLearnMore.CaptionImage.Clone() as System.Drawing.Image);
+                    CultureInfo.CurrentCulture), balloonTipLearnMore.CaptionImage != null ? balloonTipLearnMore.CaptionImage.Clone() as System.Drawing.Image : null);
         }
 
         /// <summary>
