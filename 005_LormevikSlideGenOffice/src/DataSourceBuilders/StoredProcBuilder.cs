@@ -267,6 +267,7 @@ namespace Lormevik.SlideGen.Office.DataSourceBuilders
 								{
 									// Rebinding first adds the sentinel row with the saved text;
 									// the sentinel is then selected.
+									((ComboBox)ctrl).SelectedIndexChanged -= new EventHandler(Field_SelectedIndexChanged);
 									PopulateInputFieldWithUserValue(ctrl as ComboBox, tag.UserValue);
 
 									ComboBox cmb = ctrl as ComboBox;
@@ -282,6 +283,7 @@ namespace Lormevik.SlideGen.Office.DataSourceBuilders
 										}
 									}
 
+									cmb.SelectedIndexChanged += new EventHandler(Field_SelectedIndexChanged);
 								}
 								else if (ctrl is TextBox)
 								{
@@ -981,7 +983,7 @@ namespace Lormevik.SlideGen.Office.DataSourceBuilders
 					// Values gathered by GetTestInputValues during CreateDataSource are reused
 					// here. An empty list means none were gathered, and ShowTestResult asks for
 					// them.
-					if (_inputTags.Count == 0)
+					if (_inputTags == null || _inputTags.Count == 0)
 					{
 						ShowTestResult();
 					}
