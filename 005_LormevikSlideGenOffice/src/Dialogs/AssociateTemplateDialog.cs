@@ -68,10 +68,11 @@ namespace Lormevik.SlideGen.Office.Dialogs
 			// LoadValues must match the AssociationType values, with None first and SharePoint
 			// second. Setting the index raises SelectedIndexChanged, which clears SourceTextBox.
 			// That is why its text and tag are filled only after this line.
-			AssociationComboBox.SelectedIndex = (int) Association.Type;
+			if ((int) Association.Type < AssociationComboBox.Items.Count)
+				AssociationComboBox.SelectedIndex = (int) Association.Type;
 
 			// Lets populate this easy :)
-			if (Association.Type != AssociationType.None)
+			if (Association.Type != AssociationType.None && AssociationComboBox.SelectedIndex == (int) Association.Type)
 			{
 				SourceTextBox.Text = Association.Name;
 				SourceTextBox.Tag = Association;
