@@ -271,29 +271,29 @@ namespace Lormevik.SlideGen.Office.Dialogs
             }
             catch (SoapException sex)
             {
-                // After an error is shown, true is still returned.
+                // After an error is shown, false is returned so the dialog stays open.
                 CommonFunctions.ShowSoapError(sex);
-                return true;
+                return false;
             }
             catch (LormevikBusinessException bex)
             {
                 CommonFunctions.ShowError("LormevikBusinessException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_Business", System.Globalization.CultureInfo.CurrentCulture) + Environment.NewLine + bex.Message);
-                return true;
+                return false;
             }
             catch (LormevikSystemException qex)
             {
                 CommonFunctions.ShowError("LormevikSystemException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_System", System.Globalization.CultureInfo.CurrentCulture) + Environment.NewLine + qex.Message);
-                return true;
+                return false;
             }
             catch (LormevikValidationException vex)
             {
                 CommonFunctions.ShowError("LormevikValidationException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_Validation", System.Globalization.CultureInfo.CurrentCulture) + Environment.NewLine + vex.Message);
-                return true;
+                return false;
             }
             catch (System.Exception ex)
             {
                 CommonFunctions.ShowError("LormevikSystemException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_System", System.Globalization.CultureInfo.CurrentCulture) + Environment.NewLine + ex.Message);
-                return true;
+                return false;
             }
             
             return true;
@@ -664,6 +664,7 @@ namespace Lormevik.SlideGen.Office.Dialogs
 
             FilterValueTextBox.Text = string.Empty;
             FilterValueTextBox.ReadOnly = false;
+            FilterValueTextBox.Tag = null;
             DateTimePickerFilterValue.Value = DateTime.Now;
         }
  
@@ -732,7 +733,7 @@ namespace Lormevik.SlideGen.Office.Dialogs
         }
 
         /// <summary>
-        /// Preselects, in each row, the column whose Name equals the row's name. In the Category
+        /// Preselects, in each row, the column whose saved AssociatedSeries equals the row's name. In the Category
         /// row, a column flagged IsCategory is also accepted.
         /// </summary>
         private void DetermineAssociationSelection()
@@ -750,7 +751,7 @@ namespace Lormevik.SlideGen.Office.Dialogs
                         {
                             ChartProperties.Series linkage = (ChartProperties.Series)item;
 
-                            if (linkage.Name == name || (name == "Category" && linkage.IsCategory))
+                            if (linkage.AssociatedSeries == name || (name == "Category" && linkage.IsCategory))
                             {
                                 combobox.SelectedItem = item;
                                 break;
@@ -774,7 +775,7 @@ namespace Lormevik.SlideGen.Office.Dialogs
             {
                 foreach (Tag childTag in foundTag.ChildTags)
                 { 
-                    if (childTag.Type != typeof(DataTable).ToString())
+                    if (childTag.Type != typeof(System.Data.DataTable).ToString())
                     {
                         ChartProperties.Series series = new ChartProperties.Series();
                         series.Name = childTag.FriendlyName;
@@ -1117,20 +1118,24 @@ namespace Lormevik.SlideGen.Office.Dialogs
         }
 
         /// <summary>
-        /// Any key press drops a stored tag reference, so the typed text becomes the value. A
-        /// read-only box holds a tag value, and Back or Delete clears it so the user can type a
-        /// value.
+        /// A key press on an editable box drops a stored value, so the typed text becomes the
+        /// value. A read-only box holds a tag value, and Back or Delete clears it so the user can
+        /// type a value.
         /// </summary>
         private void FilterValueTextBox_KeyUp(object sender, KeyEventArgs e)
         {
             try
             {
-                FilterValueTextBox.Tag = null;
+                if (!FilterValueTextBox.ReadOnly)
+                {
+                    FilterValueTextBox.Tag = null;
+                }
 
                 if (FilterValueTextBox.ReadOnly)
                 {
                     if (e.KeyCode == System.Windows.Forms.Keys.Back || e.KeyCode == System.Windows.Forms.Keys.Delete)
                     {
+                        FilterValueTextBox.Tag = null;
                         FilterValueTextBox.ReadOnly = false;
                         FilterValueTextBox.Text = string.Empty;
                         ToggleFilterValueBoxes();
