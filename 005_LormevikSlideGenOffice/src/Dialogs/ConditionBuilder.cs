@@ -1335,19 +1335,19 @@ namespace Lormevik.SlideGen.Office.Dialogs
 
                 // The duplicate check is skipped when the name equals the one being edited.
                 // Comparison trims and ignores case.
-                if (_condition == null || (_condition != null && conditionName != _condition.Name))
+                if (_condition == null || (_condition != null && condition.Name != _condition.Name))
                 {
                     List<Condition> foundConditions =
-                        conditionDefinition.ConditionList.FindAll(delegate(Condition c) { return c.Name.Trim().ToUpper() == conditionName.Trim().ToUpper(); });
+                        conditionDefinition.ConditionList.FindAll(delegate(Condition c) { return c.Name.Trim().ToUpper() == conditionName.Trim().ToUpper() || c.Name.Trim().ToUpper() == condition.Name.Trim().ToUpper(); });
                     if (foundConditions.Count > 0 && this.IsExisting == false)
                     {
                         throw new LormevikValidationException(Lormevik.Generation.Common.ResourceManager.GetGlobalResourceObject("Message_ValidationDuplicateConditionName", CultureInfo.CurrentCulture));
                     }
 
-                    // Stored repeating names keep their prefix, so the unprefixed name is matched
-                    // against full names here.
+                    // Stored repeating names keep their prefix, so the full prefixed name is
+                    // matched against them here.
                     foundConditions =
-                        conditionDefinition.RepeatingConditionList.FindAll(delegate(Condition c) { return c.Name.Trim().ToUpper() == conditionName.Trim().ToUpper(); });
+                        conditionDefinition.RepeatingConditionList.FindAll(delegate(Condition c) { return c.Name.Trim().ToUpper() == condition.Name.Trim().ToUpper(); });
                     if (foundConditions.Count > 0 && this.IsExisting == false)
                     {
                         throw new LormevikValidationException(Lormevik.Generation.Common.ResourceManager.GetGlobalResourceObject("Message_ValidationDuplicateConditionName", CultureInfo.CurrentCulture));
@@ -1751,8 +1751,9 @@ namespace Lormevik.SlideGen.Office.Dialogs
                                 criteriaBox.ReadOnly = true;
                                 ccr.Text = dlg.SelectedTag.Value;
                                 ccr.Tag = dlg.SelectedTag.Key + "|" + tagtype;
-                                // The handler is added again on every pick, so repeated picks
-                                // stack duplicate KeyUp handlers.
+                                // The handler is removed before it is added, so repeated picks
+                                // keep a single KeyUp handler.
+                                ccr.KeyUp -= new KeyEventHandler(CriteriaExpressionTextBox_KeyUp);
                                 ccr.KeyUp += new KeyEventHandler(CriteriaExpressionTextBox_KeyUp);
                             }
                         }
