@@ -51,8 +51,9 @@ namespace Lormevik.SlideGen.Office.Dialogs
                 if (LoginTextBox.Text.Contains(@"\"))
                 {
                     // With "corp\jdoe" this returns "jdoe". Empty parts are dropped, so "\jdoe"
-                    // yields a single part and index 1 throws.
-                    return LoginTextBox.Text.Split(new[] { @"\" }, StringSplitOptions.RemoveEmptyEntries)[1];
+                    // yields a single part, which is the login.
+                    string[] parts = LoginTextBox.Text.Split(new[] { @"\" }, StringSplitOptions.RemoveEmptyEntries);
+                    return parts.Length > 1 ? parts[1] : (parts.Length == 1 ? parts[0] : string.Empty);
                 }
                 return LoginTextBox.Text;
             }
@@ -76,8 +77,9 @@ namespace Lormevik.SlideGen.Office.Dialogs
                 if (LoginTextBox.Text.Contains(@"\"))
                 {
                     // With "corp\jdoe" this returns "corp"; anything after a second backslash is
-                    // ignored by both Domain and Login.
-                    return LoginTextBox.Text.Split(new[] { @"\" }, StringSplitOptions.RemoveEmptyEntries)[0];
+                    // ignored by both Domain and Login. A single part is the login, not the domain.
+                    string[] parts = LoginTextBox.Text.Split(new[] { @"\" }, StringSplitOptions.RemoveEmptyEntries);
+                    return parts.Length > 1 ? parts[0] : string.Empty;
                 }
                 return string.Empty;
             }
