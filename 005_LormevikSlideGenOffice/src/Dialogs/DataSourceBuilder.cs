@@ -281,6 +281,7 @@ namespace Lormevik.SlideGen.Office.Dialogs
         /// <returns>True if dialog form may be closed</returns>
         public override bool Okay()
         {
+            DataSourceBase previousDataSource = _dataSource;
             try
             {
                 IDataSourceBuilder builder = null;
@@ -330,6 +331,7 @@ namespace Lormevik.SlideGen.Office.Dialogs
                 if (_dataSource == null)
                 {
                     CommonFunctions.ShowError(ResourceManager.GetGlobalResourceObject("Caption_Error", System.Globalization.CultureInfo.CurrentCulture), ResourceManager.GetGlobalResourceObject("Message_ValidationNoOutputTags", System.Globalization.CultureInfo.CurrentCulture));
+                    AddCalculatedTags(previousDataSource);
                     return false;
                 }
 
@@ -373,7 +375,8 @@ namespace Lormevik.SlideGen.Office.Dialogs
             }
 
             // This is reached only after an exception has been shown, and it keeps the dialog
-            // open.
+            // open. The calculations are put back into the previous data source.
+            AddCalculatedTags(previousDataSource);
             return false;
         }
         #endregion
@@ -670,9 +673,9 @@ namespace Lormevik.SlideGen.Office.Dialogs
                         if (newDataSource.DataProvider is StoredProcDataProviderBase)
                         {
                             DialogResult result = MessageBox.Show(ResourceManager.GetGlobalResourceObject("Warning_SqlDataSource", System.Globalization.CultureInfo.CurrentCulture).Replace("[Conflicting Tags]", conflict), ResourceManager.GetGlobalResourceObject("Caption_EditDataSource", System.Globalization.CultureInfo.CurrentCulture), MessageBoxButtons.YesNo, MessageBoxIcon.Warning);
-                            if (result == DialogResult.Yes)
+                            if (result != DialogResult.Yes)
                             {
-                                return;
+                                throw;
                             }
                         }
                         else
