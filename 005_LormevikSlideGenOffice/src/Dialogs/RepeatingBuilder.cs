@@ -168,6 +168,9 @@ namespace Lormevik.SlideGen.Office.Dialogs
                 if (txtTableName.Text == string.Empty)
                     throw new Lormevik.SystemFramework.Exceptions.LormevikValidationException((string)ResourceManager.GetGlobalResourceObject("Message_ValidationEmptyRepeatingTable", System.Globalization.CultureInfo.CurrentCulture));
 
+                if (_usedRepeatingSections != null && txtTableName.Text != _currentTableName && _usedRepeatingSections.Contains(txtTableName.Text))
+                    throw new Lormevik.SystemFramework.Exceptions.LormevikValidationException((string)ResourceManager.GetGlobalResourceObject("Message_ValidationUsedRepeatSection", System.Globalization.CultureInfo.CurrentCulture));
+
                 // Any message from the friendly-name check fails validation, and the combined
                 // messages are appended to the error shown.
                 Lormevik.Generation.Common.ValidationResult validationResult = Lormevik.Generation.Common.Validation.ValidateFriendlyName(txtTableName.Text);
