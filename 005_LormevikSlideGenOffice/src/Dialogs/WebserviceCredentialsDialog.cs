@@ -15,7 +15,8 @@ namespace Lormevik.DocGen.Office.Dialogs {
         public string Username {
             get {
                 if (LoginTextBox.Text.Contains("\\")) {
-                    return LoginTextBox.Text.Split(new String[] { @"\" }, StringSplitOptions.RemoveEmptyEntries)[1];
+                    String[] parts = LoginTextBox.Text.Split(new String[] { @"\" }, StringSplitOptions.RemoveEmptyEntries);
+                    return parts.Length > 1 ? parts[1] : (parts.Length == 1 ? parts[0] : String.Empty);
                 }
                 return LoginTextBox.Text;
             }
@@ -37,7 +38,7 @@ namespace Lormevik.DocGen.Office.Dialogs {
             get {
                 if (LoginTextBox.Text.Contains(@"\")) {
                     String[] spl = LoginTextBox.Text.Split(new String[] { @"\" }, StringSplitOptions.RemoveEmptyEntries);
-                    if ( spl.Any()) {
+                    if ( spl.Length > 1) {
                         return spl[0];
                     }
                 }
