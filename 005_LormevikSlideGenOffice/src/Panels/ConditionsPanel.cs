@@ -86,8 +86,9 @@ namespace Lormevik.SlideGen.Office.Panels
             {
                 CommonFunctions.ShowError("LormevikValidationException", Lormevik.Generation.Common.ResourceManager.GetGlobalResourceObject("ExceptionMessage_Validation", CultureInfo.CurrentCulture) + Environment.NewLine + ex.Message);
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                CommonFunctions.ShowError("LormevikSystemException", Lormevik.Generation.Common.ResourceManager.GetGlobalResourceObject("ExceptionMessage_System", CultureInfo.CurrentCulture) + Environment.NewLine + ex.Message);
             }
         }
 
@@ -181,10 +182,11 @@ namespace Lormevik.SlideGen.Office.Panels
                 if (addedConditionName != string.Empty)
                 {
                     ConditionsTreeView.CollapseAll();
-                    // Only the text after the last underscore of the prefixed name is kept,
-                    // because tree nodes are keyed by that short name. For example,
+                    // The prefix is dropped and the name is shortened as LoadTemplateConditions
+                    // does, because tree nodes are keyed by that short name. For example,
                     // "WMLCondition_Region" gives "Region".
-                    string conditionName = addedConditionName.Remove(0, addedConditionName.LastIndexOf('_') + 1);
+                    string conditionName = Tools.DecodeXmlString(addedConditionName.Substring("WMLCondition_".Length));
+                    if (conditionName.Contains("_")) conditionName = conditionName.Remove(0, conditionName.IndexOf("_") + 1);
                     TreeNode conditionNode = FindConditionByName(ConditionsTreeView.Nodes, conditionName);
                     // Setting SelectedNode raises AfterSelect, which re-enables the buttons and
                     // selects the tagged object in PowerPoint.
@@ -395,7 +397,8 @@ namespace Lormevik.SlideGen.Office.Panels
                 // If nothing was selected, the name is empty: LastIndexOf returns -1 and Remove(0,
                 // 0) leaves "". No node matches, and the exception from Expand lands in the last
                 // catch.
-                string conditionName = editedConditionName.Remove(0, editedConditionName.LastIndexOf('_') + 1);
+                string conditionName = Tools.DecodeXmlString(editedConditionName.Substring("WMLCondition_".Length));
+                if (conditionName.Contains("_")) conditionName = conditionName.Remove(0, conditionName.IndexOf("_") + 1);
                 TreeNode conditionNode = FindConditionByName(ConditionsTreeView.Nodes, conditionName);
                 ConditionsTreeView.SelectedNode = conditionNode;
                 ConditionsTreeView.SelectedNode.Expand();
@@ -442,7 +445,10 @@ namespace Lormevik.SlideGen.Office.Panels
                     {
                         UtilSlide.SelectSlide(_presentation.Application, ConditionsTreeView.SelectedNode.Tag as PowerPoint.Slide);
                     }
-                    _presentation.Application.ActiveWindow.Selection.Unselect();
+                    else
+                    {
+                        _presentation.Application.ActiveWindow.Selection.Unselect();
+                    }
                 }
                 else
                 {
@@ -694,10 +700,10 @@ namespace Lormevik.SlideGen.Office.Panels
             // Load all conditions
             if (tag.StartsWith("WMLCondition_"))
             {
-                // Only the segment after the last underscore is decoded and used to find the
+                // The name is shortened as LoadTemplateConditions does and used to find the
                 // owning condition node. A tag without a matching top-level node adds no instance.
-                string[] tags = tag.Split('_');
-                string condName = Tools.DecodeXmlString(tags[tags.Length - 1]);
+                string condName = Tools.DecodeXmlString(tag.Substring("WMLCondition_".Length));
+                if (condName.Contains("_")) condName = condName.Remove(0, condName.IndexOf("_") + 1);
 
                 if (!string.IsNullOrEmpty(condName))
                 {
@@ -994,7 +1000,8 @@ namespace Lormevik.SlideGen.Office.Panels
                 if (addedConditionName != string.Empty)
                 {
                     ConditionsTreeView.CollapseAll();
-                    string conditionName = addedConditionName.Remove(0, addedConditionName.LastIndexOf('_') + 1);
+                    string conditionName = Tools.DecodeXmlString(addedConditionName.Substring("WMLCondition_".Length));
+                    if (conditionName.Contains("_")) conditionName = conditionName.Remove(0, conditionName.IndexOf("_") + 1);
                     TreeNode conditionNode = FindConditionByName(ConditionsTreeView.Nodes, conditionName);
                     ConditionsTreeView.SelectedNode = conditionNode;
                     ConditionsTreeView.SelectedNode.Expand();
