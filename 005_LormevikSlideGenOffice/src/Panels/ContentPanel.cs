@@ -111,7 +111,9 @@ namespace Lormevik.SlideGen.Office.Panels {
 		/// FindItemWithText matches the first item whose text begins with the given name.
 		/// </summary>
 		public void OpenContentSection(string contentSectionName) {
-			ContentListView.FindItemWithText(contentSectionName).Selected = true;
+			var foundItem = ContentListView.FindItemWithText(contentSectionName);
+			if (foundItem == null) return;
+			foundItem.Selected = true;
 			ContentListView.Focus();
 			// This runs the edit handler with a null sender and null args, so it must use neither.
 			btnEditContent_Click(null, null);
@@ -221,16 +223,16 @@ namespace Lormevik.SlideGen.Office.Panels {
 				var contentSection = contentDefinition.Sections.FirstOrDefault(section => section.Tag == selectedListViewItem.Name);
 				using (var dialog = new ContentSectionBuilder(this._templateMetadata, contentSection)) {
 					if (dialog.ShowDialog() == DialogResult.OK) {
-						// The old entry is removed and the edited one is appended at the end. The
-						// reorder in LoadContentTags then restores slide order where names match.
-						if (null != contentSection) contentDefinition.Sections.Remove(contentSection);
-
 						var slide = selectedListViewItem.Tag as Slide;
 						// The same slide is cleared and rewritten in place, so its position in the
 						// deck is kept.
 						RemoveContentSection(slide);
 						SetContentSectionSlide(slide, dialog.ContentSection.Name, dialog.ContentSection.Type, dialog.ContentSection.Tag);
 
+						// Once the slide is rewritten, the old entry is removed and the edited one is
+						// appended at the end. The reorder in LoadContentTags then restores slide
+						// order where names match.
+						if (null != contentSection) contentDefinition.Sections.Remove(contentSection);
 						contentDefinition.Sections.Add(dialog.ContentSection);
 						this._templateMetadata.SaveProperties();
 					}
@@ -298,13 +300,14 @@ namespace Lormevik.SlideGen.Office.Panels {
 		}
 
 		/// <summary>
-		/// This clears the shapes, the name and the type and tag values. CONTENTSECTIONNAME is left
-		/// on the slide. Because the name is cleared, LoadContentTags stops listing the slide until
-		/// it is tagged again.
+		/// This clears the shapes, the name where PowerPoint accepts it, and the type and tag values.
+		/// CONTENTSECTIONNAME is left on the slide. Because the tag is removed, LoadContentTags stops
+		/// listing the slide until it is tagged again.
 		/// </summary>
 		private void RemoveContentSection(Slide slide) {
 			UtilShape.ClearShapes(slide);
-			slide.Name = null;
+			try { slide.Name = null; }
+			catch (Exception) { /* PowerPoint may refuse an empty name; SetContentSectionSlide renames the slide */ }
 			slide.Tags.Delete("CONTENTSECTIONTYPE");
 			slide.Tags.Delete("CONTENTSECTIONTAG");
 		}
