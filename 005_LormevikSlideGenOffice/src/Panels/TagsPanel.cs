@@ -92,8 +92,8 @@ namespace Lormevik.SlideGen.Office.Panels
         /// <summary>
         /// The services and the owner presentation are taken from templateMetadata before
         /// InitializeComponent, because the try block needs both. SoapException, business and
-        /// validation errors are shown to the user. Any other exception is discarded, and the
-        /// fields assigned after the failing step keep their defaults.
+        /// validation errors are shown to the user. Any other exception is shown as a system error,
+        /// and the fields assigned after the failing step keep their defaults.
         /// </summary>
         public TagsPanel(TemplateMetadata templateMetadata)
         {
@@ -173,8 +173,14 @@ namespace Lormevik.SlideGen.Office.Panels
                         "ExceptionMessage_Validation",
                         CultureInfo.CurrentCulture) + Environment.NewLine + vEx.Message);
             }
-            catch (Exception)
-            { }
+            catch (Exception ex)
+            {
+                CommonFunctions.ShowError(
+                    "LormevikSystemException",
+                    ResourceManager.GetGlobalResourceObject(
+                        "ExceptionMessage_System",
+                        CultureInfo.CurrentCulture) + Environment.NewLine + ex.Message);
+            }
         }
 
         #endregion
@@ -839,8 +845,14 @@ namespace Lormevik.SlideGen.Office.Panels
                         "ExceptionMessage_Validation",
                         CultureInfo.CurrentCulture) + Environment.NewLine + vEx.Message);
             }
-            catch (Exception)
-            { }
+            catch (Exception ex)
+            {
+                CommonFunctions.ShowError(
+                    "LormevikSystemException",
+                    ResourceManager.GetGlobalResourceObject(
+                        "ExceptionMessage_System",
+                        CultureInfo.CurrentCulture) + Environment.NewLine + ex.Message);
+            }
             finally
             {
                 Cursor = Cursors.Default;
@@ -1141,9 +1153,14 @@ namespace Lormevik.SlideGen.Office.Panels
             {
                 foreach (Field eachField in eachCondition.DisplayFields.Field)
                 {
-                    if (eachField.ExpressionTag == oldTagName || eachField.CriteriaTag == oldTagName)
+                    if (eachField.ExpressionTag == oldTagName)
                     {
                         eachField.Expression = eachField.ExpressionTag = newTagName;
+                    }
+
+                    if (eachField.CriteriaTag == oldTagName)
+                    {
+                        eachField.CriteriaTag = newTagName;
                     }
                 }
 
@@ -1413,7 +1430,7 @@ namespace Lormevik.SlideGen.Office.Panels
                 }
 
                 // Template name
-                if (tmpDef.MergedTemplateName.Contains(tag.Name))
+                if (tmpDef.MergedTemplateName.Contains("[" + tag.Name + "]"))
                 {
                     _foundTagInDataSource = tag.Name;
                     return false;
