@@ -208,12 +208,16 @@ namespace Lormevik.DocGen.Office.UserControls
 
                 var rowItem = (BreezeStaticDocument)selectedRow.Tag;
 
-                // Removing the row clears its selection. The row comes back with Condition and
-                // IsMandatory read from the Tag, not from the old cells, and grid edits reach the
+                dataGridViewX.EndEdit();
+                var rule = selectedRow.Cells[1].Value;
+                var mandatory = selectedRow.Cells[2].Value;
+
+                // Removing the row clears its selection. The row comes back with the rule and
+                // mandatory values read from its old cells, since grid edits reach the
                 // Tag only in GetStaticContent. With three rows and index 1 selected, the row is
                 // removed at 1 and reinserted at 2, so it ends last.
                 dataGridViewX.Rows.RemoveAt(currentIndex);
-                dataGridViewX.Rows.Insert(currentIndex + 1, rowItem.Title, rowItem.Condition, rowItem.IsMandatory);
+                dataGridViewX.Rows.Insert(currentIndex + 1, rowItem.Title, rule, mandatory);
                 var newRow = dataGridViewX.Rows[currentIndex + 1];
                 newRow.Tag = rowItem;
                 newRow.Selected = true;
@@ -237,11 +241,15 @@ namespace Lormevik.DocGen.Office.UserControls
 
                 var rowItem = (BreezeStaticDocument)selectedRow.Tag;
 
+                dataGridViewX.EndEdit();
+                var rule = selectedRow.Cells[1].Value;
+                var mandatory = selectedRow.Cells[2].Value;
+
                 // This mirrors MoveItemDown. With index 1 selected, the row is removed at 1 and
-                // reinserted at 0, and Condition and IsMandatory again come from the Tag rather
-                // than the old cells.
+                // reinserted at 0, and the rule and mandatory values again come from the old
+                // cells rather than the Tag.
                 dataGridViewX.Rows.RemoveAt(currentIndex);
-                dataGridViewX.Rows.Insert(currentIndex - 1, rowItem.Title, rowItem.Condition, rowItem.IsMandatory);
+                dataGridViewX.Rows.Insert(currentIndex - 1, rowItem.Title, rule, mandatory);
                 var newRow = dataGridViewX.Rows[currentIndex - 1];
                 newRow.Tag = rowItem;
                 newRow.Selected = true;
