@@ -106,8 +106,15 @@ namespace Lormevik.SlideGen.Office.UserControls
             // endpoint.
             string _origURL = _breezeService.Url;
             _breezeService.Url = _breezeService.GetKsSearchUrl();
-            SearchResult searchResult = _breezeService.PerformSearch(searchParameter);
-            _breezeService.Url = _origURL;
+            SearchResult searchResult;
+            try
+            {
+               searchResult = _breezeService.PerformSearch(searchParameter);
+            }
+            finally
+            {
+               _breezeService.Url = _origURL;
+            }
 
             return searchResult;
          }
