@@ -305,7 +305,15 @@ namespace Lormevik.DocGen.Office.UserControls
                 // that web instead of the site root.
                 if (_SPWebID != Guid.Empty)
                 {
-                    string[] webDetails = _service.GetWebIdAndTitle(_SPSiteID, _SPWebID);
+                    string[] webDetails;
+                    try
+                    {
+                        webDetails = _service.GetWebIdAndTitle(_SPSiteID, _SPWebID);
+                    }
+                    catch (System.Net.WebException)
+                    {
+                        webDetails = new string[] { _SPWebID.ToString(), _SPServerUrl };
+                    }
                     TreeNode rootNode = SharePointTreeViewControl.Nodes.Add(webDetails[0], webDetails[1], 0, 0);
                     rootNode.Tag = NodeType.Web;
                     rootNode.Nodes.Add(string.Empty);
