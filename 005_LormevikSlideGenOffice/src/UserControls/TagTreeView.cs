@@ -379,8 +379,8 @@ namespace Lormevik.SlideGen.Office.UserControls
 
                                         if (_filterTag == string.Empty || _filterTag != datasourceTag.Name || _filterTag != childTag.Name)
                                         {
-                                            TreeNode displayText = datasourceNode.Nodes.Add(datasourceTag.Name, datasourceTag.FriendlyName);
-                                            if (datasourceTag.IsInputTag.ToLower() == bool.TrueString.ToLower())
+                                            TreeNode displayText = tableNode.Nodes.Add(childTag.Name, childTag.FriendlyName);
+                                            if (childTag.IsInputTag.ToLower() == bool.TrueString.ToLower())
                                             {
                                                 displayText.ImageIndex = TagImageIdentifiers.Input;
                                                 displayText.SelectedImageIndex = TagImageIdentifiers.Input;
@@ -390,7 +390,7 @@ namespace Lormevik.SlideGen.Office.UserControls
                                                 displayText.ImageIndex = TagImageIdentifiers.Output;
                                                 displayText.SelectedImageIndex = TagImageIdentifiers.Output;
                                             }
-                                            if (datasourceTag.IsImageTag.ToLower() == bool.TrueString.ToLower())
+                                            if (childTag.IsImageTag.ToLower() == bool.TrueString.ToLower())
                                             {
                                                 displayText.ImageIndex = TagImageIdentifiers.Image;
                                                 displayText.SelectedImageIndex = TagImageIdentifiers.Image;
@@ -551,8 +551,8 @@ namespace Lormevik.SlideGen.Office.UserControls
             if (_filterTag != string.Empty)
             {
                 // Replace removes every "SMLRepeat_" in the filter, not only a leading one.
-                var parentTag = tags.FirstOrDefault(t => t.Name == _filterTag.Replace("SMLRepeat_", string.Empty));
-                var foundTag = FindChildTag(tags, _filterTag.Replace("SMLRepeat_", string.Empty));
+                var parentTag = tags == null ? null : tags.FirstOrDefault(t => t.Name == _filterTag.Replace("SMLRepeat_", string.Empty));
+                var foundTag = tags == null ? null : FindChildTag(tags, _filterTag.Replace("SMLRepeat_", string.Empty));
                 if ((parentTag == null) && (foundTag == null) && (name != _filterTag.Replace("SMLRepeat_", string.Empty)))
                 {
                     return false;
