@@ -302,7 +302,7 @@ namespace Lormevik.SlideGen.Office.DataSourceBuilders
                         // type string, and that full string is what CreateDataSource and the edit
                         // dialog read back.
                         var column = item.SubItems.Add(typeName);
-                        column.Tag = Tag.Type;
+                        column.Tag = Tag.Type ?? string.Empty;
                     }
                 }
 
