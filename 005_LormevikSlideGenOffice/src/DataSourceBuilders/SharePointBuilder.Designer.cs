@@ -961,7 +961,10 @@ namespace Lormevik.SlideGen.Office.DataSourceBuilders
 									else if (text3 == "Lookup" || text3 == "LookupMulti")
 									{
 										string[] array = _spListFields.FirstOrDefault((string[] s) => s[1] == current.Mapped || s[0] == current.Mapped);
-										current.Type = System.Type.GetType(Tools.GetXMLDataType(array[2])).ToString();
+										if (array != null)
+										{
+											current.Type = System.Type.GetType(Tools.GetXMLDataType(array[2])).ToString();
+										}
 									}
 								}
 							}
