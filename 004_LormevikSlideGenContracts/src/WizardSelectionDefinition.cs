@@ -85,15 +85,15 @@ namespace Lormevik.SlideGen.Contracts
         /// <param name="contentSectionNodeList"></param>
         private void ProcessSections(List<WizardSelection> Sections, XmlNodeList contentSectionNodeList)
         {
-            // Each "Sections" node must carry a TemplateUrl attribute; a missing one makes
-            // Attributes["TemplateUrl"] null and the read throws.
+            // A "Sections" node without a TemplateUrl attribute gives a null TemplateUrl.
             foreach (XmlNode sections in contentSectionNodeList)
             {
                 XmlNodeList importedContentSectionNodeList = sections.SelectNodes("Section");
                 WizardSelection contentSection = new WizardSelection();
                 // Every child section takes its parent group's TemplateUrl, overwriting any value
                 // it deserialized itself.
-                string outerSectionTemplateUrl = sections.Attributes["TemplateUrl"].Value;
+                XmlAttribute templateUrlAttribute = sections.Attributes["TemplateUrl"];
+                string outerSectionTemplateUrl = templateUrlAttribute != null ? templateUrlAttribute.Value : null;
                 foreach (XmlNode section in importedContentSectionNodeList)
                 {
                     if (section != null)
