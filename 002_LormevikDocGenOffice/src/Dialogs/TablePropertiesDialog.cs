@@ -456,7 +456,7 @@ namespace Lormevik.DocGen.Office.Dialogs
             // Refresh the column type from the currently defined tags
             Tag tag = _templateMetadata.Properties.DataSourcesDefinition.FindTagByName(column.Value);
 
-            if (tag != null && tag.Type != typeof(Microsoft.Office.Interop.Word.DataTable).ToString())
+            if (tag != null && tag.Type != typeof(System.Data.DataTable).ToString())
             {
                 column.Type = tag.Type;
                 column.IsNumeric = Contracts.Tag.IsTagNumeric(tag);

@@ -726,7 +726,7 @@ namespace Lormevik.SlideGen.Office.Dialogs
             Tag tag = _templateMetadata.Properties.DataSourcesDefinition.FindTagByName(column.Value);
 
             // Do not update the type if this is a collection ie its a table and not a ordinary column
-            if (tag != null && tag.Type != typeof (DataTable).ToString())
+            if (tag != null && tag.Type != typeof (System.Data.DataTable).ToString())
             {
                 column.Type = tag.Type;
                 // IsNumeric is recalculated together with the type so the two never disagree.
