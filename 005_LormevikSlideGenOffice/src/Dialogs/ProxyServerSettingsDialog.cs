@@ -29,7 +29,10 @@ namespace Lormevik.DocGen.Office.Dialogs
                 if (!txtLogin.Text.Contains("\\"))
                     return txtLogin.Text;
                 else
-                    return txtLogin.Text.Split(new String[] { "\\" }, StringSplitOptions.RemoveEmptyEntries)[1];
+                {
+                    String[] parts = txtLogin.Text.Split(new String[] { "\\" }, StringSplitOptions.RemoveEmptyEntries);
+                    return parts.Length > 1 ? parts[1] : (parts.Length == 1 ? parts[0] : String.Empty);
+                }
             }
         }
 
@@ -44,7 +47,10 @@ namespace Lormevik.DocGen.Office.Dialogs
                 if (!txtLogin.Text.Contains("\\"))
                     return String.Empty;
                 else
-                    return txtLogin.Text.Split(new String[] { "\\" }, StringSplitOptions.RemoveEmptyEntries)[0];
+                {
+                    String[] parts = txtLogin.Text.Split(new String[] { "\\" }, StringSplitOptions.RemoveEmptyEntries);
+                    return parts.Length > 1 ? parts[0] : String.Empty;
+                }
             }
         }
         #endregion Property.

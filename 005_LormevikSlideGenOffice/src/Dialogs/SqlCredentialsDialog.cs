@@ -24,7 +24,8 @@ namespace Lormevik.DocGen.Office.Dialogs
             {
                 if (LoginTextBox.Text.Contains("\\"))
                 {
-                    return LoginTextBox.Text.Split(new string[] { "\\" }, StringSplitOptions.RemoveEmptyEntries)[1];
+                    string[] parts = LoginTextBox.Text.Split(new string[] { "\\" }, StringSplitOptions.RemoveEmptyEntries);
+                    return parts.Length > 1 ? parts[1] : (parts.Length == 1 ? parts[0] : string.Empty);
                 }
                 else
                 {
@@ -52,7 +53,8 @@ namespace Lormevik.DocGen.Office.Dialogs
                 // Returns an empty string when the login has no backslash.
                 if (LoginTextBox.Text.Contains("\\"))
                 {
-                    return LoginTextBox.Text.Split(new string[] { "\\" }, StringSplitOptions.RemoveEmptyEntries)[0];
+                    string[] parts = LoginTextBox.Text.Split(new string[] { "\\" }, StringSplitOptions.RemoveEmptyEntries);
+                    return parts.Length > 1 ? parts[0] : string.Empty;
                 }
                 else
                 {
