@@ -546,12 +546,12 @@ namespace Lormevik.SlideGen.Office.Dialogs
 
 				// Ensures StartupConditions is not null, so later code never sees it missing after
 				// a save.
-				if (this._templateMetadata.Properties.PropertiesDefinition.StartupConditions == null)
+				if (this._templateMetadata.Properties.PropertiesDefinition != null && this._templateMetadata.Properties.PropertiesDefinition.StartupConditions == null)
 				{
 					this._templateMetadata.Properties.PropertiesDefinition.StartupConditions = new Lormevik.SlideGen.Contracts.Conditions();
 				}
 
-				if (this._templateMetadata.Properties.PropertiesDefinition.Storage != null)
+				if (this._templateMetadata.Properties.PropertiesDefinition != null && this._templateMetadata.Properties.PropertiesDefinition.Storage != null)
 				{
 					// Storage.Type holds the same 1/2/3 code that Okay builds. 0 or any other
 					// value leaves both boxes clear.
@@ -591,7 +591,7 @@ namespace Lormevik.SlideGen.Office.Dialogs
 					}
 				}
 
-				if (this._templateMetadata.Properties.PropertiesDefinition.OnCompletion != null)
+				if (this._templateMetadata.Properties.PropertiesDefinition != null && this._templateMetadata.Properties.PropertiesDefinition.OnCompletion != null)
 				{
 					// A saved URL means a custom service, and a saved Catalogue means a catalogue
 					// entry. The URL is checked first, so it wins if both are set.
