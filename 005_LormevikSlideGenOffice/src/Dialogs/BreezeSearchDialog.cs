@@ -109,7 +109,7 @@ namespace Lormevik.SlideGen.Office.Dialogs
             var sortOrder = (SortOrder)Enum.Parse(typeof(SortOrder), SortOrderPictureBox.Tag.ToString());
             // The SortOrder name is shortened by dropping "ENDING": Ascending becomes "ASC" and
             // Descending becomes "DESC". This string is the sort direction passed to the search.
-            var sortOrderString = sortOrder.ToString().ToUpper().Replace("ENDING", string.Empty);
+            var sortOrderString = sortOrder.ToString().ToUpperInvariant().Replace("ENDING", string.Empty);
 
             int firstIndex = 0;
             var recordsPerPage = 9;
