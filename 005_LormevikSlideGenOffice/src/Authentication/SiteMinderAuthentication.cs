@@ -55,7 +55,7 @@ namespace Lormevik.SlideGen.Office.Authentication
                 // The second post goes to the action of the first form in the returned page,
                 // carrying that page's inputs. If the page has no form, or the form has no action,
                 // this throws a null reference.
-                request.Url = (form.Attributes["action"].Value ?? "").Trim();
+                request.Url = System.Web.HttpUtility.HtmlDecode(form.Attributes["action"].Value ?? "").Trim();
                 autoSubmitInputs = ReadInputFields(docHtml);
                 docHtml = request.Post(autoSubmitInputs, 10);
 
