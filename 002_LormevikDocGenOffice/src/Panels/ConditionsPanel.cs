@@ -122,7 +122,10 @@ namespace Lormevik.DocGen.Office.Panels
             {
                 CommonFunctions.ShowError("LormevikValidationException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_Validation", CultureInfo.CurrentCulture) + System.Environment.NewLine + error.Message);
             }
-            catch (Exception) { }
+            catch (Exception error)
+            {
+                CommonFunctions.ShowError("LormevikSystemException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_System", CultureInfo.CurrentCulture) + System.Environment.NewLine + error.Message);
+            }
         }
         #endregion
 
@@ -196,7 +199,8 @@ namespace Lormevik.DocGen.Office.Panels
                         // Strips the prefix to get the node name: "WMLCondition_Total" becomes
                         // "Total". This must match the Name given to rule nodes when the tree is
                         // rebuilt.
-                        string newName = _conditionName.Remove(0, _conditionName.LastIndexOf('_') + 1);
+                        string newName = _conditionName.Substring(_conditionName.IndexOf('_') + 1).DecodeXmlString();
+                        if (newName.Contains("_")) newName = newName.Remove(0, newName.IndexOf("_") + 1);
                         TreeNode newParentNode = FindConditionByName(ConditionsTreeView.Nodes, newName);
                         ConditionsTreeView.SelectedNode = newParentNode;
                         ConditionsTreeView.SelectedNode.Expand();
@@ -445,7 +449,8 @@ namespace Lormevik.DocGen.Office.Panels
             {
                 ConditionsTreeView.CollapseAll();
                 // Same prefix stripping as when adding: "WMLRCond_Total" gives "Total".
-                string newName = _conditionName.Remove(0, _conditionName.LastIndexOf('_') + 1);
+                string newName = _conditionName.Substring(_conditionName.IndexOf('_') + 1).DecodeXmlString();
+                if (newName.Contains("_")) newName = newName.Remove(0, newName.IndexOf("_") + 1);
                 TreeNode newParentNode = FindConditionByName(ConditionsTreeView.Nodes, newName);
                 ConditionsTreeView.SelectedNode = newParentNode;
                 ConditionsTreeView.SelectedNode.Expand();
@@ -501,7 +506,8 @@ namespace Lormevik.DocGen.Office.Panels
                 if (_conditionName != string.Empty)
                 {
                     ConditionsTreeView.CollapseAll();
-                    string newName = _conditionName.Remove(0, _conditionName.LastIndexOf('_') + 1);
+                    string newName = _conditionName.Substring(_conditionName.IndexOf('_') + 1).DecodeXmlString();
+                    if (newName.Contains("_")) newName = newName.Remove(0, newName.IndexOf("_") + 1);
                     TreeNode newParentNode = FindConditionByName(ConditionsTreeView.Nodes, newName);
                     ConditionsTreeView.SelectedNode = newParentNode;
                     ConditionsTreeView.SelectedNode.Expand();
@@ -764,10 +770,16 @@ namespace Lormevik.DocGen.Office.Panels
                 }
                 else if (control.Tag.StartsWith("WMLRCond_"))
                 {
-                    // For a repeating instance the rule name is the segment after the last '_':
-                    // "WMLRCond_Total" gives "Total".
-                    var tags = control.Tag.Split('_');
-                    _ConditionTag = tags[tags.Length - 1].DecodeXmlString();
+                    // For a repeating instance the rule name follows the prefix: "WMLRCond_Total"
+                    // gives "Total".
+                    _ConditionTag = control.Tag.Replace("WMLRCond_", string.Empty).DecodeXmlString();
+                }
+
+                // The name is shortened as LoadTemplateConditions does: "Orders_Total" gives
+                // "Total".
+                if (_ConditionTag.Contains("_"))
+                {
+                    _ConditionTag = _ConditionTag.Remove(0, _ConditionTag.IndexOf("_") + 1);
                 }
 
                 if (!string.IsNullOrEmpty(_ConditionTag))
