@@ -112,7 +112,7 @@ namespace Lormevik.SlideGen.Office.UserControls
 
                 foreach (var rule in rules.Where(rule => !rule.Target.UseCustomValue && (rule.Target.Field != null)))
                 {
-                    if (!targetFields.Exists(fld => fld.FieldName == rule.Target.Field.FieldName))
+                    if (targetFields == null || !targetFields.Exists(fld => fld.FieldName == rule.Target.Field.FieldName))
                     {
                         // An empty custom value lets the user re-enter a target that no longer
                         // exists.
