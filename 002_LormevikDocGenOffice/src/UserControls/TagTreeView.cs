@@ -536,8 +536,8 @@ namespace Lormevik.DocGen.Office.UserControls
             // below it.
             if (this.FilterTag != string.Empty)
             {
-                var tag = tags.FirstOrDefault(t => t.Name == this.FilterTag.Replace("WMLRSection_", string.Empty));
-                var childTag = FindChildTag(tags, this.FilterTag.Replace("WMLRSection_", string.Empty));
+                var tag = tags == null ? null : tags.FirstOrDefault(t => t.Name == this.FilterTag.Replace("WMLRSection_", string.Empty));
+                var childTag = tags == null ? null : FindChildTag(tags, this.FilterTag.Replace("WMLRSection_", string.Empty));
                 if (tag == null && childTag == null && name != this.FilterTag.Replace("WMLRSection_", string.Empty))
                 {
                     return false;
