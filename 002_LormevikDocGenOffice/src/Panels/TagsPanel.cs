@@ -2131,6 +2131,10 @@ namespace Lormevik.DocGen.Office.Panels
                     if (orderedTagsDictionary.Count == 0)
                     {
                         insertedTable = UtilTable.CreateDynamicTable(this._document, tableProperties);
+                        if (insertedTable == null)
+                        {
+                            return;
+                        }
                         Selection cellSelection = UtilTable.SelectCell(this._document, insertedTable, 1, 1);
                         cellSelection.Range.Text = "Sample Header";
                         cellSelection = UtilTable.SelectCell(this._document, insertedTable, 2, 1);
