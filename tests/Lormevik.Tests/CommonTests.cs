@@ -1,5 +1,7 @@
 using System;
+using System.Data;
 using System.Globalization;
+using System.Linq;
 using Lormevik.Generation.Common;
 using Lormevik.SystemFramework.Exceptions;
 using Xunit;
@@ -16,6 +18,18 @@ namespace Lormevik.Tests
             Assert.Equal("Hello World", Format.GetStringFormatted("TC", "HELLO WORLD", resources));
             Assert.Equal(Format.FormatType.Numeric, Format.GetFormatType("Currency", resources));
             Assert.Throws<LormevikSystemException>(() => Format.GetStringFormatted("lc", "x", resources));
+            Assert.Equal("Hello.  ", Format.GetStringFormatted("SC", "hello.  ", resources));
+            Assert.Equal(resources.GetResourceObject("DateFormats_LongDate"), Format.GetDateFormatType("D", resources));
+        }
+
+        [Fact]
+        public void InvariantSelectKeepsTheLiteralsOfTheFilter()
+        {
+            var codes = new DataTable { Locale = new CultureInfo("en-US") };
+            codes.Columns.Add("Code");
+            codes.Rows.Add("15");
+            codes.Rows.Add("1,5");
+            Assert.Equal("1,5", codes.InvariantSelect("Code = '1,5'").Single()["Code"]);
         }
     }
 }

@@ -25,6 +25,7 @@ namespace Lormevik.Tests
             {
                 new Doc.EngineTag("Region", "North", typeof(string)),
                 new Doc.EngineTag("Amount", "150", typeof(decimal)),
+                new Doc.EngineTag("AmountTotal", "300", typeof(decimal)),
                 new Doc.EngineTag("Start", "2020-01-15", typeof(DateTime))
             };
         }
@@ -46,6 +47,9 @@ namespace Lormevik.Tests
             Assert.False(evaluate(DocCondition("@@Region == North && @@Amount <= 100", new[] { "Region", "==", "North" }, new[] { "Amount", "<=", "100" })));
             Assert.True(evaluate(DocCondition("@@Amount >= 150 && @@Amount != 151", new[] { "Amount", ">=", "150" }, new[] { "Amount", "!=", "151" })));
             Assert.True(evaluate(DocCondition("@@Start - 2021-01-01", new[] { "Start", "-", "2021-01-01" })));
+            // A tag whose name begins another's, and a later-than date written with hyphens.
+            Assert.True(evaluate(DocCondition("@@Amount == 150 && @@AmountTotal == 300", new[] { "Amount", "==", "150" }, new[] { "AmountTotal", "==", "300" })));
+            Assert.True(evaluate(DocCondition("@@Start + 2019-01-01", new[] { "Start", "+", "2019-01-01" })));
             Assert.False(evaluate(DocCondition("@@Region -- out", new[] { "Region", "--", "out" })));
 
             var malformed = Assert.Throws<LormevikBusinessException>(() => evaluate(DocCondition("(@@Amount > 100", new[] { "Amount", ">", "100" })));
@@ -58,6 +62,10 @@ namespace Lormevik.Tests
             slideCondition.DisplayFields.Field.Add(new Slide.Field { ExpressionTag = "Region", Operator = "==", Criteria = "north" });
             slideCondition.DisplayFields.Field.Add(new Slide.Field { ExpressionTag = "Amount", Operator = "<", Criteria = "10" });
             Assert.True(Slide.Condition.Evaluate(slideCondition, slideTags, new List<Slide.EngineTag>(), Resources));
+            var longerTag = new Slide.Condition { Name = "Rule", Expression = "@@Amount == 150 && @@AmountTotal == 300" };
+            longerTag.DisplayFields.Field.Add(new Slide.Field { ExpressionTag = "Amount", Operator = "==", Criteria = "150" });
+            longerTag.DisplayFields.Field.Add(new Slide.Field { ExpressionTag = "AmountTotal", Operator = "==", Criteria = "300" });
+            Assert.True(Slide.Condition.Evaluate(longerTag, slideTags, new List<Slide.EngineTag>(), Resources));
             slideCondition.Expression = "@@Region == north &&& @@Amount < 10";
             Assert.Throws<LormevikBusinessException>(() => Slide.Condition.Evaluate(slideCondition, slideTags, new List<Slide.EngineTag>(), Resources));
         }
@@ -175,7 +183,8 @@ namespace Lormevik.Tests
                 Assert.Equal("Customer", copy.DataSourcesDefinition.FindTagByName("Customer").Name);
                 Assert.Equal("Rule", copy.ConditionDefinition.FindConditionByName("Rule").ToString());
                 Assert.Equal(Enumerations.AssociationType.SharePoint, copy.Association.Type);
-                Assert.Equal("Ann", copy.Permissions.First().User.Name);
+                Assert.Equal(dataSource.UniqueId, copy.DataSourcesDefinition.DataSources.Single().UniqueId);
+                Assert.Equal("Ann", copy.Permissions.Single().User.Name);
                 Assert.Equal(Enumerations.TemplatePermission.ADMINISTRATOR, copy.Permissions.First().TemplatePermission);
             }
         }

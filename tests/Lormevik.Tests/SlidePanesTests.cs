@@ -118,19 +118,21 @@ namespace Lormevik.Tests
                 TreeView rules = Get<TreeView>(pane, "ConditionsTreeView");
                 using (new Modal(Later(builder =>
                 {
-                    Get<TextBox>(builder, "txtBusinessRuleName").Text = "Norway";
+                    // A name with two underscores is shown from after the first one.
+                    Get<TextBox>(builder, "txtBusinessRuleName").Text = "Nordic_Norway_Rule";
                     Rule(builder, "Norway");
                     Ok(builder);
                 }), Pick("InputSPS.Country")))
                     Click(pane, "btnAddCondition_Click");
-                Assert.Equal("WMLCondition_Norway", title.Tags["TAG"]);
+                Assert.Equal("WMLCondition_Nordic_Norway_Rule", title.Tags["TAG"]);
+                Assert.Equal("Norway_Rule", rules.SelectedNode.Name);
                 Assert.Equal("(@@InputSPS.Country == Norway)", deck.Saved.ConditionDefinition.ConditionList.Single().Expression);
 
                 // With no shape selected the rule goes on the slide shown.
                 deck.Presentation.Application.ActiveWindow.View.GotoSlide(2);
                 rules.SelectedNode = rules.Nodes[0];
                 Click(pane, "btnReUseCondition_Click");
-                Assert.Equal("WMLCondition_Norway", chartSlide.Tags["TAG"]);
+                Assert.Equal("WMLCondition_Nordic_Norway_Rule", chartSlide.Tags["TAG"]);
                 Assert.Equal(2, rules.Nodes[0].Nodes.Count);
 
                 rules.SelectedNode = rules.Nodes[0];
@@ -169,6 +171,18 @@ namespace Lormevik.Tests
                     Assert.True(builder.Okay());
                 }
                 AssertShown(modal, "Message_ValidationNoRules", "Message_ValidationEmptyConditionName", "Message_ValidationDuplicateConditionName");
+
+                // A section's rule name is taken once in that section.
+                deck.Template.Properties.ConditionDefinition.RepeatingConditionList.Add(new Condition { Name = "Orders_Big", Expression = "(@@InputSPS.Country == Norway)" });
+                using (var repeating = new Modal(Pick("InputSPS.Country")))
+                using (var builder = new ConditionBuilder(deck.Template, true, "Orders", ConditionScope.SingleObject, true))
+                {
+                    Get<RadioButton>(builder, "NewRuleRadioButton").Checked = true;
+                    Rule(builder, "Sweden");
+                    builder.ConditionName = "Big";
+                    Assert.False(builder.Okay());
+                    AssertShown(repeating, "Message_ValidationDuplicateConditionName");
+                }
             }
         }
 

@@ -121,6 +121,19 @@ namespace Lormevik.Tests
                 dynamic control = letter.Controls("STID_Contract Pick").Single();
                 Assert.Equal(Text("Label_WizardFiltered") + "Contract Pick", (string)control.Title);
                 Assert.Contains("<SourceLibraryTitle>Documents</SourceLibraryTitle>", letter.Part("LormevikTemplate"));
+
+                // A second filtered wizard of that name is refused; the section itself is edited under its own name.
+                var said = new List<string>();
+                Action<Form> error = form => { said.Add(string.Join(" ", Texts(form))); form.Close(); };
+                letter.Select("Customer Letter");
+                using (new Modal(dialog => { Get<Control>(Builder(dialog, "CCSWIZFIL"), "SectionNameTextBox").Text = "Contract Pick"; Ok(dialog); }, error))
+                    Call(pane, "btnAddContent_Click", null, EventArgs.Empty);
+                Assert.Contains(Text("Message_ValidationDuplicateContentSection"), said.Single());
+                Get<ListView>(pane, "ContentListView").Items.Cast<ListViewItem>().Single(i => i.Text.Contains("Contract Pick")).Selected = true;
+                using (new Modal(Ok, error))
+                    Call(pane, "btnEditContent_Click", null, EventArgs.Empty);
+                Assert.Single(said);
+                Assert.Single(letter.Controls("STID_Contract Pick"));
             }, dialog =>
             {
                 builderDialog = dialog;

@@ -117,6 +117,14 @@ namespace Lormevik.Tests
                 Assert.Empty(letter.Controls("WMLCondition_"));
                 Assert.Empty(letter.Template.Properties.ConditionDefinition.ConditionList);
                 Assert.StartsWith("Customer Letter\rLetter to a customer", letter.Text);
+
+                // A name with two underscores is shown from after the first one, and reused there.
+                letter.Select("Letter to a customer");
+                using (new Modal(NewRule("North_Big_Customer", "100000")))
+                    Click(panel, "btnAddCondition_Click");
+                letter.Select("Customer Letter");
+                Click(panel, "btnReUseCondition_Click");
+                Assert.Equal(2, tree.Nodes["Big_Customer"].Nodes.Count);
             }
         }
         [Fact]
@@ -224,6 +232,19 @@ namespace Lormevik.Tests
                     Click(panel, "btnAddSection_Click");
                 Assert.Equal("Repeating section: Orders", (string)letter.Controls("WMLRSection_Orders").Single().Title);
                 Assert.Equal("Orders", list.Items.Cast<ListViewItem>().Single().Text);
+
+                // The table of a section is not taken a second time.
+                letter.Select("Customer Letter");
+                using (var modal = new Modal(form => Later(() => Call(builder = form, "TableTagLinkButton_LinkClicked", null, null)), form =>
+                {
+                    PickTag(form, "Orders");
+                    Ok(builder, 600);
+                }))
+                {
+                    Click(panel, "btnAddSection_Click");
+                    Assert.Contains(modal.Shown, f => f.StartsWith("ErrorDialog") && f.Contains(Text("Message_ValidationUsedRepeatSection")));
+                }
+                Assert.Single(letter.Controls("WMLRSection_Orders"));
 
                 list.Items[0].Selected = true;
                 using (new Modal(form => { form.GetType().GetProperty("TableName").SetValue(form, "OrderLines"); Ok(form); }))

@@ -229,6 +229,21 @@ namespace Lormevik.Tests
                 }
                 Assert.Single(Tags(panel).Nodes.Find("OrdersSPS.Total", true));
 
+                // An edit whose OK is refused and then cancelled keeps the calculated tag.
+                Form edit = null;
+                Select(Tags(panel), Node(panel, "Orders"));
+                using (var modal = new Modal(f =>
+                {
+                    edit = f;
+                    Find<TextBox>(f, "txtDatasourceName").Text = string.Empty;
+                    ClickLater(Find<Control>(f, "OKButton"));
+                }, f => { f.Close(); edit.BeginInvoke(new Action(edit.Close)); }))
+                {
+                    Handle(panel, "btnEditSource_Click");
+                    Assert.StartsWith("ErrorDialog", modal.Shown[1]);
+                }
+                Assert.NotNull(Sources(s).Single(d => d.Name == "Orders").FindTagByName("OrdersSPS.Total"));
+
                 Select(Tags(panel), Node(panel, "Orders"));
                 using (new Modal(f => ClickLater(Find<Control>(f, "OKButton")), f => ClickLater(Find<Control>(f, "OKButton")), Modal.Close))
                     Handle(panel, "btnEditSource_Click");
@@ -298,6 +313,11 @@ namespace Lormevik.Tests
                         Assert.Equal("Site Administrator", s.AddIn.GetTemplateMetadata().Permissions.User.Name);
                         Assert.Matches("^FedAuth=.+", PingFederatedAuthentication.GetGlobalCookies(server));
                     }
+
+                    // A login with a backslash and no domain is the user name alone.
+                    using (new Modal(SignIn(UserSecurity.AuthenticationType.Formsbased, "Alice123") + (f => Find<TextBox>(f, "LoginTextBox").Text = @"\alice")))
+                        s.AddIn.SignIn();
+                    Assert.Equal(new[] { "alice", string.Empty }, new[] { Saved().Username, Saved().Domain });
 
                     foreach (var type in new[] { UserSecurity.AuthenticationType.Formsbased, UserSecurity.AuthenticationType.SiteMinder })
                     {

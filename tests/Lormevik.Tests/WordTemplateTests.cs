@@ -83,6 +83,15 @@ namespace Lormevik.Tests
                 Assert.Single(TableProperties(s).ChartProperties);
                 var control = Saved(s).MainDocumentPart.Document.Body.Descendants<W.SdtElement>().Single(c => c.SdtProperties.GetFirstChild<W.Tag>().Val == "WMLChart_" + chart.UniqueId);
                 Assert.Single(control.Descendants<DocumentFormat.OpenXml.Drawing.Charts.ChartReference>());
+
+                // Deleting the chart from the used tags list takes its properties with it.
+                var panel = s.InsertTags();
+                Call(panel, "UsedTagsTabItem_Click", null, EventArgs.Empty);
+                var used = (ListView)panel.Controls.Find("DocListView", true).First();
+                Assert.NotEqual(IntPtr.Zero, used.Handle);
+                used.Items.Cast<ListViewItem>().Single(i => i.Tag?.GetType().GetProperty("Tag")?.GetValue(i.Tag) as string == "WMLChart_" + chart.UniqueId).Selected = true;
+                Call(panel, "DeleteLinkLabel_LinkClicked", null, new LinkLabelLinkClickedEventArgs(null));
+                Assert.Empty(TableProperties(s).ChartProperties);
             }
         }
 
