@@ -348,11 +348,14 @@ namespace Lormevik.DocGen.Office.Dialogs
                 _tableProperties.Header = TableProperties.HeaderType.None;
             }
 
-            // Unchecked leaves IncludeFooter at its current value; it is never set back to false
-            // here.
+            // IncludeFooter follows the footer checkbox, so unticking it removes the footer.
             if (checkBoxAddFooterRow.Checked)
             {
                 _tableProperties.IncludeFooter = true;
+            }
+            else
+            {
+                _tableProperties.IncludeFooter = false;
             }
 
             foreach (ListViewItem item in AvailableTagsListBox.Items)
@@ -453,7 +456,7 @@ namespace Lormevik.DocGen.Office.Dialogs
             // Refresh the column type from the currently defined tags
             Tag tag = _templateMetadata.Properties.DataSourcesDefinition.FindTagByName(column.Value);
 
-            if (tag != null && tag.Type != typeof(Microsoft.Office.Interop.Word.DataTable).ToString())
+            if (tag != null && tag.Type != typeof(System.Data.DataTable).ToString())
             {
                 column.Type = tag.Type;
                 column.IsNumeric = Contracts.Tag.IsTagNumeric(tag);
