@@ -380,8 +380,8 @@ namespace Lormevik.DocGen.Office
             // replaces the ref'd current pane.
             ClearTaskPane(customTaskPanes, currentTaskPane);
 
-            var led = new ConditionsPanel(templateMetadata);
-            currentTaskPane = customTaskPanes.Add(led, ResourceManager.GetGlobalResourceObject("Caption_InsertBusinessRule", CultureInfo.CurrentCulture));
+            var conditionsPanel = new ConditionsPanel(templateMetadata);
+            currentTaskPane = customTaskPanes.Add(conditionsPanel, ResourceManager.GetGlobalResourceObject("Caption_InsertBusinessRule", CultureInfo.CurrentCulture));
             // The width is set before the pane is made visible, so it first appears at 330.
             currentTaskPane.Width = 330;
             currentTaskPane.Visible = true;

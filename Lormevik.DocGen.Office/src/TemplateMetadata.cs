@@ -211,27 +211,27 @@ namespace Lormevik.DocGen.Office
         /// </summary>
         public override bool Equals(object obj)
         {
-            TemplateMetadata tmpM = obj as TemplateMetadata;
+            TemplateMetadata other = obj as TemplateMetadata;
 
-            if (tmpM == null)
+            if (other == null)
                 return false;
 
-            if (tmpM.SafeFullName != this.SafeFullName)
+            if (other.SafeFullName != this.SafeFullName)
                 return false;
 
-            if (tmpM.ServerUrl != this.ServerUrl)
+            if (other.ServerUrl != this.ServerUrl)
                 return false;
 
-            if (tmpM._siteId != this._siteId)
+            if (other._siteId != this._siteId)
                 return false;
 
-            if (tmpM._webId != this._webId)
+            if (other._webId != this._webId)
                 return false;
 
-            if (tmpM._listId != this._listId)
+            if (other._listId != this._listId)
                 return false;
 
-            if (tmpM._isMerged != this._isMerged)
+            if (other._isMerged != this._isMerged)
                 return false;
 
             return true;
@@ -268,8 +268,7 @@ namespace Lormevik.DocGen.Office
         {
             Templates templateWebService = ServiceManager.GetTemplateService(this._serverUrl);
             byte[] templateProperties = templateWebService.GetOldLatestTemplateProperties(new Guid(_siteId), new Guid(_webId), document.Name, System.Globalization.CultureInfo.CurrentCulture.LCID);
-            TemplateBase ret = Serialiser.DeserializeByteArray<TemplateBase>(templateProperties);
-            return ret;
+            return Serialiser.DeserializeByteArray<TemplateBase>(templateProperties);
         }
 
         public void SaveProperties()

@@ -28,10 +28,10 @@ namespace Lormevik.DocGen.Office
 		{
 			try
 			{
-				int rozsahUdelaneho = range.End - range.Start;
+				int selectionLength = range.End - range.Start;
 				// A caret is first made the active selection, because MoveLeft works on the
 				// window's Selection and not on the Range.
-				if (rozsahUdelaneho == 0) //Jen kurzor
+				if (selectionLength == 0) //Jen kurzor
 				{
 					object unit = Word.WdUnits.wdCharacter;
 					object count = 1;
@@ -69,8 +69,8 @@ namespace Lormevik.DocGen.Office
 		{
 			try
 			{
-				int rozsahUdelaneho = range.End - range.Start;
-				if (rozsahUdelaneho == 0) //Jen kurzor
+				int selectionLength = range.End - range.Start;
+				if (selectionLength == 0) //Jen kurzor
 				{
 					object unit = Word.WdUnits.wdCharacter;
 					object count = 1;

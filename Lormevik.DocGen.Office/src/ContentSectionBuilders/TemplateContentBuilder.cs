@@ -305,9 +305,9 @@ namespace Lormevik.DocGen.Office.ContentSectionBuilders
             this.WebsTreeView.Initialize(_templateMetadata.SiteId, _templateMetadata.WebId, _templateMetadata.ServerUrl, identity);
 
             //Get associated templates
-            byte[] serteAssociatedTemplates = _templatesService.GetAssociatedTemplatesWithoutContents(_templateMetadata.SiteId, _templateMetadata.WebId, _templateMetadata.Properties.AssociatedListID, true, false, CultureInfo.CurrentCulture.LCID);
+            byte[] serializedAssociatedTemplates = _templatesService.GetAssociatedTemplatesWithoutContents(_templateMetadata.SiteId, _templateMetadata.WebId, _templateMetadata.Properties.AssociatedListID, true, false, CultureInfo.CurrentCulture.LCID);
 
-            List<TemplateBase> lstTemplateAssociated = Serialiser.DeserializeByteArray<List<TemplateBase>>(serteAssociatedTemplates);
+            List<TemplateBase> lstTemplateAssociated = Serialiser.DeserializeByteArray<List<TemplateBase>>(serializedAssociatedTemplates);
 
             foreach (TemplateBase t in lstTemplateAssociated)
             {
@@ -333,9 +333,9 @@ namespace Lormevik.DocGen.Office.ContentSectionBuilders
                 {
                     // Only web nodes reach this branch. Their Name must parse as a GUID, or the
                     // Guid constructor throws and the general catch shows the error.
-                    byte[] serteTemplates = _templatesService.GetTemplatesWithoutContents(_templateMetadata.SiteId, new Guid(node.Name), true, false, CultureInfo.CurrentCulture.LCID);
+                    byte[] serializedTemplates = _templatesService.GetTemplatesWithoutContents(_templateMetadata.SiteId, new Guid(node.Name), true, false, CultureInfo.CurrentCulture.LCID);
 
-                    List<TemplateBase> lstTemplate = Serialiser.DeserializeByteArray<List<TemplateBase>>(serteTemplates);
+                    List<TemplateBase> lstTemplate = Serialiser.DeserializeByteArray<List<TemplateBase>>(serializedTemplates);
 
                     // The list is cleared only after the service call and deserialising succeed,
                     // so a failure leaves the previous items in place.

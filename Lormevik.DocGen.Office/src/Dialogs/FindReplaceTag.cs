@@ -25,7 +25,7 @@ namespace Lormevik.DocGen.Office.Dialogs
         private Document _document;
         private Range _searchRange;
         private int _endRange;
-        private int _flag;
+        private int _titleMatchReplaceCount;
         private String _range;
         private WdStoryType _currentStoryType;
         private WdViewType _currentViewType;
@@ -186,7 +186,7 @@ namespace Lormevik.DocGen.Office.Dialogs
                 // increment them.
                 _replaceCount = 0;
                 _findCount = 0;
-                _flag = 0;
+                _titleMatchReplaceCount = 0;
             }
         }
 
@@ -357,16 +357,16 @@ namespace Lormevik.DocGen.Office.Dialogs
             // inside the new control.
             if (IsTagNameContainsUserValue(userValue, replaceTitle))
             {
-                // After the first replacement (_flag > 0), a match is replaced only if it starts
+                // After the first replacement (_titleMatchReplaceCount > 0), a match is replaced only if it starts
                 // past _endRange, which is the end of the last inserted title.
-                if (_flag == 0 || _endRange < targetRange.Start)
+                if (_titleMatchReplaceCount == 0 || _endRange < targetRange.Start)
                 {
                     // This shifts the end by the growth in length. For example, with "name" (4
                     // chars) replaced by "Customer name" (13 chars) and the match ending at 120,
                     // _endRange becomes 120 + 9 = 129.
                     _endRange = targetRange.End + (replaceTitle.Length - userValue.Length);
                     Replace(replaceTitle, replaceTagName, targetRange);
-                    _flag++;
+                    _titleMatchReplaceCount++;
                     _replaceCount++;
                 }
             }

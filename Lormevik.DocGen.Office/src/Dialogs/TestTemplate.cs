@@ -38,7 +38,7 @@ namespace Lormevik.DocGen.Office.Dialogs
         /// <summary>
         /// Proxy for the remote merge service; its timeout is raised for each merge.
         /// </summary>
-        private Engine _atomEngineService;
+        private Engine _engineService;
         private TemplateMetadata _templateMetadata;
         /// <summary>
         /// Created only when the template has a custom data source, so it stays null otherwise.
@@ -84,7 +84,7 @@ namespace Lormevik.DocGen.Office.Dialogs
                  // fails, the error is shown and the dialog is still constructed, with the fields
                  // set so far.
                  _service = ServiceManager.GetSharePointService(templateMetadata.ServerUrl);
-                 _atomEngineService = ServiceManager.GetEngineService(templateMetadata.ServerUrl);
+                 _engineService = ServiceManager.GetEngineService(templateMetadata.ServerUrl);
                  _webUrl = _service.GetWebUrl(templateMetadata.SiteId, templateMetadata.WebId);
 
                  this.sharePointItemSelector1.InitializePanel(templateMetadata, listFields);
@@ -170,7 +170,7 @@ namespace Lormevik.DocGen.Office.Dialogs
                     Cursor = Cursors.WaitCursor;
                     // Merges can be slow, so the timeout is 30 * 60 * 1000 = 1,800,000 ms, which
                     // is 30 minutes.
-                    _atomEngineService.Timeout = 30 * 60 * 1000;
+                    _engineService.Timeout = 30 * 60 * 1000;
                     byte[] mergedDocumentContent;
 
                     if (TabControlTestData.SelectedTab == SharePointTabItem)
@@ -189,7 +189,7 @@ namespace Lormevik.DocGen.Office.Dialogs
                         selectedRecord = new Guid(this.sharePointItemSelector1.InputFields["UniqueId"].ToString());
 
 
-                        mergedDocumentContent = _atomEngineService.TestMerge(_templateMetadata.SiteId,
+                        mergedDocumentContent = _engineService.TestMerge(_templateMetadata.SiteId,
                                                                      _templateMetadata.WebId,
                                                                      _templateMetadata.ListId,
                                                                      selectedRecord,
@@ -209,7 +209,7 @@ namespace Lormevik.DocGen.Office.Dialogs
 
                             // The XML test data is encoded before it is sent, and the serialized
                             // template properties go along with it.
-                            mergedDocumentContent = _atomEngineService.CustomTestMergeXml(_templateMetadata.SiteId,
+                            mergedDocumentContent = _engineService.CustomTestMergeXml(_templateMetadata.SiteId,
                                                                                   _templateMetadata.WebId,
                                                                                   _templateMetadata.ListId,
                                                                                   Tools.EncodeXmlString(testData),
@@ -223,7 +223,7 @@ namespace Lormevik.DocGen.Office.Dialogs
                             // EngineTag.
                             List<EngineTag> testData = GenerateCustomInputTagsWithUserInput();
 
-                            mergedDocumentContent = _atomEngineService.CustomTestMerge(_templateMetadata.SiteId,
+                            mergedDocumentContent = _engineService.CustomTestMerge(_templateMetadata.SiteId,
                             _templateMetadata.WebId, _templateMetadata.ListId, Serialiser.SerializeToByteArray(testData)
                                 ,
                             _templateMetadata.OwnerDocument.Name, UtilDocument.GetDocumentBytes(_templateMetadata),
@@ -530,9 +530,7 @@ namespace Lormevik.DocGen.Office.Dialogs
         private List<EngineTag> GenerateCustomInputTagsWithUserInput()
         {
             // Collects the values typed into the custom input fields.
-            var changedData = userDefinedDataSourceInput.GetPopulatedTags();
-
-            return changedData;
+            return userDefinedDataSourceInput.GetPopulatedTags();
         }
 
         #endregion

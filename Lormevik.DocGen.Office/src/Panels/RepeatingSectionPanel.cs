@@ -221,9 +221,9 @@ namespace Lormevik.DocGen.Office.Panels
 			try
 			{
 				// select
-				ListViewItem somelvi = RepeatSectionListView.FindItemWithText(tableKeyRef, true, 0, false);
-				somelvi.Selected = true;
-				somelvi.Focused = true;
+				ListViewItem repeatItem = RepeatSectionListView.FindItemWithText(tableKeyRef, true, 0, false);
+				repeatItem.Selected = true;
+				repeatItem.Focused = true;
 				RepeatSectionListView.Focus();
 			}
 			catch (SoapException ex)

@@ -56,23 +56,23 @@ namespace Lormevik.SlideGen.Office.UserControls
                     // Prefix every field (except the custom value entry) with an open square bracket
                     // unless it already starts with one
 
-                    IEnumerable<DynamicFilterField> q1 = from fld in targetFields
+                    IEnumerable<DynamicFilterField> fieldsWithoutOpeningBracket = from fld in targetFields
                         where (!fld.FriendlyName.StartsWith("[")) && (fld.FriendlyName != CustomValueString)
                         select fld;
                     // This mutates the caller's field objects. The StartsWith and EndsWith checks
                     // keep it from adding brackets twice across calls. Example: "Title" becomes
                     // "[Title]" and "[Title" gets only the "]".
-                    foreach (var field in q1)
+                    foreach (var field in fieldsWithoutOpeningBracket)
                     {
                         field.FriendlyName = "[" + field.FriendlyName;
                     }
 
                     // Do the same with a closing square bracket at the end
 
-                    IEnumerable<DynamicFilterField> q2 = from fld in targetFields
+                    IEnumerable<DynamicFilterField> fieldsWithoutClosingBracket = from fld in targetFields
                         where (!fld.FriendlyName.EndsWith("]")) && (fld.FriendlyName != CustomValueString)
                         select fld;
-                    foreach (var field in q2)
+                    foreach (var field in fieldsWithoutClosingBracket)
                     {
                         field.FriendlyName = field.FriendlyName + "]";
                     }
@@ -87,20 +87,20 @@ namespace Lormevik.SlideGen.Office.UserControls
                 }
 
                 // Prune rules that don't reference valid DynamicFilterField and DynamicFilterOperator objects
-                IEnumerable<DynamicFilterRule> q3 =
+                IEnumerable<DynamicFilterRule> rulesWithUnknownSource =
                     rules.Where(
                         rule =>
                             !sourceFields.Exists(fld => fld.FieldName == rule.SourceField.FieldName));
-                foreach (var rule in q3)
+                foreach (var rule in rulesWithUnknownSource)
                 {
                     rule.SourceField = null;
                 }
 
-                IEnumerable<DynamicFilterRule> q4 =
+                IEnumerable<DynamicFilterRule> rulesWithUnknownOperator =
                     rules.Where(
                         rule =>
                             !operators.Exists(op => op.Value == rule.Operator.Value));
-                foreach (var rule in q4)
+                foreach (var rule in rulesWithUnknownOperator)
                 {
                     rule.Operator = null;
                 }
