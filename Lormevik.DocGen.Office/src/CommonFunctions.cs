@@ -914,11 +914,9 @@ namespace Lormevik.DocGen.Office
             try
             {
                 SharePoint sharePoint = ServiceManager.GetSharePointService(serverUrl);
-                string currentUserName =
-                    sharePoint.GetCurrentUserFromSharePoint(
+                return sharePoint.GetCurrentUserFromSharePoint(
                         templateProperties.SiteID,
                         CultureInfo.CurrentCulture.LCID);
-                return currentUserName;
             }
             catch (SoapException exception)
             {

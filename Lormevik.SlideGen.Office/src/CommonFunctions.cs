@@ -775,8 +775,7 @@ namespace Lormevik.SlideGen.Office
             {
                 var proxyService = ServiceManager.GetSharePointService(serverUrl);
 
-                var currentUser = proxyService.GetCurrentUserFromSharePoint(templateProperties.SiteID, System.Globalization.CultureInfo.CurrentCulture.LCID);
-                return currentUser;
+                return proxyService.GetCurrentUserFromSharePoint(templateProperties.SiteID, System.Globalization.CultureInfo.CurrentCulture.LCID);
             }
             catch (SoapException soapException)
             {
@@ -827,7 +826,7 @@ namespace Lormevik.SlideGen.Office
             {
                 // A raw value of -1 is let through along with EnableSiteAdmin. Null metadata or
                 // null permissions also allow the feature.
-                if ((int)templateMetadata.Permissions.TemplatePermission == -1)
+                if (templateMetadata.Permissions.TemplatePermission == TemplatePermission.Unattainable)
                 {
                     return true;
                 }

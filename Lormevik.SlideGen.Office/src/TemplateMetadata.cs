@@ -243,8 +243,7 @@ namespace Lormevik.SlideGen.Office
             // The site and web ids go through new Guid, which throws if either stored property is
             // empty or malformed; the lookup uses the deck's file name and the current UI culture.
             byte[] templateMetadata = client.GetOldLatestTemplateProperties(new Guid(_siteId), new Guid(_webId), presentation.Name, System.Globalization.CultureInfo.CurrentCulture.LCID);
-            TemplateBase returnValue = Serialiser.DeserializeByteArray<TemplateBase>(templateMetadata);
-            return returnValue;
+            return Serialiser.DeserializeByteArray<TemplateBase>(templateMetadata);
         }
 
         public void SaveProperties()

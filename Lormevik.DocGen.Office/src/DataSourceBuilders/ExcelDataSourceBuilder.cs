@@ -151,7 +151,7 @@ namespace Lormevik.DocGen.Office.DataSourceBuilders
         {
             // A source with no table ranges is rejected.
             if( lstExcelTables.Items.Count == 0 )
-                throw new LormevikValidationException( (string)ResourceManager.GetGlobalResourceObject( "BusinessException_ExcelNoTableRanges", CultureInfo.CurrentCulture ) );
+                throw new LormevikValidationException( ResourceManager.GetGlobalResourceObject( "BusinessException_ExcelNoTableRanges", CultureInfo.CurrentCulture ) );
         }
 
         private void SetToolTip()
@@ -212,7 +212,7 @@ namespace Lormevik.DocGen.Office.DataSourceBuilders
         {
             TagsTreeView.NodesCollection.Clear();
             // The placeholder node has an empty key.
-            TagsTreeView.NodesCollection.Add( string.Empty, (string)ResourceManager.GetGlobalResourceObject( "Message_InfoNoTagsAvailable", CultureInfo.CurrentCulture ), 10, 10 );
+            TagsTreeView.NodesCollection.Add( string.Empty, ResourceManager.GetGlobalResourceObject( "Message_InfoNoTagsAvailable", CultureInfo.CurrentCulture ), 10, 10 );
         }
 
         private void CreateDataSource()
@@ -377,7 +377,7 @@ namespace Lormevik.DocGen.Office.DataSourceBuilders
                 // Clearing the path makes Add Range and Edit Range refuse to open until a later
                 // download succeeds, because both check this field before using the file.
                 _tempExcelFilePath = string.Empty;
-                throw new LormevikBusinessException( string.Format( (string)ResourceManager.GetGlobalResourceObject( "ExceptionMessage_ExcelFile", CultureInfo.CurrentCulture ), txtExcelFile.Text ) );
+                throw new LormevikBusinessException( string.Format( ResourceManager.GetGlobalResourceObject( "ExceptionMessage_ExcelFile", CultureInfo.CurrentCulture ), txtExcelFile.Text ) );
             }
         }
 
@@ -479,7 +479,7 @@ namespace Lormevik.DocGen.Office.DataSourceBuilders
                 // Ranges are read from the downloaded local copy, so a failed or missing download
                 // blocks this dialog.
                 if( string.IsNullOrEmpty( _tempExcelFilePath ) )
-                    throw new LormevikBusinessException( string.Format( (string)ResourceManager.GetGlobalResourceObject( "ExceptionMessage_ExcelFile", CultureInfo.CurrentCulture ), txtExcelFile.Text ) );
+                    throw new LormevikBusinessException( string.Format( ResourceManager.GetGlobalResourceObject( "ExceptionMessage_ExcelFile", CultureInfo.CurrentCulture ), txtExcelFile.Text ) );
 
                 using( ExcelTableDialog excelTableDialog = new ExcelTableDialog( _tempExcelFilePath, _dataSource, _dataSourceName ) )
                 {
@@ -524,7 +524,7 @@ namespace Lormevik.DocGen.Office.DataSourceBuilders
             try
             {
                 if( string.IsNullOrEmpty( _tempExcelFilePath ) )
-                    throw new LormevikBusinessException( string.Format( (string)ResourceManager.GetGlobalResourceObject( "ExceptionMessage_ExcelFile", CultureInfo.CurrentCulture ), txtExcelFile.Text ) );
+                    throw new LormevikBusinessException( string.Format( ResourceManager.GetGlobalResourceObject( "ExceptionMessage_ExcelFile", CultureInfo.CurrentCulture ), txtExcelFile.Text ) );
 
                 // MultiSelect is off, so this loop runs at most once.
                 foreach( ListViewItem item in lstExcelTables.SelectedItems )
@@ -741,7 +741,7 @@ namespace Lormevik.DocGen.Office.DataSourceBuilders
             try
             {
                 // Enable Edit Table only if the selected item is a Table
-                btnEditTable.Enabled = e.Node.ImageIndex == 0;
+                btnEditTable.Enabled = e.Node.ImageIndex == TagTreeView.TagImageIdentifiers.Table;
             }
             catch( LormevikBusinessException exception )
             {
@@ -770,8 +770,8 @@ namespace Lormevik.DocGen.Office.DataSourceBuilders
             CommonFunctions.ShowLearnMoreBalloon(
                 this.FindForm(),
                 lnkLearnMoreCustomSourceBuilder,
-                (string)ResourceManager.GetGlobalResourceObject( "Message_ExcelDataSource", CultureInfo.CurrentCulture ),
-                (string)ResourceManager.GetGlobalResourceObject( "Message_LearnMoreExcelSourceDesigner", CultureInfo.CurrentCulture ),
+                ResourceManager.GetGlobalResourceObject( "Message_ExcelDataSource", CultureInfo.CurrentCulture ),
+                ResourceManager.GetGlobalResourceObject( "Message_LearnMoreExcelSourceDesigner", CultureInfo.CurrentCulture ),
                 balloonTipLearnMore.CaptionImage.Clone() as Image );
         }
 

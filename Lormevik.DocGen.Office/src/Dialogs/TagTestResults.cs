@@ -65,7 +65,7 @@ namespace Lormevik.DocGen.Office.Dialogs
                         // The count is joined to the localized label with no separator, so any
                         // space must come from the resource text.
                         item1.SubItems.Add(((DataTable)engineTag.TagValue).Rows.Count +
-                                           (string) ResourceManager.GetGlobalResourceObject("Label_Rows", CultureInfo.CurrentCulture));
+                                           ResourceManager.GetGlobalResourceObject("Label_Rows", CultureInfo.CurrentCulture));
                     }
                     else if (engineTag.TagDataType == Type.GetType("System.Byte[]"))
                     {
@@ -98,7 +98,7 @@ namespace Lormevik.DocGen.Office.Dialogs
                 ViewResultsListView.Columns[1].AutoResize(ColumnHeaderAutoResizeStyle.ColumnContent);
                 // The total counts every engine tag, whether or not it matched a friendly name.
                 MergedTagsLabel.Text = engineTags.Count +
-                                       (string) ResourceManager.GetGlobalResourceObject("Label_TagsMerged", CultureInfo.CurrentCulture);
+                                       ResourceManager.GetGlobalResourceObject("Label_TagsMerged", CultureInfo.CurrentCulture);
             }
             catch (SoapException soapEx)
             {
@@ -109,25 +109,25 @@ namespace Lormevik.DocGen.Office.Dialogs
             catch (LormevikBusinessException ex)
             {
                 CommonFunctions.ShowError("LormevikBusinessException",
-                                          (string) ResourceManager.GetGlobalResourceObject("ExceptionMessage_Business",
+                                          ResourceManager.GetGlobalResourceObject("ExceptionMessage_Business",
                                                                             CultureInfo.CurrentCulture) +
                                           Environment.NewLine + ex.Message);
             }
             catch (LormevikSystemException ex)
             {
-                CommonFunctions.ShowError("LormevikSystemException", (string) ResourceManager.GetGlobalResourceObject("ExceptionMessage_System",
+                CommonFunctions.ShowError("LormevikSystemException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_System",
                                                                                            CultureInfo.CurrentCulture) +
                                           Environment.NewLine + ex.Message);
             }
             catch (LormevikValidationException ex)
             {
-                CommonFunctions.ShowError("LormevikValidationException", (string) ResourceManager.GetGlobalResourceObject("ExceptionMessage_Validation", CultureInfo.CurrentCulture) +
+                CommonFunctions.ShowError("LormevikValidationException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_Validation", CultureInfo.CurrentCulture) +
                                                             Environment.NewLine +
                                                             ex.Message);
             }
             catch (Exception ex)
             {
-                CommonFunctions.ShowError("LormevikSystemException", (string) ResourceManager.GetGlobalResourceObject("ExceptionMessage_System",
+                CommonFunctions.ShowError("LormevikSystemException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_System",
                                                                                            CultureInfo.CurrentCulture) +
                                           Environment.NewLine + ex.Message);
             }

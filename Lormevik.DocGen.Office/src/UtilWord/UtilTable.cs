@@ -134,9 +134,8 @@ namespace Lormevik.DocGen.Office.UtilWord
 			{
 				object behavior = true;
 				object autofit = true;
-				Word.Table table = document.Tables.Add(document.ActiveWindow.Selection.Range,
+				return document.Tables.Add(document.ActiveWindow.Selection.Range,
 					rows, columnCount, behavior, autofit);
-				return table;
 			}
 			catch (SoapException ex)
 			{

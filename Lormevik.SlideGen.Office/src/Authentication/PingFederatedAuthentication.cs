@@ -192,8 +192,7 @@ namespace Lormevik.DocGen.Office.Authentication
                 throw new Exception(e.InnerException != null ? e.InnerException.Message : e.Message);
             }
             // Return the token as a string.
-            string serializedXml = new WSFederationSerializer().GetResponseAsString(rstResult, new WSTrustSerializationContext());
-            return serializedXml;
+            return new WSFederationSerializer().GetResponseAsString(rstResult, new WSTrustSerializationContext());
         }
 
         /// <summary>

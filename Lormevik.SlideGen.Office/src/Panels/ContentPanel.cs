@@ -29,28 +29,28 @@ namespace Lormevik.SlideGen.Office.Panels {
 					// A slide is listed only when its CONTENTSECTIONTAG is set and equals the
 					// slide's name, as SetContentSectionSlide leaves it. Slides whose name was
 					// changed afterwards drop out of the list.
-					if (string.IsNullOrEmpty((string)slide.Tags["CONTENTSECTIONTAG"])) continue;
-					if ((string)slide.Tags["CONTENTSECTIONTAG"] != slide.Name) continue;
+					if (string.IsNullOrEmpty(slide.Tags["CONTENTSECTIONTAG"])) continue;
+					if (slide.Tags["CONTENTSECTIONTAG"] != slide.Name) continue;
 					// The item key is the section tag, which the delete and edit handlers match
 					// against ContentSection.Tag. The item text is the display name, which
 					// ReorderContentSections matches against ContentSection.Name.
-					var item = ContentListView.Items.Add((string)slide.Tags["CONTENTSECTIONTAG"], (string)slide.Tags["CONTENTSECTIONNAME"], 0);
+					var item = ContentListView.Items.Add(slide.Tags["CONTENTSECTIONTAG"], slide.Tags["CONTENTSECTIONNAME"], 0);
 					item.Tag = slide;
 					// A slide whose type matches none of the four values below is still listed,
 					// but in no group.
-					if ((string)slide.Tags["CONTENTSECTIONTYPE"] == "CCSPPT") {
+					if (slide.Tags["CONTENTSECTIONTYPE"] == "CCSPPT") {
 						item.Group = ContentListView.Groups["PresentationGroup"];
 						continue;
 					}
-					if ((string)slide.Tags["CONTENTSECTIONTYPE"] == "CCSTEMPLATE") {
+					if (slide.Tags["CONTENTSECTIONTYPE"] == "CCSTEMPLATE") {
 						item.Group = ContentListView.Groups["TemplateGroup"];
 						continue;
 					}
-					if ((string)slide.Tags["CONTENTSECTIONTYPE"] == "CCSMULTIPLE") {
+					if (slide.Tags["CONTENTSECTIONTYPE"] == "CCSMULTIPLE") {
 						item.Group = ContentListView.Groups["MultipleGroup"];
 						continue;
 					}
-					if ((string)slide.Tags["CONTENTSECTIONTYPE"] == "CCSGUIDEDCART") {
+					if (slide.Tags["CONTENTSECTIONTYPE"] == "CCSGUIDEDCART") {
 						item.Group = ContentListView.Groups["GuidedCartGroup"];
 					}
 				}
