@@ -329,10 +329,9 @@ namespace Lormevik.DocGen.Office.DataSourceBuilders
         {
             try
             {
-                // The provider type is stored as an invariant-culture string.
                 CustomDataProviderBase dataProvider = new CustomDataProviderBase
                 {
-                    Type = 4.ToString(CultureInfo.InvariantCulture)
+                    Type = SharePointSourceType.Custom
                 };
 
                 customDataDs.DataProvider = dataProvider;
@@ -548,7 +547,7 @@ namespace Lormevik.DocGen.Office.DataSourceBuilders
         private void TagsTreeView_NodeMouseDoubleClick(object sender, TreeNodeMouseClickEventArgs e)
         {
             // Only nodes drawn with image index 9 open the image-size dialog.
-            if (e.Node.ImageIndex == 9)
+            if (e.Node.ImageIndex == TagTreeView.TagImageIdentifiers.Image)
             {
                 using (ImageTagDialog dialog = new ImageTagDialog())
                 {

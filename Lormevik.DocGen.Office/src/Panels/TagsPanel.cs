@@ -208,7 +208,7 @@ namespace Lormevik.DocGen.Office.Panels
                     ContentControl control = UtilContentControl.GetFirstParentContentControl(this._document);
                     // Image index 9 is passed as the image-tag flag, which adds a check that the
                     // cursor is not inside a shape.
-                    if (!CanDropTag(this._document, (e.Item as TreeNode).ImageIndex == 9, true, control))
+                    if (!CanDropTag(this._document, (e.Item as TreeNode).ImageIndex == TagTreeView.TagImageIdentifiers.Image, true, control))
                     {
                         return;
                     }
@@ -237,7 +237,7 @@ namespace Lormevik.DocGen.Office.Panels
                             nodeToInsert = selectedNode.Parent;
                             availableTags.Add(selectedNode.Name, selectedNode.Text);
                             if (!CanDropTag(
-                                this._document, selectedNode.SelectedImageIndex == 9, true, control))
+                                this._document, selectedNode.SelectedImageIndex == TagTreeView.TagImageIdentifiers.Image, true, control))
                             {
                                 return;
                             }
@@ -261,7 +261,7 @@ namespace Lormevik.DocGen.Office.Panels
                             // whole table drop.
                             if (!CanDropTag(
                                 this._document,
-                                node.SelectedImageIndex == 9,
+                                node.SelectedImageIndex == TagTreeView.TagImageIdentifiers.Image,
                                 true,
                                 control))
                             {
@@ -457,7 +457,7 @@ namespace Lormevik.DocGen.Office.Panels
                             }
 
                             TreeNode repeatableNode = e.Item as TreeNode;
-                            if (CanDropTag(this._document, repeatableNode.ImageIndex == 9, true))
+                            if (CanDropTag(this._document, repeatableNode.ImageIndex == TagTreeView.TagImageIdentifiers.Image, true))
                             {
                                 this.InsertSingleTag(repeatableNode);
                                 return;
@@ -489,7 +489,7 @@ namespace Lormevik.DocGen.Office.Panels
                     }
 
                     TreeNode repeatableNode = e.Item as TreeNode;
-                    if (CanDropTag(this._document, repeatableNode.ImageIndex == 9, true))
+                    if (CanDropTag(this._document, repeatableNode.ImageIndex == TagTreeView.TagImageIdentifiers.Image, true))
                     {
                         this.InsertSingleTag(repeatableNode);
                     }
@@ -519,18 +519,18 @@ namespace Lormevik.DocGen.Office.Panels
         private void TagsTreeView_AfterSelect(object sender, TreeViewEventArgs e)
         {
             bool isDatasourceSelected = (e.Node != null && e.Node.Tag != null && e.Node.Tag.ToString() != "Table");
-            bool isDatasourceImageTag = isDatasourceSelected && e.Node.ImageIndex == 13;
+            bool isInputDataSource = isDatasourceSelected && e.Node.ImageIndex == TagTreeView.TagImageIdentifiers.DefaultDatasource;
             bool isTableSelected = (e.Node != null && e.Node.Tag != null && e.Node.Tag.ToString() == "Table" && e.Node.Nodes.Count > 0);
             // Image indexes 11 and 12 are the ones btnAddTag_Click gives to new calculated tags:
             // 12 for a sum, 11 otherwise.
-            bool isChildTagSelected = e.Node.ImageIndex == 11 || e.Node.ImageIndex == 12;
+            bool isChildTagSelected = e.Node.ImageIndex == TagTreeView.TagImageIdentifiers.CustomCalculation || e.Node.ImageIndex == TagTreeView.TagImageIdentifiers.AggregateCalculation;
             // The WORKSPACE edition may browse and manage sources but may not add, edit or delete
             // calculated tags.
             bool isLicenceValid = (this._license.Edition != "WORKSPACE");
 
             this.btnDeleteSource.Enabled = isDatasourceSelected;
             // A data source node shown with image index 13 can be deleted but not edited.
-            this.btnEditSource.Enabled = isDatasourceSelected && !isDatasourceImageTag;
+            this.btnEditSource.Enabled = isDatasourceSelected && !isInputDataSource;
             // This equals (isDatasourceSelected || isTableSelected) && isLicenceValid.
             this.btnAddTag.Enabled = !isDatasourceSelected && !isTableSelected ? false : isLicenceValid;
             this.btnEditTag.Enabled = !isChildTagSelected ? false : isLicenceValid;
@@ -909,7 +909,7 @@ namespace Lormevik.DocGen.Office.Panels
 
                         // This block runs whether or not the dialog returned OK. Type "4" is the
                         // custom data provider; only it reports renamed tags.
-                        if (builder.DataSource.DataProvider.Type == "4")//custom data
+                        if (builder.DataSource.DataProvider.Type == SharePointSourceType.Custom)//custom data
                         {
                             if (builder.CustomDataSourceUsedTags != null && builder.CustomDataSourceUsedTags.Count > 0)
                             {
@@ -1580,7 +1580,7 @@ namespace Lormevik.DocGen.Office.Panels
                 // Image indexes 13 and 5 mark data source nodes, where the calculation may use the
                 // source's top-level tags. Any other node is looked up as a tag, and its children
                 // are offered instead.
-                if (selectedNode.ImageIndex == 13 || selectedNode.ImageIndex == 5)
+                if (selectedNode.ImageIndex == TagTreeView.TagImageIdentifiers.DefaultDatasource || selectedNode.ImageIndex == TagTreeView.TagImageIdentifiers.Datasource)
                 {
                     // Image tags can never be used in a calculation. If nothing else is left, the
                     // validation error below is shown.
@@ -1603,7 +1603,7 @@ namespace Lormevik.DocGen.Office.Panels
                 string repeatSectionName = string.Empty;
                 // Image index 0 marks a repeating table, whose name is passed to the dialog as the
                 // repeat section.
-                if (selectedNode.ImageIndex == 0)
+                if (selectedNode.ImageIndex == TagTreeView.TagImageIdentifiers.Table)
                 {
                     //this is a datasource to add a calculated table
                     repeatSectionName = selectedNode.Name;
@@ -1625,7 +1625,7 @@ namespace Lormevik.DocGen.Office.Panels
                         tagInfo.IsTable = false.ToString();
 
                         Tag parentTag1;
-                        if (selectedNode.ImageIndex == 13 || selectedNode.ImageIndex == 5)
+                        if (selectedNode.ImageIndex == TagTreeView.TagImageIdentifiers.DefaultDatasource || selectedNode.ImageIndex == TagTreeView.TagImageIdentifiers.Datasource)
                         {
                             templateDataSource.Tags.Add(tagInfo);
                         }
@@ -1658,14 +1658,14 @@ namespace Lormevik.DocGen.Office.Panels
                         // (image 11).
                         if (tagInfo.Calculation.Type == Contracts.Tag.TagCalculation.TagCalculationType.Sum)
                         {
-                            newImageIndex = 12;
+                            newImageIndex = TagTreeView.TagImageIdentifiers.AggregateCalculation;
 
                             selectedNode.Parent.Nodes.Add(
                                 tagInfo.Name, tagInfo.FriendlyName, newImageIndex, newImageIndex);
                         }
                         else
                         {
-                            newImageIndex = 11;
+                            newImageIndex = TagTreeView.TagImageIdentifiers.CustomCalculation;
                             selectedNode.Nodes.Add(
                                 tagInfo.Name, tagInfo.FriendlyName, newImageIndex, newImageIndex);
                         }
@@ -1739,7 +1739,7 @@ namespace Lormevik.DocGen.Office.Panels
                 string repeatSectionName = string.Empty;
 
                 //this is child tag of a datasource
-                if (selectedNode.Parent.ImageIndex == 0)
+                if (selectedNode.Parent.ImageIndex == TagTreeView.TagImageIdentifiers.Table)
                 {
                     repeatSectionName = selectedNode.Parent.Name;
                 }
@@ -1771,7 +1771,7 @@ namespace Lormevik.DocGen.Office.Panels
                         {
                             // Renames are pushed into the document only for the custom data
                             // provider (type "4").
-                            if (templateDataSource.DataProvider.Type == "4")
+                            if (templateDataSource.DataProvider.Type == SharePointSourceType.Custom)
                             {
                                 this.UpdateTemplateProperties(originalTagName, tag.Name);
                                 this.UpdateSingleTags(originalTagName, tag.Name);
@@ -2239,13 +2239,13 @@ namespace Lormevik.DocGen.Office.Panels
         {
             // Image index 2 is the output-tag icon; tags that are not tables, charts or
             // calculations keep it.
-            const int InputTagIndex = 2;
+            const int OutputTagIndex = 2;
             foreach (ContentControl contentControl in contentControls)
             {
                 #region use contentControl
                 if (contentControl.Type == WdContentControlType.wdContentControlRichText && contentControl.Tag != null)
                 {
-                    int imageIndex = InputTagIndex;
+                    int imageIndex = OutputTagIndex;
 
                     // Controls with these prefixes are structure, not data fields, and are left
                     // out of the used-tags list. "WMLRSectionTable_" does not start with
@@ -2520,10 +2520,10 @@ namespace Lormevik.DocGen.Office.Panels
         {
             foreach (DataSourceBase templateDataSource in this._templateMetadata.Properties.DataSourcesDefinition.DataSources)
             {
-                Tag dat = templateDataSource.FindTagByName(tag.Name);
-                if (dat != null)
+                Tag existingTag = templateDataSource.FindTagByName(tag.Name);
+                if (existingTag != null)
                 {
-                    dat = tag;
+                    existingTag = tag;
                 }
             }
         }

@@ -426,13 +426,9 @@ namespace Lormevik.SlideGen.Office.DataSourceBuilders
             //Create Custom data provider.
             try
             {
-                // The provider type is written as an invariant-culture string so the stored value
-                // does not vary with the user's locale.
                 var dataProvider = new CustomDataProviderBase
                 {
-                    Type =
-                        4.ToString(
-                        CultureInfo.InvariantCulture)
+                    Type = SharePointSourceType.Custom
                 };
 
                 customDataDs.DataProvider = dataProvider;
@@ -745,7 +741,7 @@ namespace Lormevik.SlideGen.Office.DataSourceBuilders
         private void TagsTreeView_NodeMouseDoubleClick(object sender,
             TreeNodeMouseClickEventArgs e)
         {
-            if (e.Node.ImageIndex == 9)
+            if (e.Node.ImageIndex == TagTreeView.TagImageIdentifiers.Image)
             {
                 using (var imageDialog = new ImageTagDialog())
                 {

@@ -873,7 +873,7 @@ namespace Lormevik.SlideGen.Office.DataSourceBuilders
             try
             {
                 // Edit Table is enabled only for nodes whose ImageIndex is 0.
-                btnEditTable.Enabled = e.Node.ImageIndex == 0;
+                btnEditTable.Enabled = e.Node.ImageIndex == TagTreeView.TagImageIdentifiers.Table;
             }
             catch (LormevikBusinessException businessException)
             {

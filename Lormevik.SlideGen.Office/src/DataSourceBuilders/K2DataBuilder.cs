@@ -1271,7 +1271,7 @@ namespace Lormevik.SlideGen.Office.DataSourceBuilders
                 {
                     try
                     {
-                        btnEditTable.Enabled = (e.Node.ImageIndex == 0);
+                        btnEditTable.Enabled = (e.Node.ImageIndex == TagTreeView.TagImageIdentifiers.Table);
                     }
                     catch (LormevikBusinessException bex)
                     {

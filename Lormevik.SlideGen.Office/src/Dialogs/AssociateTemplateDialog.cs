@@ -84,8 +84,8 @@ namespace Lormevik.SlideGen.Office.Dialogs
 		{
 			var list = new List<KeyValuePair<int, string>>
 			           	{
-			           		new KeyValuePair<int, string>(0, ResourceManager.GetGlobalResourceObject("Association_None",System.Globalization.CultureInfo.CurrentCulture)),
-			           		new KeyValuePair<int, string>(1, ResourceManager.GetGlobalResourceObject("Association_SharePoint",System.Globalization.CultureInfo.CurrentCulture))
+			           		new KeyValuePair<int, string>((int) AssociationType.None, ResourceManager.GetGlobalResourceObject("Association_None",System.Globalization.CultureInfo.CurrentCulture)),
+			           		new KeyValuePair<int, string>((int) AssociationType.SharePoint, ResourceManager.GetGlobalResourceObject("Association_SharePoint",System.Globalization.CultureInfo.CurrentCulture))
 			           	};
 
 			AssociationComboBox.DataSource = list;
@@ -116,13 +116,13 @@ namespace Lormevik.SlideGen.Office.Dialogs
                     
 				switch ((int) AssociationComboBox.SelectedValue)
 				{
-					case 0:
+					case (int) AssociationType.None:
 						// A plain TemplateAssociation is used for "no link". The previous
 						// association is replaced even if one was loaded in the constructor.
 						Association = new TemplateAssociation();
 						break;
                         
-					case 1:
+					case (int) AssociationType.SharePoint:
                         
 						// The Tag holds whatever association the link handler stored. This check
 						// makes sure it matches the selected type before it is cast.
@@ -142,7 +142,7 @@ namespace Lormevik.SlideGen.Office.Dialogs
 							DefaultDataSource = Serialiser.DeserializeByteArray<DataSourceBase>(defaultSourceXml);
 						}
 						break;
-					case 2:
+					case (int) AssociationType.K2:
 						if (((TemplateAssociation) SourceTextBox.Tag).Type == AssociationType.K2)
 						{
 							Association = (K2Association) SourceTextBox.Tag;
@@ -202,7 +202,7 @@ namespace Lormevik.SlideGen.Office.Dialogs
 		{
 			switch ((int) AssociationComboBox.SelectedValue)
 			{
-				case 1:
+				case (int) AssociationType.SharePoint:
 					using (var oSelectlist = new SelectList())
 					{
 						oSelectlist.LoadSiteLists(_templateMetadata,true,null,false,false,false);
@@ -218,7 +218,7 @@ namespace Lormevik.SlideGen.Office.Dialogs
 					}
 					break;
 
-				case 2:
+				case (int) AssociationType.K2:
 					using (var dialog = new K2ConnectionDialog())
 					{
 					}
@@ -238,7 +238,7 @@ namespace Lormevik.SlideGen.Office.Dialogs
 			SourceTextBox.Tag = null;
 			switch ((int) AssociationComboBox.SelectedValue)
 			{
-				case 0:
+				case (int) AssociationType.None:
 					// With no association there is no source to pick, so the source controls are
 					// disabled.
 					SourcePanel.Enabled = false;

@@ -241,7 +241,7 @@ namespace Lormevik.DocGen.Office.Dialogs
 
                 // Provider type "4" uses the bare friendly name. Every other provider gets the
                 // data source name plus the provider prefix in front of it.
-                if (_selectedDataSource.DataProvider.Type == 4.ToString())
+                if (_selectedDataSource.DataProvider.Type == SharePointSourceType.Custom)
                 {
                     return FriendlyCalculationName;
                 }

@@ -216,7 +216,7 @@ namespace Lormevik.SlideGen.Office.Dialogs
         {
             // Index 2 is the third item inserted, so these checks depend on the enum order used in
             // PopulateAuthenticationTypes.
-            if (AuthenticationComboBox.SelectedIndex == 2)
+            if (AuthenticationComboBox.SelectedIndex == (int)UserSecurity.AuthenticationType.Claimsbased)
             {
                 ClaimsBasedPanel.Visible = true;
             }
@@ -226,7 +226,7 @@ namespace Lormevik.SlideGen.Office.Dialogs
             }
             // At index 4 the login and password fields and their labels are hidden, and this block
             // runs after the claims check so that panel stays hidden too.
-            if (AuthenticationComboBox.SelectedIndex == 4)
+            if (AuthenticationComboBox.SelectedIndex == (int)UserSecurity.AuthenticationType.Federated)
             {
                 ClaimsBasedPanel.Visible = false;
                 labelX7.Visible = false;

@@ -354,7 +354,7 @@ namespace Lormevik.SlideGen.Office.Dialogs
             // The leading argument to FormatValue differs per tab: 0 here, 1 for dates and 2 for
             // numbers.
             if (comboBoxExFormatString.SelectedIndex > 0)
-                textBoxXPreviewString.Text = _engineService.FormatValue(0, comboBoxExFormatString.SelectedItem.ToString(), text);
+                textBoxXPreviewString.Text = _engineService.FormatValue((int)Format.FormatType.String, comboBoxExFormatString.SelectedItem.ToString(), text);
             else
                 textBoxXPreviewString.Text = text;
         }
@@ -377,7 +377,7 @@ namespace Lormevik.SlideGen.Office.Dialogs
                     // For example, precision "2" is appended to the code, and an empty box adds
                     // nothing.
                     string formatType = Format.GetNumericFormatType(comboBoxExFormatNumeric.Text, rm) + textBoxXNumericPrecision.Text;
-                    textBoxXPreviewNumeric.Text = _engineService.FormatValue(2, formatType, 1234.56789);
+                    textBoxXPreviewNumeric.Text = _engineService.FormatValue((int)Format.FormatType.Numeric, formatType, 1234.56789);
                 }
                 else
                     textBoxXPreviewNumeric.Text = 1234.56789.ToString(textBoxXCustomFormatNumeric.Text, CultureInfo.InvariantCulture.NumberFormat);
@@ -398,7 +398,7 @@ namespace Lormevik.SlideGen.Office.Dialogs
                     // Named date styles are resolved to a code and formatted by the service
                     // against the current time.
                     string formatType = Format.GetDateFormatType(comboBoxExFormatDateTime.Text, rm);
-                    textBoxXPreviewDateTime.Text = _engineService.FormatValue(1, formatType, DateTime.Now);
+                    textBoxXPreviewDateTime.Text = _engineService.FormatValue((int)Format.FormatType.DateTime, formatType, DateTime.Now);
                 }
                 else
                 {

@@ -186,7 +186,7 @@ namespace Lormevik.DocGen.Office.Dialogs
             }
 
             // Image index 9 marks an image field, which is refused with its own message.
-            if (TagsTreeView.SelectedNode.ImageIndex == 9)
+            if (TagsTreeView.SelectedNode.ImageIndex == UserControls.TagTreeView.TagImageIdentifiers.Image)
             {
                 MessageBox.Show(ResourceManager.GetGlobalResourceObject("Message_ValidationImageTagSelected", CultureInfo.CurrentCulture), ResourceManager.GetGlobalResourceObject("Caption_Error", CultureInfo.CurrentCulture), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                 return false;

@@ -421,14 +421,14 @@ namespace Lormevik.SlideGen.Office.Panels
         private void TagsTreeView_AfterSelect(object sender, TreeViewEventArgs e)
         {
             bool isTag = (e.Node != null) && (e.Node.Tag != null) && (e.Node.Tag.ToString() != "Table");
-            bool isImageTag = isTag && e.Node.ImageIndex == 13;
+            bool isInputDataSource = isTag && e.Node.ImageIndex == UserControls.TagTreeView.TagImageIdentifiers.DefaultDatasource;
             bool isTable = (e.Node != null) && (e.Node.Tag != null) && (e.Node.Tag.ToString() == "Table") && e.Node.Nodes.Count > 0;
-            bool isChildTag = (e.Node != null) && e.Node.ImageIndex == 11 || e.Node.ImageIndex == 12;
+            bool isChildTag = (e.Node != null) && e.Node.ImageIndex == UserControls.TagTreeView.TagImageIdentifiers.CustomCalculation || e.Node.ImageIndex == UserControls.TagTreeView.TagImageIdentifiers.AggregateCalculation;
 
             bool isnotWorkspaceEnabled = _license.Edition != "WORKSPACE";
             btnDeleteSource.Enabled = isTag;
             // Nodes with image index 13 cannot have their source edited, only deleted.
-            btnEditSource.Enabled = isTag & !isImageTag;
+            btnEditSource.Enabled = isTag & !isInputDataSource;
 
             btnAddTag.Enabled = (!isTag && !isTable) ? false : isnotWorkspaceEnabled;
             btnEditTag.Enabled = !isChildTag ? false : isnotWorkspaceEnabled;
@@ -802,7 +802,7 @@ namespace Lormevik.SlideGen.Office.Panels
                     // cancelled. For provider type "4", the renames reported by the builder are
                     // pushed into charts, calculations, template properties, conditions and slide
                     // text, and then the presentation is saved.
-                    if (builder.DataSource.DataProvider.Type == "4")
+                    if (builder.DataSource.DataProvider.Type == SharePointSourceType.Custom)
                     {
                         if (builder.CustomDataSourceUsedTags != null && builder.CustomDataSourceUsedTags.Count > 0)
                         {
@@ -2097,7 +2097,7 @@ namespace Lormevik.SlideGen.Office.Panels
                 List<Tag> tags;
                 DataSourceBase dataSource = GetRelevantDatasource(selectedNode);
                 Tag table = null;
-                if (selectedNode.ImageIndex == 13 || selectedNode.ImageIndex == 5) // Data Source
+                if (selectedNode.ImageIndex == UserControls.TagTreeView.TagImageIdentifiers.DefaultDatasource || selectedNode.ImageIndex == UserControls.TagTreeView.TagImageIdentifiers.Datasource) // Data Source
                 {
                     // Image tags are never offered to calculations. Convert.ToBoolean treats a
                     // null IsImageTag as false and throws FormatException on text other than
@@ -2123,7 +2123,7 @@ namespace Lormevik.SlideGen.Office.Panels
                 //Check if the aggregate or tag
                 string tableName = string.Empty;
                 // Only a node with image index 0 passes its Name as the table name to the dialog.
-                if (selectedNode.ImageIndex == 0) //Table
+                if (selectedNode.ImageIndex == UserControls.TagTreeView.TagImageIdentifiers.Table) //Table
                 {
                     tableName = selectedNode.Name;
                 }
@@ -2145,7 +2145,7 @@ namespace Lormevik.SlideGen.Office.Panels
                         calculatedTag.IsTable = false.ToString();
                         calculatedTag.DataSourceBase = dataSource;
 
-                        if (selectedNode.ImageIndex == 13 || selectedNode.ImageIndex == 5) // Datasource level
+                        if (selectedNode.ImageIndex == UserControls.TagTreeView.TagImageIdentifiers.DefaultDatasource || selectedNode.ImageIndex == UserControls.TagTreeView.TagImageIdentifiers.Datasource) // Datasource level
                         {
                             dataSource.Tags.Add(calculatedTag);
                         }
@@ -2261,7 +2261,7 @@ namespace Lormevik.SlideGen.Office.Panels
                 var tableName = string.Empty;
                 // The parent node's name is the table when the parent has image index 0. An
                 // aggregate uses its AggregateTable instead.
-                if (selectedNode.Parent.ImageIndex == 0)
+                if (selectedNode.Parent.ImageIndex == UserControls.TagTreeView.TagImageIdentifiers.Table)
                 {
                     tableName = selectedNode.Parent.Name;
                 }
