@@ -75,31 +75,31 @@ namespace Lormevik.DocGen.Contracts
 					else
 					{
 						// Allow for empty string searches on the front end
-						string ds = " " + f.Operator + " " + f.Criteria;
+						string comparison = " " + f.Operator + " " + f.Criteria;
 						// Only the empty-criteria case is patched; a non-empty criteria is kept as
 						// typed.
 						if (string.IsNullOrEmpty(f.Criteria))
 						{
-							ds = ds.Replace(" == ", " == " + ConditionEmptyValue).Replace(" ==  ||", " == " + ConditionEmptyValue + " ||").Replace(" ==  &&", " == " + ConditionEmptyValue + " &&");
-							ds = ds.Replace(" != ", " != " + ConditionEmptyValue).Replace(" !=  ||", " != " + ConditionEmptyValue + " ||").Replace(" !=  &&", " != " + ConditionEmptyValue + " &&");
+							comparison = comparison.Replace(" == ", " == " + ConditionEmptyValue).Replace(" ==  ||", " == " + ConditionEmptyValue + " ||").Replace(" ==  &&", " == " + ConditionEmptyValue + " &&");
+							comparison = comparison.Replace(" != ", " != " + ConditionEmptyValue).Replace(" !=  ||", " != " + ConditionEmptyValue + " ||").Replace(" !=  &&", " != " + ConditionEmptyValue + " &&");
 						}
 						
-						displayFieldStrings.Add("@@" + f.ExpressionTag + ds);
+						displayFieldStrings.Add("@@" + f.ExpressionTag + comparison);
 					}
 				}
 
-                foreach (string df in displayFieldStrings)
+                foreach (string fieldExpression in displayFieldStrings)
 				{
                     // Table-row fields lose their leading "@@" so the tag name is used as a column
                     // name, not looked up as a populated tag.
-                    string displayFieldString = df;
+                    string displayFieldString = fieldExpression;
 					// Special case - only execute this table tag once as the entire table will be scanned
-                    if (df.Contains(string.Format(" {0} ", "=R")) || df.Contains(string.Format(" {0} ", "!R")))
+                    if (fieldExpression.Contains(" =R ") || fieldExpression.Contains(" !R "))
 					{
 						// Remove indicator
                         displayFieldString = displayFieldString.Remove(0, 2);
                         // Replace original string with the one without the indicator
-						expressionString = expressionString.Replace(df, displayFieldString);
+						expressionString = expressionString.Replace(fieldExpression, displayFieldString);
 					}
 
 					// Each pass swaps one "@@" tag for its value. The first tag ends at a space; a
@@ -264,12 +264,11 @@ namespace Lormevik.DocGen.Contracts
                     .Replace(" - ", " < ")
                     .Replace(" + ", " > ");
 			
-				RPNParser RP = new RPNParser();
+				RPNParser parser = new RPNParser();
 
-                ArrayList postfix = RP.GetPostFixNotation(expressionString, Type.GetType("System.Decimal"), false, resourceManager);
+                ArrayList postfix = parser.GetPostFixNotation(expressionString, typeof(decimal), false, resourceManager);
                 // The RPN result is converted to bool; "1==1" evaluates true and "0==1" false.
-                bool conditionResult = Convert.ToBoolean(RP.EvaluateRPN(postfix, Type.GetType("System.Decimal"), null, resourceManager.CultureInfo));
-                return conditionResult;
+                return Convert.ToBoolean(parser.EvaluateRPN(postfix, typeof(decimal), null, resourceManager.CultureInfo));
                 
             }
 			catch (Exception ex)

@@ -163,7 +163,7 @@ namespace Lormevik.DocGen.Contracts
 
                     if (t.IsTable != null)
                     {
-                        if (t.IsTable.ToLower() == true.ToString().ToLower())
+                        if (t.IsTable.ToLower() == "true")
                         {
                             this.ReadChildNodes(childNode, t);
                             this.ReadExcelTableNodes(childNode, t);
@@ -250,7 +250,7 @@ namespace Lormevik.DocGen.Contracts
 
                             if (t.IsTable != null)
                             {
-                                if (t.IsTable.ToLower() == true.ToString().ToLower())
+                                if (t.IsTable.ToLower() == "true")
                                 {
                                     this.ReadChildNodes(tagNode, t);
                                     this.ReadExcelTableNodes(tagNode, t);
@@ -341,7 +341,7 @@ namespace Lormevik.DocGen.Contracts
         #region Utility Functions
             public List<Tag> GetInputTags()
             {
-                return Tags.Where(tag => tag.IsInputTag.ToLower() == true.ToString().ToLower()).ToList();
+                return Tags.Where(tag => tag.IsInputTag.ToLower() == "true").ToList();
             }
 
             /// <summary>
@@ -607,30 +607,30 @@ namespace Lormevik.DocGen.Contracts
                 return;
             }
 
-            if (dataProviderNode.Attributes["Type"].Value == SharePointSourceType.SharePoint.ToString())
+            if (dataProviderNode.Attributes["Type"].Value == SharePointSourceType.SharePoint)
             {
                 var sharepointProvider = new SharePointDataProviderBase();
                 DataProvider = (SharePointDataProviderBase)sharepointProvider.DeserializeObject(dataProviderNode.OuterXml);
             }
-            else if (dataProviderNode.Attributes["Type"].Value == SharePointSourceType.Custom.ToString())
+            else if (dataProviderNode.Attributes["Type"].Value == SharePointSourceType.Custom)
             {
                 var customProvider = new CustomDataProviderBase();
                 DataProvider = (CustomDataProviderBase)customProvider.DeserializeObject(dataProviderNode.OuterXml);
             }
-            else if (dataProviderNode.Attributes["Type"].Value == SharePointSourceType.WebServices.ToString())
+            else if (dataProviderNode.Attributes["Type"].Value == SharePointSourceType.WebServices)
             {
                 DataProvider = Serialiser.DeserializeString<WebServiceDataProviderBase>(dataProviderNode.OuterXml);
             }
-            else if (dataProviderNode.Attributes["Type"].Value == SharePointSourceType.StoredProc.ToString())
+            else if (dataProviderNode.Attributes["Type"].Value == SharePointSourceType.StoredProc)
             {
                 DataProvider = Serialiser.DeserializeString<StoredProcDataProviderBase>(dataProviderNode.OuterXml);
             }
-            else if (dataProviderNode.Attributes["Type"].Value == SharePointSourceType.Excel.ToString())
+            else if (dataProviderNode.Attributes["Type"].Value == SharePointSourceType.Excel)
             {
                 var excelProvider = new ExcelDataProviderBase();
                 DataProvider = (ExcelDataProviderBase)excelProvider.DeserializeObject(dataProviderNode.OuterXml);
             }
-            else if (dataProviderNode.Attributes["Type"].Value == SharePointSourceType.K2.ToString())
+            else if (dataProviderNode.Attributes["Type"].Value == SharePointSourceType.K2)
             {
                 DataProvider = Serialiser.DeserializeString<K2DataProviderBase>(dataProviderNode.OuterXml);
             }

@@ -56,8 +56,8 @@ namespace Lormevik.DocGen.Contracts
 
             if (condition == null)
             {
-                var ixc = new Exception(string.Format("Could not find condition '{0}' for style '{1}'.", Condition.Name, Name));
-                throw new LormevikSystemException(ixc,
+                var inner = new Exception(string.Format("Could not find condition '{0}' for style '{1}'.", Condition.Name, Name));
+                throw new LormevikSystemException(inner,
                                                MethodBase.GetCurrentMethod().DeclaringType + "." + MethodBase.GetCurrentMethod().Name, "",
                                                "Lormevik DocGeneration");
             }

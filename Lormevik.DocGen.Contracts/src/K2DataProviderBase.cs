@@ -53,17 +53,17 @@ namespace Lormevik.DocGen.Contracts
                 return false;
             }
 
-            K2DataProviderBase theirsInfo = obj as K2DataProviderBase;
+            K2DataProviderBase other = obj as K2DataProviderBase;
 
-            if (Type != null && !Type.Equals(theirsInfo.Type))
+            if (Type != null && !Type.Equals(other.Type))
             {
                 return false;
             }
-            if (ServiceEndpoint != null && !ServiceEndpoint.Equals(theirsInfo.ServiceEndpoint))
+            if (ServiceEndpoint != null && !ServiceEndpoint.Equals(other.ServiceEndpoint))
             {
                 return false;
             }
-            if (Credentials != null && !Credentials.Equals(theirsInfo.Credentials))
+            if (Credentials != null && !Credentials.Equals(other.Credentials))
             {
                 return false;
             }

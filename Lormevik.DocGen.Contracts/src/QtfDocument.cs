@@ -198,12 +198,12 @@ namespace Lormevik.DocGen.Contracts
             }
 
             //Add the data to the rows
-            foreach (var row in tableNode.ChildNodes)
+            foreach (XmlNode row in tableNode.ChildNodes)
             {
                List<object> values = new List<object>();
 
                //Each cell
-               foreach (XmlNode cell in ((XmlNode)row).ChildNodes)
+               foreach (XmlNode cell in row.ChildNodes)
                {
                   //Do data processing based on configuration type (may be refactored out)
                   Type colType = GetNodeTagType(cell);

@@ -71,9 +71,9 @@ namespace Lormevik.DocGen.Contracts
                 return false;
             }
 
-            K2ConnectionInfo theirsInfo = (K2ConnectionInfo)obj;
+            K2ConnectionInfo other = (K2ConnectionInfo)obj;
 
-            if (SmartObjectService != null && !SmartObjectService.Equals(theirsInfo.SmartObjectService))
+            if (SmartObjectService != null && !SmartObjectService.Equals(other.SmartObjectService))
             {
                 return false;
             }

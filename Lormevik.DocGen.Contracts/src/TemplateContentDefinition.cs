@@ -56,16 +56,16 @@ namespace Lormevik.DocGen.Contracts
         /// </summary>
         public string SerializeForBreeze()
         {
-            XmlDocument tempXmlDoc = new XmlDocument();
-            string schemaNsURI = "http://www.w3.org/2001/XMLSchema-instance";
-            string typeNsURI = "http://www.w3.org/2001/XMLSchema";
-            XmlElement templateAssemblyElement = tempXmlDoc.CreateElement("TemplateAssembly");
-            templateAssemblyElement.SetAttribute("xmlns:xsi", schemaNsURI);
-            templateAssemblyElement.SetAttribute("xmlns:xsd", typeNsURI);
-            XmlAttribute nameAttribute = tempXmlDoc.CreateAttribute("Name");
+            XmlDocument document = new XmlDocument();
+            string xsiNamespace = "http://www.w3.org/2001/XMLSchema-instance";
+            string xsdNamespace = "http://www.w3.org/2001/XMLSchema";
+            XmlElement templateAssemblyElement = document.CreateElement("TemplateAssembly");
+            templateAssemblyElement.SetAttribute("xmlns:xsi", xsiNamespace);
+            templateAssemblyElement.SetAttribute("xmlns:xsd", xsdNamespace);
+            XmlAttribute nameAttribute = document.CreateAttribute("Name");
             templateAssemblyElement.Attributes.Append(nameAttribute);
-            tempXmlDoc.AppendChild(templateAssemblyElement);
-            XmlElement sectionListElement = tempXmlDoc.CreateElement("Sections");
+            document.AppendChild(templateAssemblyElement);
+            XmlElement sectionListElement = document.CreateElement("Sections");
             foreach (ContentSection contentSection in Sections)
             {
                 // An exact type match is used, so subclasses of GuidedCartContentSection are not
@@ -73,12 +73,12 @@ namespace Lormevik.DocGen.Contracts
                 if (contentSection.GetType() == typeof(GuidedCartContentSection))
                 {
                     GuidedCartContentSection guidedCartContentSection = (GuidedCartContentSection)contentSection;
-                    XmlElement guidedCartContentSectionXmlElement = guidedCartContentSection.SerializeForBreeze(tempXmlDoc);
+                    XmlElement guidedCartContentSectionXmlElement = guidedCartContentSection.SerializeForBreeze(document);
                     sectionListElement.AppendChild(guidedCartContentSectionXmlElement);
                 }
             }
             templateAssemblyElement.AppendChild(sectionListElement);
-            return tempXmlDoc.OuterXml;
+            return document.OuterXml;
         }
         /// <summary>
         /// Returns null.  Used for implementing IXmlSerializable.

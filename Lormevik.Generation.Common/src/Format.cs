@@ -175,7 +175,7 @@ namespace Lormevik.Generation.Common
             {
                 return "D";
             }
-            else if (format.ToLower() == "D".ToLower())
+            else if (format.ToLower() == "d")
             {
                 return resourceManager.GetResourceObject("DateFormats_LongDate");
             }
@@ -191,7 +191,7 @@ namespace Lormevik.Generation.Common
             {
                 return "f";
             }
-            else if (format.ToLower() == "f".ToLower())
+            else if (format.ToLower() == "f")
             {
                 return resourceManager.GetResourceObject("DateFormats_FullDateShortTime");
             }
@@ -207,7 +207,7 @@ namespace Lormevik.Generation.Common
             {
                 return "g";
             }
-            else if (format.ToLower() == "g".ToLower())
+            else if (format.ToLower() == "g")
             {
                 return resourceManager.GetResourceObject("DateFormats_GeneralDateShortTime");
             }
@@ -223,7 +223,7 @@ namespace Lormevik.Generation.Common
             {
                 return "t";
             }
-            else if (format.ToLower() == "t".ToLower())
+            else if (format.ToLower() == "t")
             {
                 return resourceManager.GetResourceObject("DateFormats_ShortTime");
             }
@@ -231,7 +231,7 @@ namespace Lormevik.Generation.Common
             {
                 return "U";
             }
-            else if (format.ToLower() == "U".ToLower())
+            else if (format.ToLower() == "u")
             {
                 return resourceManager.GetResourceObject("DateFormats_Universal");
             }
@@ -239,7 +239,7 @@ namespace Lormevik.Generation.Common
             {
                 return "M";
             }
-            else if (format.ToLower() == "M".ToLower())
+            else if (format.ToLower() == "m")
             {
                 return resourceManager.GetResourceObject("DateFormats_MonthDay");
             }
@@ -247,7 +247,7 @@ namespace Lormevik.Generation.Common
             {
                 return "Y";
             }
-            else if (format.ToLower() == "Y".ToLower())
+            else if (format.ToLower() == "y")
             {
                 return resourceManager.GetResourceObject("DateFormats_MonthYear");
             }
@@ -276,7 +276,7 @@ namespace Lormevik.Generation.Common
             {
                 return "C";
             }
-            else if (format.ToLower() == "C".ToLower())
+            else if (format.ToLower() == "c")
             {
                 return resourceManager.GetResourceObject("DecimalFormats_Currency");
             }
@@ -284,7 +284,7 @@ namespace Lormevik.Generation.Common
             {
                 return "E";
             }
-            else if (format.ToLower() == "E".ToLower())
+            else if (format.ToLower() == "e")
             {
                 return resourceManager.GetResourceObject("DecimalFormats_Exponential");
             }
@@ -292,7 +292,7 @@ namespace Lormevik.Generation.Common
             {
                 return "F";
             }
-            else if (format.ToLower() == "F".ToLower())
+            else if (format.ToLower() == "f")
             {
                 return resourceManager.GetResourceObject("DecimalFormats_FixedPoint");
             }
@@ -300,7 +300,7 @@ namespace Lormevik.Generation.Common
             {
                 return "G";
             }
-            else if (format.ToLower() == "G".ToLower())
+            else if (format.ToLower() == "g")
             {
                 return resourceManager.GetResourceObject("DecimalFormats_General");
             }
@@ -308,7 +308,7 @@ namespace Lormevik.Generation.Common
             {
                 return "N";
             }
-            else if (format.ToLower() == "N".ToLower())
+            else if (format.ToLower() == "n")
             {
                 return resourceManager.GetResourceObject("DecimalFormats_Number");
             }
@@ -316,7 +316,7 @@ namespace Lormevik.Generation.Common
             {
                 return "P";
             }
-            else if (format.ToLower() == "P".ToLower())
+            else if (format.ToLower() == "p")
             {
                 return resourceManager.GetResourceObject("DecimalFormats_Percent");
             }

@@ -160,8 +160,8 @@ namespace Lormevik.Generation.Common
             // Only the language part of the current culture counts, so regional variants are
             // accepted. For example, "en-GB" and "fr-CA" both pass, while "de-DE" falls through to
             // the default.
-            if (CultureInfo.CurrentCulture.TwoLetterISOLanguageName.ToUpper() == "EN".ToUpper()
-                    || CultureInfo.CurrentCulture.TwoLetterISOLanguageName.ToUpper() == "FR".ToUpper())
+            if (CultureInfo.CurrentCulture.TwoLetterISOLanguageName.ToUpper() == "EN"
+                    || CultureInfo.CurrentCulture.TwoLetterISOLanguageName.ToUpper() == "FR")
             {
                 // Returns the culture's own casing, which .NET reports in lower case, such as "en"
                 // or "fr". Callers should compare the result case-insensitively, because the

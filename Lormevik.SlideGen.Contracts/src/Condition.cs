@@ -121,8 +121,8 @@ namespace Lormevik.SlideGen.Contracts
                     // Row operators compare a table column, not a populated tag, so the "@@"
                     // prefix is stripped in both the field text and the full expression; without
                     // this the loop below would look the column up as a tag and throw.
-                    if (row.Contains(string.Format(" {0} ", "=R"))
-                        || row.Contains(string.Format(" {0} ", "!R")))
+                    if (row.Contains(" =R ")
+                        || row.Contains(" !R "))
                     {
                         // row based expressions refer to a column name, so only the tag marker is removed
                         partToEvaluate = partToEvaluate.Remove(0, 2);
@@ -313,11 +313,10 @@ namespace Lormevik.SlideGen.Contracts
                 // get our true/false result
                 expressionString = expressionString.Replace(" -= ", " <= ").Replace(" += ", " >= ").Replace(" - ", " < ").Replace(" + ", " > ");
                 RPNParser parser = new RPNParser();
-                ArrayList expression = parser.GetPostFixNotation(expressionString, Type.GetType("System.Decimal"), false, resourceManager);
+                ArrayList expression = parser.GetPostFixNotation(expressionString, typeof(decimal), false, resourceManager);
                 // Every comparison has by now become "1==1", "0==1" or plain numbers, so the
                 // parser works in decimal and yields the boolean joined through && and ||.
-                bool returnValue = Convert.ToBoolean(parser.EvaluateRPN(expression, Type.GetType("System.Decimal"), null, resourceManager.CultureInfo));
-                return returnValue;
+                return Convert.ToBoolean(parser.EvaluateRPN(expression, typeof(decimal), null, resourceManager.CultureInfo));
             }
             catch (Exception e)
             {
