@@ -49,9 +49,9 @@ namespace Lormevik.DocGen.Office
                     }
                 }
             }
-            catch (SoapException saoapEx)
+            catch (SoapException soapException)
             {
-                CommonFunctions.ShowSoapError(saoapEx);
+                CommonFunctions.ShowSoapError(soapException);
             }
             catch (LormevikBusinessException lormevikBusEx)
             {
@@ -103,9 +103,9 @@ namespace Lormevik.DocGen.Office
                     }
                 }
             }
-            catch (SoapException saoapEx)
+            catch (SoapException soapException)
             {
-                CommonFunctions.ShowSoapError(saoapEx);
+                CommonFunctions.ShowSoapError(soapException);
             }
             catch (LormevikBusinessException lormevikBusEx)
             {
@@ -157,9 +157,9 @@ namespace Lormevik.DocGen.Office
                     }
                 }
             }
-            catch (SoapException saoapEx)
+            catch (SoapException soapException)
             {
-                CommonFunctions.ShowSoapError(saoapEx);
+                CommonFunctions.ShowSoapError(soapException);
             }
             catch (LormevikBusinessException lormevikBusEx)
             {
@@ -240,9 +240,9 @@ namespace Lormevik.DocGen.Office
 
                 return content2;
             }
-            catch (SoapException saoapEx)
+            catch (SoapException soapException)
             {
-                CommonFunctions.ShowSoapError(saoapEx);
+                CommonFunctions.ShowSoapError(soapException);
             }
             catch (LormevikBusinessException lormevikBusEx)
             {
@@ -281,7 +281,7 @@ namespace Lormevik.DocGen.Office
                 // false here; Missing.Value leaves every other option at Word's default.
                 object oFalse = false;
                 object objPath = path;
-                Document document = wordApp.Documents.Open(
+                return wordApp.Documents.Open(
                    ref objPath,
                    ref oMissing,
                    ref oFalse,
@@ -298,7 +298,6 @@ namespace Lormevik.DocGen.Office
                    ref oMissing,
                    ref oMissing,
                    ref oMissing);
-                return document;
             }
             catch (System.Runtime.InteropServices.COMException ex)
             {
@@ -308,9 +307,9 @@ namespace Lormevik.DocGen.Office
                                                "ExceptionMessage_System", CultureInfo.CurrentCulture) + Environment.NewLine +
                                                string.Format(ResourceManager.GetGlobalResourceObject("ExceptionMessage_CannotOpenDocument", CultureInfo.CurrentCulture), path, ex.Message));
             }
-            catch (SoapException saoapEx)
+            catch (SoapException soapException)
             {
-                CommonFunctions.ShowSoapError(saoapEx);
+                CommonFunctions.ShowSoapError(soapException);
             }
             catch (LormevikBusinessException lormevikBusEx)
             {

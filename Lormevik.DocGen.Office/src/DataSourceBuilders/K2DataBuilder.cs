@@ -129,17 +129,17 @@ namespace Lormevik.DocGen.Office.DataSourceBuilders
                 // left only partly initialised.
                 CommonFunctions.ShowSoapError(webEx);
             }
-            catch (LormevikBusinessException ce)
+            catch (LormevikBusinessException businessException)
             {
-                CommonFunctions.ShowError("LormevikBusinessException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_Business",System.Globalization.CultureInfo.CurrentCulture) + Environment.NewLine + ce.Message);
+                CommonFunctions.ShowError("LormevikBusinessException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_Business",System.Globalization.CultureInfo.CurrentCulture) + Environment.NewLine + businessException.Message);
             }
             catch (LormevikSystemException se)
             {
                 CommonFunctions.ShowError("LormevikSystemException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_System",System.Globalization.CultureInfo.CurrentCulture) + Environment.NewLine + se.Message);
             }
-            catch (LormevikValidationException ce)
+            catch (LormevikValidationException validationException)
             {
-                CommonFunctions.ShowError("LormevikValidationException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_Validation",System.Globalization.CultureInfo.CurrentCulture) + Environment.NewLine + ce.Message);
+                CommonFunctions.ShowError("LormevikValidationException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_Validation",System.Globalization.CultureInfo.CurrentCulture) + Environment.NewLine + validationException.Message);
             }
             catch (Exception ex)
             {
@@ -251,17 +251,17 @@ namespace Lormevik.DocGen.Office.DataSourceBuilders
             {
                 CommonFunctions.ShowSoapError(ex);
             }
-            catch (LormevikBusinessException ce)
+            catch (LormevikBusinessException businessException)
             {
-                CommonFunctions.ShowError("LormevikBusinessException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_Business",System.Globalization.CultureInfo.CurrentCulture) + Environment.NewLine + ce.Message);
+                CommonFunctions.ShowError("LormevikBusinessException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_Business",System.Globalization.CultureInfo.CurrentCulture) + Environment.NewLine + businessException.Message);
             }
             catch (LormevikSystemException se)
             {
                 CommonFunctions.ShowError("LormevikSystemException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_System",System.Globalization.CultureInfo.CurrentCulture) + Environment.NewLine + se.Message);
             }
-            catch (LormevikValidationException ce)
+            catch (LormevikValidationException validationException)
             {
-                CommonFunctions.ShowError("LormevikValidationException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_Validation",System.Globalization.CultureInfo.CurrentCulture) + Environment.NewLine + ce.Message);
+                CommonFunctions.ShowError("LormevikValidationException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_Validation",System.Globalization.CultureInfo.CurrentCulture) + Environment.NewLine + validationException.Message);
             }
             catch (Exception ex)
             {
@@ -523,9 +523,9 @@ namespace Lormevik.DocGen.Office.DataSourceBuilders
             {
                 CommonFunctions.ShowSoapError(ex);
             }
-            catch (LormevikBusinessException ce)
+            catch (LormevikBusinessException businessException)
             {
-                CommonFunctions.ShowError("LormevikBusinessException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_Business",System.Globalization.CultureInfo.CurrentCulture) + Environment.NewLine + ce.Message);
+                CommonFunctions.ShowError("LormevikBusinessException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_Business",System.Globalization.CultureInfo.CurrentCulture) + Environment.NewLine + businessException.Message);
             }
             catch (LormevikSystemException se)
             {
@@ -551,7 +551,7 @@ namespace Lormevik.DocGen.Office.DataSourceBuilders
             {
                 K2DataProviderBase k2DataProvider = new K2DataProviderBase
                 {
-                    Type = 6.ToString(System.Globalization.CultureInfo.InvariantCulture),
+                    Type = SharePointSourceType.K2,
                     ServiceEndpoint = SmartObjectTextBox.Text,
                     Credentials = _credentials
                 };
@@ -562,17 +562,17 @@ namespace Lormevik.DocGen.Office.DataSourceBuilders
             {
                 CommonFunctions.ShowSoapError(webEx);
             }
-            catch (LormevikBusinessException ce)
+            catch (LormevikBusinessException businessException)
             {
-                CommonFunctions.ShowError("LormevikBusinessException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_Business",System.Globalization.CultureInfo.CurrentCulture) + Environment.NewLine + ce.Message);
+                CommonFunctions.ShowError("LormevikBusinessException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_Business",System.Globalization.CultureInfo.CurrentCulture) + Environment.NewLine + businessException.Message);
             }
             catch (LormevikSystemException se)
             {
                 CommonFunctions.ShowError("LormevikSystemException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_System",System.Globalization.CultureInfo.CurrentCulture) + Environment.NewLine + se.Message);
             }
-            catch (LormevikValidationException ce)
+            catch (LormevikValidationException validationException)
             {
-                CommonFunctions.ShowError("LormevikValidationException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_Validation",System.Globalization.CultureInfo.CurrentCulture) + Environment.NewLine + ce.Message);
+                CommonFunctions.ShowError("LormevikValidationException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_Validation",System.Globalization.CultureInfo.CurrentCulture) + Environment.NewLine + validationException.Message);
             }
             catch (Exception ex)
             {
@@ -643,7 +643,7 @@ namespace Lormevik.DocGen.Office.DataSourceBuilders
         /// Creates an object array of objects containing the field names, their values and their types.
         /// </summary>
         /// <returns>
-        /// Returns object array of objects *iar* containing the field names, their values and their types.
+        /// Returns object array of objects *testInputValues* containing the field names, their values and their types.
         /// </returns>
         private object[][] GetTestInputValues()
         {
@@ -835,23 +835,23 @@ namespace Lormevik.DocGen.Office.DataSourceBuilders
                 };
 
                 // The list item dialog appears here.
-                object[][] iar = GetTestInputValues();
+                object[][] testInputValues = GetTestInputValues();
 
-                if (iar == null)
+                if (testInputValues == null)
                 {
                     return null;
                 }
 
-                object[] workbookInputs = new object[iar.Length];
+                object[] workbookInputs = new object[testInputValues.Length];
 
-                for (int i = 0; i < iar.Length; i++)
+                for (int i = 0; i < testInputValues.Length; i++)
                 {
-                    workbookInputs[i] = iar[i][1];                        
+                    workbookInputs[i] = testInputValues[i][1];                        
                 }
 
                 // The service gets the full [name, value, type] rows and the credentials, both
                 // serialized. The properties it returns define the output tags.
-                SmartProperty[] returnValues = _dataSourcesService.ExecuteSmartObject(SmartObjectTextBox.Text, Serialiser.SerializeArrayOfObjectArray(iar), Serialiser.SerializeToByteArray(_credentials));
+                SmartProperty[] returnValues = _dataSourcesService.ExecuteSmartObject(SmartObjectTextBox.Text, Serialiser.SerializeArrayOfObjectArray(testInputValues), Serialiser.SerializeToByteArray(_credentials));
 
                 // Output tags are added before the input tags below. An input whose name matches
                 // an output replaces it, so input tags win on a name clash.
@@ -942,25 +942,25 @@ namespace Lormevik.DocGen.Office.DataSourceBuilders
             {
                 CommonFunctions.ShowSoapError(webEx);
             }
-            catch (LormevikBusinessException ce)
+            catch (LormevikBusinessException businessException)
             {
-                CommonFunctions.ShowError("LormevikBusinessException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_Business",System.Globalization.CultureInfo.CurrentCulture) + Environment.NewLine + ce.Message);
+                CommonFunctions.ShowError("LormevikBusinessException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_Business",System.Globalization.CultureInfo.CurrentCulture) + Environment.NewLine + businessException.Message);
             }
             catch (LormevikSystemException se)
             {
                 CommonFunctions.ShowError("LormevikSystemException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_System",System.Globalization.CultureInfo.CurrentCulture) + Environment.NewLine + se.Message);
             }
-            catch (LormevikValidationException ce)
+            catch (LormevikValidationException validationException)
             {
-                CommonFunctions.ShowError("LormevikValidationException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_Validation",System.Globalization.CultureInfo.CurrentCulture) + Environment.NewLine + ce.Message);
+                CommonFunctions.ShowError("LormevikValidationException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_Validation",System.Globalization.CultureInfo.CurrentCulture) + Environment.NewLine + validationException.Message);
             }
-            catch (LormevikAssemblyLoadException ce)
+            catch (LormevikAssemblyLoadException assemblyLoadException)
             {
-                CommonFunctions.ShowError("LormevikAssemblyLoadException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_AssemblyLoad",System.Globalization.CultureInfo.CurrentCulture) + Environment.NewLine + ce.Message);
+                CommonFunctions.ShowError("LormevikAssemblyLoadException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_AssemblyLoad",System.Globalization.CultureInfo.CurrentCulture) + Environment.NewLine + assemblyLoadException.Message);
             }
-            catch (LormevikAssemblyReflectionLoadException ce)
+            catch (LormevikAssemblyReflectionLoadException assemblyReflectionLoadException)
             {
-                CommonFunctions.ShowError("LormevikAssemblyLoadException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_AssemblyLoad",System.Globalization.CultureInfo.CurrentCulture) + Environment.NewLine + ce.Message);
+                CommonFunctions.ShowError("LormevikAssemblyLoadException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_AssemblyLoad",System.Globalization.CultureInfo.CurrentCulture) + Environment.NewLine + assemblyReflectionLoadException.Message);
             }
             catch (Exception ex)
             {
@@ -1063,17 +1063,17 @@ namespace Lormevik.DocGen.Office.DataSourceBuilders
             {
                 CommonFunctions.ShowSoapError(webEx);
             }
-            catch (LormevikBusinessException ce)
+            catch (LormevikBusinessException businessException)
             {
-                CommonFunctions.ShowError("LormevikBusinessException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_Business",System.Globalization.CultureInfo.CurrentCulture) + Environment.NewLine + ce.Message);
+                CommonFunctions.ShowError("LormevikBusinessException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_Business",System.Globalization.CultureInfo.CurrentCulture) + Environment.NewLine + businessException.Message);
             }
             catch (LormevikSystemException se)
             {
                 CommonFunctions.ShowError("LormevikSystemException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_System",System.Globalization.CultureInfo.CurrentCulture) + Environment.NewLine + se.Message);
             }
-            catch (LormevikValidationException ce)
+            catch (LormevikValidationException validationException)
             {
-                CommonFunctions.ShowError("LormevikValidationException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_Validation",System.Globalization.CultureInfo.CurrentCulture) + Environment.NewLine + ce.Message);
+                CommonFunctions.ShowError("LormevikValidationException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_Validation",System.Globalization.CultureInfo.CurrentCulture) + Environment.NewLine + validationException.Message);
             }
             catch (Exception ex)
             {
@@ -1147,17 +1147,17 @@ namespace Lormevik.DocGen.Office.DataSourceBuilders
             {
                 CommonFunctions.ShowSoapError(webEx);
             }
-            catch (LormevikBusinessException ce)
+            catch (LormevikBusinessException businessException)
             {
-                CommonFunctions.ShowError("LormevikBusinessException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_Business",System.Globalization.CultureInfo.CurrentCulture) + Environment.NewLine + ce.Message);
+                CommonFunctions.ShowError("LormevikBusinessException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_Business",System.Globalization.CultureInfo.CurrentCulture) + Environment.NewLine + businessException.Message);
             }
             catch (LormevikSystemException se)
             {
                 CommonFunctions.ShowError("LormevikSystemException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_System",System.Globalization.CultureInfo.CurrentCulture) + Environment.NewLine + se.Message);
             }
-            catch (LormevikValidationException ce)
+            catch (LormevikValidationException validationException)
             {
-                CommonFunctions.ShowError("LormevikValidationException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_Validation",System.Globalization.CultureInfo.CurrentCulture) + Environment.NewLine + ce.Message);
+                CommonFunctions.ShowError("LormevikValidationException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_Validation",System.Globalization.CultureInfo.CurrentCulture) + Environment.NewLine + validationException.Message);
             }
             catch (Exception ex)
             {
@@ -1234,17 +1234,17 @@ namespace Lormevik.DocGen.Office.DataSourceBuilders
                     }
                 }
             }
-            catch (LormevikBusinessException ce)
+            catch (LormevikBusinessException businessException)
             {
-                CommonFunctions.ShowError("LormevikBusinessException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_Business",System.Globalization.CultureInfo.CurrentCulture) + Environment.NewLine + ce.Message);
+                CommonFunctions.ShowError("LormevikBusinessException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_Business",System.Globalization.CultureInfo.CurrentCulture) + Environment.NewLine + businessException.Message);
             }
             catch (LormevikSystemException se)
             {
                 CommonFunctions.ShowError("LormevikSystemException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_System",System.Globalization.CultureInfo.CurrentCulture) + Environment.NewLine + se.Message);
             }
-            catch (LormevikValidationException ce)
+            catch (LormevikValidationException validationException)
             {
-                CommonFunctions.ShowError("LormevikValidationException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_Validation",System.Globalization.CultureInfo.CurrentCulture) + Environment.NewLine + ce.Message);
+                CommonFunctions.ShowError("LormevikValidationException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_Validation",System.Globalization.CultureInfo.CurrentCulture) + Environment.NewLine + validationException.Message);
             }
             catch (Exception ex)
             {
@@ -1351,19 +1351,19 @@ namespace Lormevik.DocGen.Office.DataSourceBuilders
         {
             try
             {
-                btnEditTable.Enabled = e.Node.ImageIndex == 0;
+                btnEditTable.Enabled = e.Node.ImageIndex == TagTreeView.TagImageIdentifiers.Table;
             }
-            catch (LormevikBusinessException ce)
+            catch (LormevikBusinessException businessException)
             {
-                CommonFunctions.ShowError("LormevikBusinessException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_Business",System.Globalization.CultureInfo.CurrentCulture) + Environment.NewLine + ce.Message);
+                CommonFunctions.ShowError("LormevikBusinessException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_Business",System.Globalization.CultureInfo.CurrentCulture) + Environment.NewLine + businessException.Message);
             }
             catch (LormevikSystemException se)
             {
                 CommonFunctions.ShowError("LormevikSystemException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_System",System.Globalization.CultureInfo.CurrentCulture) + Environment.NewLine + se.Message);
             }
-            catch (LormevikValidationException ce)
+            catch (LormevikValidationException validationException)
             {
-                CommonFunctions.ShowError("LormevikValidationException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_Validation",System.Globalization.CultureInfo.CurrentCulture) + Environment.NewLine + ce.Message);
+                CommonFunctions.ShowError("LormevikValidationException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_Validation",System.Globalization.CultureInfo.CurrentCulture) + Environment.NewLine + validationException.Message);
             }
             catch (Exception ex)
             {

@@ -88,27 +88,27 @@ namespace Lormevik.DocGen.Office.DataSourceBuilders
         FoldersTreeView.Initialize(templateMetadata.SiteId, templateMetadata.WebId, templateMetadata.ServerUrl,
                                    _userIdentity);
       }
-      catch (SoapException sex)
+      catch (SoapException soapException)
       {
-        CommonFunctions.ShowSoapError(sex);
+        CommonFunctions.ShowSoapError(soapException);
       }
-      catch (LormevikBusinessException qbex)
+      catch (LormevikBusinessException bex)
       {
         CommonFunctions.ShowError("LormevikBusinessException",
                                   ResourceManager.GetGlobalResourceObject("ExceptionMessage_Business", CultureInfo.CurrentCulture) +
-                                  Environment.NewLine + qbex.Message);
+                                  Environment.NewLine + bex.Message);
       }
-      catch (LormevikSystemException qsex)
+      catch (LormevikSystemException sex)
       {
         CommonFunctions.ShowError("LormevikSystemException",
                                   ResourceManager.GetGlobalResourceObject("ExceptionMessage_System", CultureInfo.CurrentCulture) +
-                                  Environment.NewLine + qsex.Message);
+                                  Environment.NewLine + sex.Message);
       }
-      catch (LormevikValidationException qvex)
+      catch (LormevikValidationException vex)
       {
         CommonFunctions.ShowError("LormevikValidationException",
                                   ResourceManager.GetGlobalResourceObject("ExceptionMessage_Validation", CultureInfo.CurrentCulture) +
-                                  Environment.NewLine + qvex.Message);
+                                  Environment.NewLine + vex.Message);
       }
       catch (Exception ex)
       {
@@ -140,27 +140,27 @@ namespace Lormevik.DocGen.Office.DataSourceBuilders
           DisableTableTags();
         }
       }
-      catch (SoapException sex)
+      catch (SoapException soapException)
       {
-        CommonFunctions.ShowSoapError(sex);
+        CommonFunctions.ShowSoapError(soapException);
       }
-      catch (LormevikBusinessException qbex)
+      catch (LormevikBusinessException bex)
       {
         CommonFunctions.ShowError("LormevikBusinessException",
                                   ResourceManager.GetGlobalResourceObject("ExceptionMessage_Business", CultureInfo.CurrentCulture) +
-                                  Environment.NewLine + qbex.Message);
+                                  Environment.NewLine + bex.Message);
       }
-      catch (LormevikSystemException qsex)
+      catch (LormevikSystemException sex)
       {
         CommonFunctions.ShowError("LormevikSystemException",
                                   ResourceManager.GetGlobalResourceObject("ExceptionMessage_System", CultureInfo.CurrentCulture) +
-                                  Environment.NewLine + qsex.Message);
+                                  Environment.NewLine + sex.Message);
       }
-      catch (LormevikValidationException qvex)
+      catch (LormevikValidationException vex)
       {
         CommonFunctions.ShowError("LormevikValidationException",
                                   ResourceManager.GetGlobalResourceObject("ExceptionMessage_Validation", CultureInfo.CurrentCulture) +
-                                  Environment.NewLine + qvex.Message);
+                                  Environment.NewLine + vex.Message);
       }
       catch (Exception ex)
       {
@@ -665,27 +665,27 @@ namespace Lormevik.DocGen.Office.DataSourceBuilders
           }
         }
       }
-      catch (SoapException sex)
+      catch (SoapException soapException)
       {
-        CommonFunctions.ShowSoapError(sex);
+        CommonFunctions.ShowSoapError(soapException);
       }
-      catch (LormevikBusinessException qbex)
+      catch (LormevikBusinessException bex)
       {
         CommonFunctions.ShowError("LormevikBusinessException",
                               ResourceManager.GetGlobalResourceObject("ExceptionMessage_Business", CultureInfo.CurrentCulture) +
-                              Environment.NewLine + qbex.Message);
+                              Environment.NewLine + bex.Message);
       }
-      catch (LormevikSystemException qsex)
+      catch (LormevikSystemException sex)
       {
         CommonFunctions.ShowError("LormevikSystemException",
                                   ResourceManager.GetGlobalResourceObject("ExceptionMessage_System", CultureInfo.CurrentCulture) +
-                                  Environment.NewLine + qsex.Message);
+                                  Environment.NewLine + sex.Message);
       }
-      catch (LormevikValidationException qvex)
+      catch (LormevikValidationException vex)
       {
         CommonFunctions.ShowError("LormevikValidationException",
                                   ResourceManager.GetGlobalResourceObject("ExceptionMessage_Validation", CultureInfo.CurrentCulture) +
-                                  Environment.NewLine + qvex.Message);
+                                  Environment.NewLine + vex.Message);
       }
       catch (Exception ex)
       {
@@ -766,27 +766,27 @@ namespace Lormevik.DocGen.Office.DataSourceBuilders
         (CriteriaGridView.Rows[index].Cells["OrColumn3"] as DataGridViewComboBoxCell).ValueMember =
           "Name";
       }
-      catch (SoapException sex)
+      catch (SoapException soapException)
       {
-        CommonFunctions.ShowSoapError(sex);
+        CommonFunctions.ShowSoapError(soapException);
       }
-      catch (LormevikBusinessException qbex)
+      catch (LormevikBusinessException bex)
       {
         CommonFunctions.ShowError("LormevikBusinessException",
                                   ResourceManager.GetGlobalResourceObject("ExceptionMessage_Business", CultureInfo.CurrentCulture) +
-                                  Environment.NewLine + qbex.Message);
+                                  Environment.NewLine + bex.Message);
       }
-      catch (LormevikSystemException qsex)
+      catch (LormevikSystemException sex)
       {
         CommonFunctions.ShowError("LormevikSystemException",
                                   ResourceManager.GetGlobalResourceObject("ExceptionMessage_System", CultureInfo.CurrentCulture) +
-                                  Environment.NewLine + qsex.Message);
+                                  Environment.NewLine + sex.Message);
       }
-      catch (LormevikValidationException qvex)
+      catch (LormevikValidationException vex)
       {
         CommonFunctions.ShowError("LormevikValidationException",
                                   ResourceManager.GetGlobalResourceObject("ExceptionMessage_Validation", CultureInfo.CurrentCulture) +
-                                  Environment.NewLine + qvex.Message);
+                                  Environment.NewLine + vex.Message);
       }
       catch (Exception ex)
       {
@@ -815,27 +815,27 @@ namespace Lormevik.DocGen.Office.DataSourceBuilders
         currentCell.DisplayMember = "FriendlyName";
         currentCell.ValueMember = "Name";
       }
-      catch (SoapException sex)
+      catch (SoapException soapException)
       {
-        CommonFunctions.ShowSoapError(sex);
+        CommonFunctions.ShowSoapError(soapException);
       }
-      catch (LormevikBusinessException qbex)
+      catch (LormevikBusinessException bex)
       {
         CommonFunctions.ShowError("LormevikBusinessException",
                                   ResourceManager.GetGlobalResourceObject("ExceptionMessage_Business", CultureInfo.CurrentCulture) +
-                                  Environment.NewLine + qbex.Message);
+                                  Environment.NewLine + bex.Message);
       }
-      catch (LormevikSystemException qsex)
+      catch (LormevikSystemException sex)
       {
         CommonFunctions.ShowError("LormevikSystemException",
                                   ResourceManager.GetGlobalResourceObject("ExceptionMessage_System", CultureInfo.CurrentCulture) +
-                                  Environment.NewLine + qsex.Message);
+                                  Environment.NewLine + sex.Message);
       }
-      catch (LormevikValidationException qvex)
+      catch (LormevikValidationException vex)
       {
         CommonFunctions.ShowError("LormevikValidationException",
                                   ResourceManager.GetGlobalResourceObject("ExceptionMessage_Validation", CultureInfo.CurrentCulture) +
-                                  Environment.NewLine + qvex.Message);
+                                  Environment.NewLine + vex.Message);
       }
       catch (Exception ex)
       {
@@ -1057,27 +1057,27 @@ namespace Lormevik.DocGen.Office.DataSourceBuilders
 
         return spDataSource;
       }
-      catch (SoapException sex)
+      catch (SoapException soapException)
       {
-        CommonFunctions.ShowSoapError(sex);
+        CommonFunctions.ShowSoapError(soapException);
       }
-      catch (LormevikBusinessException qbex)
+      catch (LormevikBusinessException bex)
       {
         CommonFunctions.ShowError("LormevikBusinessException",
                                   ResourceManager.GetGlobalResourceObject("ExceptionMessage_Business", CultureInfo.CurrentCulture) +
-                                  Environment.NewLine + qbex.Message);
+                                  Environment.NewLine + bex.Message);
       }
-      catch (LormevikSystemException qsex)
+      catch (LormevikSystemException sex)
       {
         CommonFunctions.ShowError("LormevikSystemException",
                                   ResourceManager.GetGlobalResourceObject("ExceptionMessage_System", CultureInfo.CurrentCulture) +
-                                  Environment.NewLine + qsex.Message);
+                                  Environment.NewLine + sex.Message);
       }
-      catch (LormevikValidationException qvex)
+      catch (LormevikValidationException vex)
       {
         CommonFunctions.ShowError("LormevikValidationException",
                                   ResourceManager.GetGlobalResourceObject("ExceptionMessage_Validation", CultureInfo.CurrentCulture) +
-                                  Environment.NewLine + qvex.Message);
+                                  Environment.NewLine + vex.Message);
       }
       catch (Exception ex)
       {
@@ -1491,27 +1491,27 @@ namespace Lormevik.DocGen.Office.DataSourceBuilders
           }
         }
       }
-      catch (SoapException sex)
+      catch (SoapException soapException)
       {
-        CommonFunctions.ShowSoapError(sex);
+        CommonFunctions.ShowSoapError(soapException);
       }
-      catch (LormevikBusinessException qbex)
+      catch (LormevikBusinessException bex)
       {
         CommonFunctions.ShowError("LormevikBusinessException",
                                   ResourceManager.GetGlobalResourceObject("ExceptionMessage_Business", CultureInfo.CurrentCulture) +
-                                  Environment.NewLine + qbex.Message);
+                                  Environment.NewLine + bex.Message);
       }
-      catch (LormevikSystemException qsex)
+      catch (LormevikSystemException sex)
       {
         CommonFunctions.ShowError("LormevikSystemException",
                                   ResourceManager.GetGlobalResourceObject("ExceptionMessage_System", CultureInfo.CurrentCulture) +
-                                  Environment.NewLine + qsex.Message);
+                                  Environment.NewLine + sex.Message);
       }
-      catch (LormevikValidationException qvex)
+      catch (LormevikValidationException vex)
       {
         CommonFunctions.ShowError("LormevikValidationException",
                                   ResourceManager.GetGlobalResourceObject("ExceptionMessage_Validation", CultureInfo.CurrentCulture) +
-                                  Environment.NewLine + qvex.Message);
+                                  Environment.NewLine + vex.Message);
       }
       catch (Exception ex)
       {
@@ -1528,27 +1528,27 @@ namespace Lormevik.DocGen.Office.DataSourceBuilders
         // Only the first added row (e.RowIndex) is filled.
         PopulateListCriteria(e.RowIndex);
       }
-      catch (SoapException sex)
+      catch (SoapException soapException)
       {
-        CommonFunctions.ShowSoapError(sex);
+        CommonFunctions.ShowSoapError(soapException);
       }
-      catch (LormevikBusinessException qbex)
+      catch (LormevikBusinessException bex)
       {
         CommonFunctions.ShowError("LormevikBusinessException",
                                   ResourceManager.GetGlobalResourceObject("ExceptionMessage_Business", CultureInfo.CurrentCulture) +
-                                  Environment.NewLine + qbex.Message);
+                                  Environment.NewLine + bex.Message);
       }
-      catch (LormevikSystemException qsex)
+      catch (LormevikSystemException sex)
       {
         CommonFunctions.ShowError("LormevikSystemException",
                                   ResourceManager.GetGlobalResourceObject("ExceptionMessage_System", CultureInfo.CurrentCulture) +
-                                  Environment.NewLine + qsex.Message);
+                                  Environment.NewLine + sex.Message);
       }
-      catch (LormevikValidationException qvex)
+      catch (LormevikValidationException vex)
       {
         CommonFunctions.ShowError("LormevikValidationException",
                                   ResourceManager.GetGlobalResourceObject("ExceptionMessage_Validation", CultureInfo.CurrentCulture) +
-                                  Environment.NewLine + qvex.Message);
+                                  Environment.NewLine + vex.Message);
       }
       catch (Exception ex)
       {
@@ -1565,27 +1565,27 @@ namespace Lormevik.DocGen.Office.DataSourceBuilders
       {
         TableNameTextBox.Enabled = TableTagCheckBox.Checked;
       }
-      catch (SoapException sex)
+      catch (SoapException soapException)
       {
-        CommonFunctions.ShowSoapError(sex);
+        CommonFunctions.ShowSoapError(soapException);
       }
-      catch (LormevikBusinessException qbex)
+      catch (LormevikBusinessException bex)
       {
         CommonFunctions.ShowError("LormevikBusinessException",
                                   ResourceManager.GetGlobalResourceObject("ExceptionMessage_Business", CultureInfo.CurrentCulture) +
-                                  Environment.NewLine + qbex.Message);
+                                  Environment.NewLine + bex.Message);
       }
-      catch (LormevikSystemException qsex)
+      catch (LormevikSystemException sex)
       {
         CommonFunctions.ShowError("LormevikSystemException",
                                   ResourceManager.GetGlobalResourceObject("ExceptionMessage_System", CultureInfo.CurrentCulture) +
-                                  Environment.NewLine + qsex.Message);
+                                  Environment.NewLine + sex.Message);
       }
-      catch (LormevikValidationException qvex)
+      catch (LormevikValidationException vex)
       {
         CommonFunctions.ShowError("LormevikValidationException",
                                   ResourceManager.GetGlobalResourceObject("ExceptionMessage_Validation", CultureInfo.CurrentCulture) +
-                                  Environment.NewLine + qvex.Message);
+                                  Environment.NewLine + vex.Message);
       }
       catch (Exception ex)
       {
@@ -1618,27 +1618,27 @@ namespace Lormevik.DocGen.Office.DataSourceBuilders
               (FieldGridView.Rows[e.RowIndex].Cells[e.ColumnIndex] as DataGridViewCheckBoxCell).Value.ToString());
         }
       }
-      catch (SoapException sex)
+      catch (SoapException soapException)
       {
-        CommonFunctions.ShowSoapError(sex);
+        CommonFunctions.ShowSoapError(soapException);
       }
-      catch (LormevikBusinessException qbex)
+      catch (LormevikBusinessException bex)
       {
         CommonFunctions.ShowError("LormevikBusinessException",
                                   ResourceManager.GetGlobalResourceObject("ExceptionMessage_Business", CultureInfo.CurrentCulture) +
-                                  Environment.NewLine + qbex.Message);
+                                  Environment.NewLine + bex.Message);
       }
-      catch (LormevikSystemException qsex)
+      catch (LormevikSystemException sex)
       {
         CommonFunctions.ShowError("LormevikSystemException",
                                   ResourceManager.GetGlobalResourceObject("ExceptionMessage_System", CultureInfo.CurrentCulture) +
-                                  Environment.NewLine + qsex.Message);
+                                  Environment.NewLine + sex.Message);
       }
-      catch (LormevikValidationException qvex)
+      catch (LormevikValidationException vex)
       {
         CommonFunctions.ShowError("LormevikValidationException",
                                   ResourceManager.GetGlobalResourceObject("ExceptionMessage_Validation", CultureInfo.CurrentCulture) +
-                                  Environment.NewLine + qvex.Message);
+                                  Environment.NewLine + vex.Message);
       }
       catch (Exception ex)
       {
@@ -1698,27 +1698,27 @@ namespace Lormevik.DocGen.Office.DataSourceBuilders
           }
         }
       }
-      catch (SoapException sex)
+      catch (SoapException soapException)
       {
-        CommonFunctions.ShowSoapError(sex);
+        CommonFunctions.ShowSoapError(soapException);
       }
-      catch (LormevikBusinessException qbex)
+      catch (LormevikBusinessException bex)
       {
         CommonFunctions.ShowError("LormevikBusinessException",
                                   ResourceManager.GetGlobalResourceObject("ExceptionMessage_Business", CultureInfo.CurrentCulture) +
-                                  Environment.NewLine + qbex.Message);
+                                  Environment.NewLine + bex.Message);
       }
-      catch (LormevikSystemException qsex)
+      catch (LormevikSystemException sex)
       {
         CommonFunctions.ShowError("LormevikSystemException",
                                   ResourceManager.GetGlobalResourceObject("ExceptionMessage_System", CultureInfo.CurrentCulture) +
-                                  Environment.NewLine + qsex.Message);
+                                  Environment.NewLine + sex.Message);
       }
-      catch (LormevikValidationException qvex)
+      catch (LormevikValidationException vex)
       {
         CommonFunctions.ShowError("LormevikValidationException",
                                   ResourceManager.GetGlobalResourceObject("ExceptionMessage_Validation", CultureInfo.CurrentCulture) +
-                                  Environment.NewLine + qvex.Message);
+                                  Environment.NewLine + vex.Message);
       }
       catch (Exception ex)
       {
@@ -1741,27 +1741,27 @@ namespace Lormevik.DocGen.Office.DataSourceBuilders
           cell.Value = null;
         }
       }
-      catch (SoapException sex)
+      catch (SoapException soapException)
       {
-        CommonFunctions.ShowSoapError(sex);
+        CommonFunctions.ShowSoapError(soapException);
       }
-      catch (LormevikBusinessException qbex)
+      catch (LormevikBusinessException bex)
       {
         CommonFunctions.ShowError("LormevikBusinessException",
                                   ResourceManager.GetGlobalResourceObject("ExceptionMessage_Business", CultureInfo.CurrentCulture) +
-                                  Environment.NewLine + qbex.Message);
+                                  Environment.NewLine + bex.Message);
       }
-      catch (LormevikSystemException qsex)
+      catch (LormevikSystemException sex)
       {
         CommonFunctions.ShowError("LormevikSystemException",
                                   ResourceManager.GetGlobalResourceObject("ExceptionMessage_System", CultureInfo.CurrentCulture) +
-                                  Environment.NewLine + qsex.Message);
+                                  Environment.NewLine + sex.Message);
       }
-      catch (LormevikValidationException qvex)
+      catch (LormevikValidationException vex)
       {
         CommonFunctions.ShowError("LormevikValidationException",
                                   ResourceManager.GetGlobalResourceObject("ExceptionMessage_Validation", CultureInfo.CurrentCulture) +
-                                  Environment.NewLine + qvex.Message);
+                                  Environment.NewLine + vex.Message);
       }
       catch (Exception ex)
       {
@@ -1788,27 +1788,27 @@ namespace Lormevik.DocGen.Office.DataSourceBuilders
         FoldersTreeView.Initialize(new Guid(SitesComboBox.SelectedValue.ToString().Split('|')[0]), _templateMetadata.WebId, SitesComboBox.SelectedValue.ToString().Split('|')[1],
                                _userIdentity);
       }
-      catch (SoapException sex)
+      catch (SoapException soapException)
       {
-        CommonFunctions.ShowSoapError(sex);
+        CommonFunctions.ShowSoapError(soapException);
       }
-      catch (LormevikBusinessException qbex)
+      catch (LormevikBusinessException bex)
       {
         CommonFunctions.ShowError("LormevikBusinessException",
                                   ResourceManager.GetGlobalResourceObject("ExceptionMessage_Business", CultureInfo.CurrentCulture) +
-                                  Environment.NewLine + qbex.Message);
+                                  Environment.NewLine + bex.Message);
       }
-      catch (LormevikSystemException qsex)
+      catch (LormevikSystemException sex)
       {
         CommonFunctions.ShowError("LormevikSystemException",
                                   ResourceManager.GetGlobalResourceObject("ExceptionMessage_System", CultureInfo.CurrentCulture) +
-                                  Environment.NewLine + qsex.Message);
+                                  Environment.NewLine + sex.Message);
       }
-      catch (LormevikValidationException qvex)
+      catch (LormevikValidationException vex)
       {
         CommonFunctions.ShowError("LormevikValidationException",
                                   ResourceManager.GetGlobalResourceObject("ExceptionMessage_Validation", CultureInfo.CurrentCulture) +
-                                  Environment.NewLine + qvex.Message);
+                                  Environment.NewLine + vex.Message);
       }
       catch (Exception ex)
       {
@@ -1831,27 +1831,27 @@ namespace Lormevik.DocGen.Office.DataSourceBuilders
                                                "Message_LearnMoreSharePointBuilder", CultureInfo.CurrentCulture),
                                              balloonTipLearnMore.CaptionImage.Clone() as Image);
       }
-      catch (SoapException sex)
+      catch (SoapException soapException)
       {
-        CommonFunctions.ShowSoapError(sex);
+        CommonFunctions.ShowSoapError(soapException);
       }
-      catch (LormevikBusinessException qbex)
+      catch (LormevikBusinessException bex)
       {
         CommonFunctions.ShowError("LormevikBusinessException",
                                   ResourceManager.GetGlobalResourceObject("ExceptionMessage_Business", CultureInfo.CurrentCulture) +
-                                  Environment.NewLine + qbex.Message);
+                                  Environment.NewLine + bex.Message);
       }
-      catch (LormevikSystemException qsex)
+      catch (LormevikSystemException sex)
       {
         CommonFunctions.ShowError("LormevikSystemException",
                                   ResourceManager.GetGlobalResourceObject("ExceptionMessage_System", CultureInfo.CurrentCulture) +
-                                  Environment.NewLine + qsex.Message);
+                                  Environment.NewLine + sex.Message);
       }
-      catch (LormevikValidationException qvex)
+      catch (LormevikValidationException vex)
       {
         CommonFunctions.ShowError("LormevikValidationException",
                                   ResourceManager.GetGlobalResourceObject("ExceptionMessage_Validation", CultureInfo.CurrentCulture) +
-                                  Environment.NewLine + qvex.Message);
+                                  Environment.NewLine + vex.Message);
       }
       catch (Exception ex)
       {
@@ -1875,27 +1875,27 @@ namespace Lormevik.DocGen.Office.DataSourceBuilders
           }
         }
       }
-      catch (SoapException sex)
+      catch (SoapException soapException)
       {
-        CommonFunctions.ShowSoapError(sex);
+        CommonFunctions.ShowSoapError(soapException);
       }
-      catch (LormevikBusinessException qbex)
+      catch (LormevikBusinessException bex)
       {
         CommonFunctions.ShowError("LormevikBusinessException",
                                   ResourceManager.GetGlobalResourceObject("ExceptionMessage_Business", CultureInfo.CurrentCulture) +
-                                  Environment.NewLine + qbex.Message);
+                                  Environment.NewLine + bex.Message);
       }
-      catch (LormevikSystemException qsex)
+      catch (LormevikSystemException sex)
       {
         CommonFunctions.ShowError("LormevikSystemException",
                                   ResourceManager.GetGlobalResourceObject("ExceptionMessage_System", CultureInfo.CurrentCulture) +
-                                  Environment.NewLine + qsex.Message);
+                                  Environment.NewLine + sex.Message);
       }
-      catch (LormevikValidationException qvex)
+      catch (LormevikValidationException vex)
       {
         CommonFunctions.ShowError("LormevikValidationException",
                                   ResourceManager.GetGlobalResourceObject("ExceptionMessage_Validation", CultureInfo.CurrentCulture) +
-                                  Environment.NewLine + qvex.Message);
+                                  Environment.NewLine + vex.Message);
       }
       catch (Exception ex)
       {
@@ -1929,27 +1929,27 @@ namespace Lormevik.DocGen.Office.DataSourceBuilders
         // InitializePanel.
         LoadDataSource(_templateMetadata, dataSourceBase);
       }
-      catch (SoapException sex)
+      catch (SoapException soapException)
       {
-        CommonFunctions.ShowSoapError(sex);
+        CommonFunctions.ShowSoapError(soapException);
       }
-      catch (LormevikBusinessException qbex)
+      catch (LormevikBusinessException bex)
       {
         CommonFunctions.ShowError("LormevikBusinessException",
                                   ResourceManager.GetGlobalResourceObject("ExceptionMessage_Business", CultureInfo.CurrentCulture) +
-                                  Environment.NewLine + qbex.Message);
+                                  Environment.NewLine + bex.Message);
       }
-      catch (LormevikSystemException qsex)
+      catch (LormevikSystemException sex)
       {
         CommonFunctions.ShowError("LormevikSystemException",
                                   ResourceManager.GetGlobalResourceObject("ExceptionMessage_System", CultureInfo.CurrentCulture) +
-                                  Environment.NewLine + qsex.Message);
+                                  Environment.NewLine + sex.Message);
       }
-      catch (LormevikValidationException qvex)
+      catch (LormevikValidationException vex)
       {
         CommonFunctions.ShowError("LormevikValidationException",
                                   ResourceManager.GetGlobalResourceObject("ExceptionMessage_Validation", CultureInfo.CurrentCulture) +
-                                  Environment.NewLine + qvex.Message);
+                                  Environment.NewLine + vex.Message);
       }
       catch (Exception ex)
       {

@@ -67,17 +67,17 @@ namespace Lormevik.DocGen.Office.Dialogs
             {
                 CommonFunctions.ShowSoapError(ex);
             }
-            catch (LormevikBusinessException qbe)
+            catch (LormevikBusinessException be)
             {
-                CommonFunctions.ShowError("LormevikBusinessException", Generation.Common.ResourceManager.GetGlobalResourceObject("ExceptionMessage_Business", CultureInfo.CurrentCulture) + Environment.NewLine + qbe.Message);
+                CommonFunctions.ShowError("LormevikBusinessException", Generation.Common.ResourceManager.GetGlobalResourceObject("ExceptionMessage_Business", CultureInfo.CurrentCulture) + Environment.NewLine + be.Message);
             }
-            catch (LormevikSystemException qse)
+            catch (LormevikSystemException se)
             {
-                CommonFunctions.ShowError("LormevikSystemException", Generation.Common.ResourceManager.GetGlobalResourceObject("ExceptionMessage_System", CultureInfo.CurrentCulture) + Environment.NewLine + qse.Message);
+                CommonFunctions.ShowError("LormevikSystemException", Generation.Common.ResourceManager.GetGlobalResourceObject("ExceptionMessage_System", CultureInfo.CurrentCulture) + Environment.NewLine + se.Message);
             }
-            catch (LormevikValidationException qve)
+            catch (LormevikValidationException ve)
             {
-                CommonFunctions.ShowError("LormevikValidationException", Generation.Common.ResourceManager.GetGlobalResourceObject("ExceptionMessage_Validation", CultureInfo.CurrentCulture) + Environment.NewLine + qve.Message);
+                CommonFunctions.ShowError("LormevikValidationException", Generation.Common.ResourceManager.GetGlobalResourceObject("ExceptionMessage_Validation", CultureInfo.CurrentCulture) + Environment.NewLine + ve.Message);
             }
             catch (Exception ex)
             {
@@ -154,17 +154,17 @@ namespace Lormevik.DocGen.Office.Dialogs
             {
                 CommonFunctions.ShowSoapError(ex);
             }
-            catch (LormevikBusinessException qbe)
+            catch (LormevikBusinessException be)
             {
-                CommonFunctions.ShowError("LormevikBusinessException", Generation.Common.ResourceManager.GetGlobalResourceObject("ExceptionMessage_Business", CultureInfo.CurrentCulture) + Environment.NewLine + qbe.Message);
+                CommonFunctions.ShowError("LormevikBusinessException", Generation.Common.ResourceManager.GetGlobalResourceObject("ExceptionMessage_Business", CultureInfo.CurrentCulture) + Environment.NewLine + be.Message);
             }
-            catch (LormevikSystemException qse)
+            catch (LormevikSystemException se)
             {
-                CommonFunctions.ShowError("LormevikSystemException", Generation.Common.ResourceManager.GetGlobalResourceObject("ExceptionMessage_System", CultureInfo.CurrentCulture) + Environment.NewLine + qse.Message);
+                CommonFunctions.ShowError("LormevikSystemException", Generation.Common.ResourceManager.GetGlobalResourceObject("ExceptionMessage_System", CultureInfo.CurrentCulture) + Environment.NewLine + se.Message);
             }
-            catch (LormevikValidationException qve)
+            catch (LormevikValidationException ve)
             {
-                CommonFunctions.ShowError("LormevikValidationException", Generation.Common.ResourceManager.GetGlobalResourceObject("ExceptionMessage_Validation", CultureInfo.CurrentCulture) + Environment.NewLine + qve.Message);
+                CommonFunctions.ShowError("LormevikValidationException", Generation.Common.ResourceManager.GetGlobalResourceObject("ExceptionMessage_Validation", CultureInfo.CurrentCulture) + Environment.NewLine + ve.Message);
             }
             catch (Exception ex)
             {
@@ -194,17 +194,17 @@ namespace Lormevik.DocGen.Office.Dialogs
             {
                 CommonFunctions.ShowSoapError(ex);
             }
-            catch (LormevikBusinessException qbe)
+            catch (LormevikBusinessException be)
             {
-                CommonFunctions.ShowError("LormevikBusinessException", Generation.Common.ResourceManager.GetGlobalResourceObject("ExceptionMessage_Business", CultureInfo.CurrentCulture) + Environment.NewLine + qbe.Message);
+                CommonFunctions.ShowError("LormevikBusinessException", Generation.Common.ResourceManager.GetGlobalResourceObject("ExceptionMessage_Business", CultureInfo.CurrentCulture) + Environment.NewLine + be.Message);
             }
-            catch (LormevikSystemException qse)
+            catch (LormevikSystemException se)
             {
-                CommonFunctions.ShowError("LormevikSystemException", Generation.Common.ResourceManager.GetGlobalResourceObject("ExceptionMessage_System", CultureInfo.CurrentCulture) + Environment.NewLine + qse.Message);
+                CommonFunctions.ShowError("LormevikSystemException", Generation.Common.ResourceManager.GetGlobalResourceObject("ExceptionMessage_System", CultureInfo.CurrentCulture) + Environment.NewLine + se.Message);
             }
-            catch (LormevikValidationException qve)
+            catch (LormevikValidationException ve)
             {
-                CommonFunctions.ShowError("LormevikValidationException", Generation.Common.ResourceManager.GetGlobalResourceObject("ExceptionMessage_Validation", CultureInfo.CurrentCulture) + Environment.NewLine + qve.Message);
+                CommonFunctions.ShowError("LormevikValidationException", Generation.Common.ResourceManager.GetGlobalResourceObject("ExceptionMessage_Validation", CultureInfo.CurrentCulture) + Environment.NewLine + ve.Message);
             }
             catch (Exception ex)
             {

@@ -127,20 +127,20 @@ namespace Lormevik.DocGen.Office.Dialogs
         CommonFunctions.ShowSoapError(soap);
         return false;
       }
-      catch (LormevikBusinessException wba)
+      catch (LormevikBusinessException businessException)
       {
         CommonFunctions.ShowError(
           "LormevikBusinessException",
           ResourceManager.GetGlobalResourceObject("ExceptionMessage_Business", CultureInfo.CurrentCulture) + Environment.NewLine +
-          wba.Message);
+          businessException.Message);
         return false;
       }
-      catch (LormevikValidationException wve)
+      catch (LormevikValidationException validationException)
       {
         CommonFunctions.ShowError(
           "LormevikValidationException",
           ResourceManager.GetGlobalResourceObject(
-            "ExceptionMessage_Validation", CultureInfo.CurrentCulture) + Environment.NewLine + wve.Message);
+            "ExceptionMessage_Validation", CultureInfo.CurrentCulture) + Environment.NewLine + validationException.Message);
         return false;
       }
       catch (Exception ex)

@@ -58,29 +58,29 @@ namespace Lormevik.DocGen.Office.UserControls
             {
                 CommonFunctions.ShowSoapError(soapError);
             }
-            catch (LormevikBusinessException qBEx)
+            catch (LormevikBusinessException bEx)
             {
                 CommonFunctions.ShowError(
                     "LormevikBusinessException",
                     ResourceManager.GetGlobalResourceObject(
                     "ExceptionMessage_Business",
-                    CultureInfo.CurrentCulture) + Environment.NewLine + qBEx.Message);
+                    CultureInfo.CurrentCulture) + Environment.NewLine + bEx.Message);
             }
-            catch (LormevikSystemException qSEx)
+            catch (LormevikSystemException sEx)
             {
                 CommonFunctions.ShowError(
                     "LormevikSystemException",
                     ResourceManager.GetGlobalResourceObject(
                     "ExceptionMessage_System",
-                    CultureInfo.CurrentCulture) + Environment.NewLine + qSEx.Message);
+                    CultureInfo.CurrentCulture) + Environment.NewLine + sEx.Message);
             }
-            catch (LormevikValidationException qVEx)
+            catch (LormevikValidationException vEx)
             {
                 CommonFunctions.ShowError(
                     "LormevikValidationException",
                     ResourceManager.GetGlobalResourceObject(
                     "ExceptionMessage_Validation",
-                    CultureInfo.CurrentCulture) + Environment.NewLine + qVEx.Message);
+                    CultureInfo.CurrentCulture) + Environment.NewLine + vEx.Message);
             }
             catch (Exception ex)
             {
@@ -154,29 +154,29 @@ namespace Lormevik.DocGen.Office.UserControls
             {
                 CommonFunctions.ShowSoapError(soapError);
             }
-            catch (LormevikBusinessException qBEx)
+            catch (LormevikBusinessException bEx)
             {
                 CommonFunctions.ShowError(
                     "LormevikBusinessException",
                     ResourceManager.GetGlobalResourceObject(
                     "ExceptionMessage_Business",
-                    CultureInfo.CurrentCulture) + Environment.NewLine + qBEx.Message);
+                    CultureInfo.CurrentCulture) + Environment.NewLine + bEx.Message);
             }
-            catch (LormevikSystemException qSEx)
+            catch (LormevikSystemException sEx)
             {
                 CommonFunctions.ShowError(
                     "LormevikSystemException",
                     ResourceManager.GetGlobalResourceObject(
                     "ExceptionMessage_System",
-                    CultureInfo.CurrentCulture) + Environment.NewLine + qSEx.Message);
+                    CultureInfo.CurrentCulture) + Environment.NewLine + sEx.Message);
             }
-            catch (LormevikValidationException qVEx)
+            catch (LormevikValidationException vEx)
             {
                 CommonFunctions.ShowError(
                     "LormevikValidationException",
                     ResourceManager.GetGlobalResourceObject(
                     "ExceptionMessage_Validation",
-                    CultureInfo.CurrentCulture) + Environment.NewLine + qVEx.Message);
+                    CultureInfo.CurrentCulture) + Environment.NewLine + vEx.Message);
             }
             catch (Exception ex)
             {
@@ -535,29 +535,29 @@ namespace Lormevik.DocGen.Office.UserControls
             {
                 CommonFunctions.ShowSoapError(soapError);
             }
-            catch (LormevikBusinessException qBEx)
+            catch (LormevikBusinessException bEx)
             {
                 CommonFunctions.ShowError(
                     "LormevikBusinessException",
                     ResourceManager.GetGlobalResourceObject(
                     "ExceptionMessage_Business",
-                    CultureInfo.CurrentCulture) + Environment.NewLine + qBEx.Message);
+                    CultureInfo.CurrentCulture) + Environment.NewLine + bEx.Message);
             }
-            catch (LormevikSystemException qSEx)
+            catch (LormevikSystemException sEx)
             {
                 CommonFunctions.ShowError(
                     "LormevikSystemException",
                     ResourceManager.GetGlobalResourceObject(
                     "ExceptionMessage_System",
-                    CultureInfo.CurrentCulture) + Environment.NewLine + qSEx.Message);
+                    CultureInfo.CurrentCulture) + Environment.NewLine + sEx.Message);
             }
-            catch (LormevikValidationException qVEx)
+            catch (LormevikValidationException vEx)
             {
                 CommonFunctions.ShowError(
                     "LormevikValidationException",
                     ResourceManager.GetGlobalResourceObject(
                     "ExceptionMessage_Validation",
-                    CultureInfo.CurrentCulture) + Environment.NewLine + qVEx.Message);
+                    CultureInfo.CurrentCulture) + Environment.NewLine + vEx.Message);
             }
             catch (Exception ex)
             {

@@ -188,20 +188,20 @@ namespace Lormevik.DocGen.Office.UserControls
             {
                 CommonFunctions.ShowSoapError(soapEx);
             }
-            catch (LormevikBusinessException qbEx)
+            catch (LormevikBusinessException bEx)
             {
                 CommonFunctions.ShowError("LormevikBusinessException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_Business", CultureInfo.CurrentCulture) +
-                    Environment.NewLine + qbEx.Message);
+                    Environment.NewLine + bEx.Message);
             }
-            catch (LormevikSystemException qsEx)
+            catch (LormevikSystemException sEx)
             {
                 CommonFunctions.ShowError("LormevikSystemException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_System", CultureInfo.CurrentCulture) +
-                    Environment.NewLine + qsEx.Message);
+                    Environment.NewLine + sEx.Message);
             }
-            catch (LormevikValidationException qvEx)
+            catch (LormevikValidationException vEx)
             {
                 CommonFunctions.ShowError("LormevikValidationException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_Validation", CultureInfo.CurrentCulture) +
-                    Environment.NewLine + qvEx.Message);
+                    Environment.NewLine + vEx.Message);
             }
             catch (Exception ex)
             {
@@ -244,20 +244,20 @@ namespace Lormevik.DocGen.Office.UserControls
             {
                 CommonFunctions.ShowSoapError(soapEx);
             }
-            catch (LormevikBusinessException qbEx)
+            catch (LormevikBusinessException bEx)
             {
                 CommonFunctions.ShowError("LormevikBusinessException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_Business", CultureInfo.CurrentCulture) +
-                    Environment.NewLine + qbEx.Message);
+                    Environment.NewLine + bEx.Message);
             }
-            catch (LormevikSystemException qsEx)
+            catch (LormevikSystemException sEx)
             {
                 CommonFunctions.ShowError("LormevikSystemException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_System", CultureInfo.CurrentCulture) +
-                    Environment.NewLine + qsEx.Message);
+                    Environment.NewLine + sEx.Message);
             }
-            catch (LormevikValidationException qvEx)
+            catch (LormevikValidationException vEx)
             {
                 CommonFunctions.ShowError("LormevikValidationException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_Validation", CultureInfo.CurrentCulture) +
-                    Environment.NewLine + qvEx.Message);
+                    Environment.NewLine + vEx.Message);
             }
             catch (Exception ex)
             {
@@ -474,20 +474,20 @@ namespace Lormevik.DocGen.Office.UserControls
             {
                 CommonFunctions.ShowSoapError(soapEx);
             }
-            catch (LormevikBusinessException qbEx)
+            catch (LormevikBusinessException bEx)
             {
                 CommonFunctions.ShowError("LormevikBusinessException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_Business", CultureInfo.CurrentCulture) +
-                    Environment.NewLine + qbEx.Message);
+                    Environment.NewLine + bEx.Message);
             }
-            catch (LormevikSystemException qsEx)
+            catch (LormevikSystemException sEx)
             {
                 CommonFunctions.ShowError("LormevikSystemException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_System", CultureInfo.CurrentCulture) +
-                    Environment.NewLine + qsEx.Message);
+                    Environment.NewLine + sEx.Message);
             }
-            catch (LormevikValidationException qvEx)
+            catch (LormevikValidationException vEx)
             {
                 CommonFunctions.ShowError("LormevikValidationException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_Validation", CultureInfo.CurrentCulture) +
-                    Environment.NewLine + qvEx.Message);
+                    Environment.NewLine + vEx.Message);
             }
             catch (Exception ex)
             {

@@ -41,9 +41,9 @@ namespace Lormevik.DocGen.Office.UtilWord
                     }
                 }
             }
-            catch (SoapException saoapEx)
+            catch (SoapException soapException)
             {
-                CommonFunctions.ShowSoapError(saoapEx);
+                CommonFunctions.ShowSoapError(soapException);
             }
             catch (LormevikBusinessException lormevikBusEx)
             {
@@ -111,9 +111,9 @@ namespace Lormevik.DocGen.Office.UtilWord
                 shape.AlternativeText = shape.Name;
                 shape.ConvertToInlineShape();
             }
-            catch (SoapException saoapEx)
+            catch (SoapException soapException)
             {
-                CommonFunctions.ShowSoapError(saoapEx);
+                CommonFunctions.ShowSoapError(soapException);
             }
             catch (LormevikBusinessException lormevikBusEx)
             {

@@ -62,17 +62,17 @@ namespace Lormevik.SlideGen.Office.Dialogs
                 btnAssociate.Checked = true;
                 TabControlProperties.SelectedTab = AssociateTabItem;
             }
-            catch (SoapException sex)
+            catch (SoapException soapException)
             {
-                CommonFunctions.ShowSoapError(sex);
+                CommonFunctions.ShowSoapError(soapException);
             }
             catch (LormevikBusinessException bex)
             {
                 CommonFunctions.ShowError("LormevikBusinessException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_Business", System.Globalization.CultureInfo.CurrentCulture) + Environment.NewLine + bex.Message);
             }
-            catch (LormevikSystemException qex)
+            catch (LormevikSystemException sex)
             {
-                CommonFunctions.ShowError("LormevikSystemException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_System", System.Globalization.CultureInfo.CurrentCulture) + Environment.NewLine + qex.Message);
+                CommonFunctions.ShowError("LormevikSystemException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_System", System.Globalization.CultureInfo.CurrentCulture) + Environment.NewLine + sex.Message);
             }
             catch (LormevikValidationException vex)
             {
@@ -146,17 +146,17 @@ namespace Lormevik.SlideGen.Office.Dialogs
                     TabControlProperties.SelectedTab = AssociateTabItem;
                 }
             }
-            catch (SoapException sex)
+            catch (SoapException soapException)
             {
-                CommonFunctions.ShowSoapError(sex);
+                CommonFunctions.ShowSoapError(soapException);
             }
             catch (LormevikBusinessException bex)
             {
                 CommonFunctions.ShowError("LormevikBusinessException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_Business", System.Globalization.CultureInfo.CurrentCulture) + Environment.NewLine + bex.Message);
             }
-            catch (LormevikSystemException qex)
+            catch (LormevikSystemException sex)
             {
-                CommonFunctions.ShowError("LormevikSystemException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_System", System.Globalization.CultureInfo.CurrentCulture) + Environment.NewLine + qex.Message);
+                CommonFunctions.ShowError("LormevikSystemException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_System", System.Globalization.CultureInfo.CurrentCulture) + Environment.NewLine + sex.Message);
             }
             catch (LormevikValidationException vex)
             {
@@ -269,10 +269,10 @@ namespace Lormevik.SlideGen.Office.Dialogs
 
                 _chartProperties.AssociatedSeries = associationList;
             }
-            catch (SoapException sex)
+            catch (SoapException soapException)
             {
                 // After an error is shown, false is returned so the dialog stays open.
-                CommonFunctions.ShowSoapError(sex);
+                CommonFunctions.ShowSoapError(soapException);
                 return false;
             }
             catch (LormevikBusinessException bex)
@@ -280,9 +280,9 @@ namespace Lormevik.SlideGen.Office.Dialogs
                 CommonFunctions.ShowError("LormevikBusinessException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_Business", System.Globalization.CultureInfo.CurrentCulture) + Environment.NewLine + bex.Message);
                 return false;
             }
-            catch (LormevikSystemException qex)
+            catch (LormevikSystemException sex)
             {
-                CommonFunctions.ShowError("LormevikSystemException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_System", System.Globalization.CultureInfo.CurrentCulture) + Environment.NewLine + qex.Message);
+                CommonFunctions.ShowError("LormevikSystemException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_System", System.Globalization.CultureInfo.CurrentCulture) + Environment.NewLine + sex.Message);
                 return false;
             }
             catch (LormevikValidationException vex)
@@ -357,17 +357,17 @@ namespace Lormevik.SlideGen.Office.Dialogs
                     }
                 }
             }
-            catch (SoapException sex)
+            catch (SoapException soapException)
             {
-                CommonFunctions.ShowSoapError(sex);
+                CommonFunctions.ShowSoapError(soapException);
             }
             catch (LormevikBusinessException bex)
             {
                 CommonFunctions.ShowError("LormevikBusinessException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_Business", System.Globalization.CultureInfo.CurrentCulture) + Environment.NewLine + bex.Message);
             }
-            catch (LormevikSystemException qex)
+            catch (LormevikSystemException sex)
             {
-                CommonFunctions.ShowError("LormevikSystemException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_System", System.Globalization.CultureInfo.CurrentCulture) + Environment.NewLine + qex.Message);
+                CommonFunctions.ShowError("LormevikSystemException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_System", System.Globalization.CultureInfo.CurrentCulture) + Environment.NewLine + sex.Message);
             }
             catch (LormevikValidationException vex)
             {
@@ -554,17 +554,17 @@ namespace Lormevik.SlideGen.Office.Dialogs
                     }
                 }
             }
-            catch (SoapException sex)
+            catch (SoapException soapException)
             {
-                CommonFunctions.ShowSoapError(sex);
+                CommonFunctions.ShowSoapError(soapException);
             }
             catch (LormevikBusinessException bex)
             {
                 CommonFunctions.ShowError("LormevikBusinessException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_Business", System.Globalization.CultureInfo.CurrentCulture) + Environment.NewLine + bex.Message);
             }
-            catch (LormevikSystemException qex)
+            catch (LormevikSystemException sex)
             {
-                CommonFunctions.ShowError("LormevikSystemException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_System", System.Globalization.CultureInfo.CurrentCulture) + Environment.NewLine + qex.Message);
+                CommonFunctions.ShowError("LormevikSystemException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_System", System.Globalization.CultureInfo.CurrentCulture) + Environment.NewLine + sex.Message);
             }
             catch (LormevikValidationException vex)
             {
@@ -850,17 +850,17 @@ namespace Lormevik.SlideGen.Office.Dialogs
                     }
                 }
             }
-            catch (SoapException sex)
+            catch (SoapException soapException)
             {
-                CommonFunctions.ShowSoapError(sex);
+                CommonFunctions.ShowSoapError(soapException);
             }
             catch (LormevikBusinessException bex)
             {
                 CommonFunctions.ShowError("LormevikBusinessException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_Business", System.Globalization.CultureInfo.CurrentCulture) + Environment.NewLine + bex.Message);
             }
-            catch (LormevikSystemException qex)
+            catch (LormevikSystemException sex)
             {
-                CommonFunctions.ShowError("LormevikSystemException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_System", System.Globalization.CultureInfo.CurrentCulture) + Environment.NewLine + qex.Message);
+                CommonFunctions.ShowError("LormevikSystemException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_System", System.Globalization.CultureInfo.CurrentCulture) + Environment.NewLine + sex.Message);
             }
             catch (LormevikValidationException vex)
             {
@@ -925,17 +925,17 @@ namespace Lormevik.SlideGen.Office.Dialogs
                     ResetFilters();
                 }
             }
-            catch (SoapException sex)
+            catch (SoapException soapException)
             {
-                CommonFunctions.ShowSoapError(sex);
+                CommonFunctions.ShowSoapError(soapException);
             }
             catch (LormevikBusinessException bex)
             {
                 CommonFunctions.ShowError("LormevikBusinessException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_Business", System.Globalization.CultureInfo.CurrentCulture) + Environment.NewLine + bex.Message);
             }
-            catch (LormevikSystemException qex)
+            catch (LormevikSystemException sex)
             {
-                CommonFunctions.ShowError("LormevikSystemException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_System", System.Globalization.CultureInfo.CurrentCulture) + Environment.NewLine + qex.Message);
+                CommonFunctions.ShowError("LormevikSystemException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_System", System.Globalization.CultureInfo.CurrentCulture) + Environment.NewLine + sex.Message);
             }
             catch (LormevikValidationException vex)
             {
@@ -1035,17 +1035,17 @@ namespace Lormevik.SlideGen.Office.Dialogs
 
                 AddFilterColumn(filterItem);
             }
-            catch (SoapException sex)
+            catch (SoapException soapException)
             {
-                CommonFunctions.ShowSoapError(sex);
+                CommonFunctions.ShowSoapError(soapException);
             }
             catch (LormevikBusinessException bex)
             {
                 CommonFunctions.ShowError("LormevikBusinessException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_Business", System.Globalization.CultureInfo.CurrentCulture) + Environment.NewLine + bex.Message);
             }
-            catch (LormevikSystemException qex)
+            catch (LormevikSystemException sex)
             {
-                CommonFunctions.ShowError("LormevikSystemException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_System", System.Globalization.CultureInfo.CurrentCulture) + Environment.NewLine + qex.Message);
+                CommonFunctions.ShowError("LormevikSystemException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_System", System.Globalization.CultureInfo.CurrentCulture) + Environment.NewLine + sex.Message);
             }
             catch (LormevikValidationException vex)
             {
@@ -1066,17 +1066,17 @@ namespace Lormevik.SlideGen.Office.Dialogs
                     FilteringListBox.Items.Remove(item);
                 }
             }
-            catch (SoapException sex)
+            catch (SoapException soapException)
             {
-                CommonFunctions.ShowSoapError(sex);
+                CommonFunctions.ShowSoapError(soapException);
             }
             catch (LormevikBusinessException bex)
             {
                 CommonFunctions.ShowError("LormevikBusinessException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_Business", System.Globalization.CultureInfo.CurrentCulture) + Environment.NewLine + bex.Message);
             }
-            catch (LormevikSystemException qex)
+            catch (LormevikSystemException sex)
             {
-                CommonFunctions.ShowError("LormevikSystemException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_System", System.Globalization.CultureInfo.CurrentCulture) + Environment.NewLine + qex.Message);
+                CommonFunctions.ShowError("LormevikSystemException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_System", System.Globalization.CultureInfo.CurrentCulture) + Environment.NewLine + sex.Message);
             }
             catch (LormevikValidationException vex)
             {
@@ -1095,17 +1095,17 @@ namespace Lormevik.SlideGen.Office.Dialogs
                 PopulateFilterOperators();
                 ToggleFilterValueBoxes();
             }
-            catch (SoapException sex)
+            catch (SoapException soapException)
             {
-                CommonFunctions.ShowSoapError(sex);
+                CommonFunctions.ShowSoapError(soapException);
             }
             catch (LormevikBusinessException bex)
             {
                 CommonFunctions.ShowError("LormevikBusinessException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_Business", System.Globalization.CultureInfo.CurrentCulture) + Environment.NewLine + bex.Message);
             }
-            catch (LormevikSystemException qex)
+            catch (LormevikSystemException sex)
             {
-                CommonFunctions.ShowError("LormevikSystemException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_System", System.Globalization.CultureInfo.CurrentCulture) + Environment.NewLine + qex.Message);
+                CommonFunctions.ShowError("LormevikSystemException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_System", System.Globalization.CultureInfo.CurrentCulture) + Environment.NewLine + sex.Message);
             }
             catch (LormevikValidationException vex)
             {
@@ -1142,17 +1142,17 @@ namespace Lormevik.SlideGen.Office.Dialogs
                     }
                 }
             }
-            catch (SoapException sex)
+            catch (SoapException soapException)
             {
-                CommonFunctions.ShowSoapError(sex);
+                CommonFunctions.ShowSoapError(soapException);
             }
             catch (LormevikBusinessException bex)
             {
                 CommonFunctions.ShowError("LormevikBusinessException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_Business", System.Globalization.CultureInfo.CurrentCulture) + Environment.NewLine + bex.Message);
             }
-            catch (LormevikSystemException qex)
+            catch (LormevikSystemException sex)
             {
-                CommonFunctions.ShowError("LormevikSystemException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_System", System.Globalization.CultureInfo.CurrentCulture) + Environment.NewLine + qex.Message);
+                CommonFunctions.ShowError("LormevikSystemException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_System", System.Globalization.CultureInfo.CurrentCulture) + Environment.NewLine + sex.Message);
             }
             catch (LormevikValidationException vex)
             {
@@ -1208,17 +1208,17 @@ namespace Lormevik.SlideGen.Office.Dialogs
                     }
                 }
             }
-            catch (SoapException sex)
+            catch (SoapException soapException)
             {
-                CommonFunctions.ShowSoapError(sex);
+                CommonFunctions.ShowSoapError(soapException);
             }
             catch (LormevikBusinessException bex)
             {
                 CommonFunctions.ShowError("LormevikBusinessException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_Business", System.Globalization.CultureInfo.CurrentCulture) + Environment.NewLine + bex.Message);
             }
-            catch (LormevikSystemException qex)
+            catch (LormevikSystemException sex)
             {
-                CommonFunctions.ShowError("LormevikSystemException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_System", System.Globalization.CultureInfo.CurrentCulture) + Environment.NewLine + qex.Message);
+                CommonFunctions.ShowError("LormevikSystemException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_System", System.Globalization.CultureInfo.CurrentCulture) + Environment.NewLine + sex.Message);
             }
             catch (LormevikValidationException vex)
             {

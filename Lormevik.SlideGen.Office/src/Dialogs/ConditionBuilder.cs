@@ -207,23 +207,23 @@ namespace Lormevik.SlideGen.Office.Dialogs
             {
                 CommonFunctions.ShowSoapError(ex);
             }
-            catch (LormevikBusinessException exQBusiness)
+            catch (LormevikBusinessException exBusiness)
             {
                 CommonFunctions.ShowError("LormevikBusinessException",
                     Lormevik.Generation.Common.ResourceManager.GetGlobalResourceObject("ExceptionMessage_Business", CultureInfo.CurrentCulture) +
-                    Environment.NewLine + exQBusiness.Message);
+                    Environment.NewLine + exBusiness.Message);
             }
-            catch (LormevikSystemException exQSystem)
+            catch (LormevikSystemException exSystem)
             {
                 CommonFunctions.ShowError("LormevikSystemException",
                     Lormevik.Generation.Common.ResourceManager.GetGlobalResourceObject("ExceptionMessage_System", CultureInfo.CurrentCulture) +
-                    Environment.NewLine + exQSystem.Message);
+                    Environment.NewLine + exSystem.Message);
             }
-            catch (LormevikValidationException exQValidation)
+            catch (LormevikValidationException exValidation)
             {
                 CommonFunctions.ShowError("LormevikValidationException",
                     Lormevik.Generation.Common.ResourceManager.GetGlobalResourceObject("ExceptionMessage_Validation", CultureInfo.CurrentCulture) +
-                    Environment.NewLine + exQValidation.Message);
+                    Environment.NewLine + exValidation.Message);
             }
             catch (Exception ex)
             {
@@ -861,31 +861,31 @@ namespace Lormevik.SlideGen.Office.Dialogs
         {
             ComboBox op = (ComboBox)sender;
             Panel p = (Panel)op.Parent;
-            Control pcrit = null;
-            Control pcritbtn = null;
+            Control panelCriteria = null;
+            Control panelCriteriaTagLinkButton = null;
             foreach (Control c in p.Controls)
             {
                 if (c.Location == PanelCriteria.Location)
                 {
-                    pcrit = c;
+                    panelCriteria = c;
                 }
                 else if (c.Location == PanelCriteriaTagLinkButton.Location)
                 {
-                    pcritbtn = c;
+                    panelCriteriaTagLinkButton = c;
                 }
             }
-            if (pcrit != null && pcritbtn != null)
+            if (panelCriteria != null && panelCriteriaTagLinkButton != null)
             {
                 if (op.SelectedItem.ToString() == Lormevik.Generation.Common.ResourceManager.GetGlobalResourceObject("Conditions_IsNull", CultureInfo.CurrentCulture) ||
                     op.SelectedItem.ToString() == Lormevik.Generation.Common.ResourceManager.GetGlobalResourceObject("Conditions_IsNotNull", CultureInfo.CurrentCulture))
                 {
-                    pcrit.Visible = false;
-                    pcritbtn.Visible = false;
+                    panelCriteria.Visible = false;
+                    panelCriteriaTagLinkButton.Visible = false;
                 }
                 else
                 {
-                    pcrit.Visible = true;
-                    pcritbtn.Visible = true;
+                    panelCriteria.Visible = true;
+                    panelCriteriaTagLinkButton.Visible = true;
                 }
             }
         }
@@ -1262,23 +1262,23 @@ namespace Lormevik.SlideGen.Office.Dialogs
             {
                 CommonFunctions.ShowSoapError(ex);
             }
-            catch (LormevikBusinessException exQBusiness)
+            catch (LormevikBusinessException exBusiness)
             {
                 CommonFunctions.ShowError("LormevikBusinessException",
                     Lormevik.Generation.Common.ResourceManager.GetGlobalResourceObject("ExceptionMessage_Business", CultureInfo.CurrentCulture) +
-                    Environment.NewLine + exQBusiness.Message);
+                    Environment.NewLine + exBusiness.Message);
             }
-            catch (LormevikSystemException exQSystem)
+            catch (LormevikSystemException exSystem)
             {
                 CommonFunctions.ShowError("LormevikSystemException",
                     Lormevik.Generation.Common.ResourceManager.GetGlobalResourceObject("ExceptionMessage_System", CultureInfo.CurrentCulture) +
-                    Environment.NewLine + exQSystem.Message);
+                    Environment.NewLine + exSystem.Message);
             }
-            catch (LormevikValidationException exQValidation)
+            catch (LormevikValidationException exValidation)
             {
                 CommonFunctions.ShowError("LormevikValidationException",
                     Lormevik.Generation.Common.ResourceManager.GetGlobalResourceObject("ExceptionMessage_Validation", CultureInfo.CurrentCulture) +
-                    Environment.NewLine + exQValidation.Message);
+                    Environment.NewLine + exValidation.Message);
             }
             catch (Exception ex)
             {
@@ -1459,19 +1459,19 @@ namespace Lormevik.SlideGen.Office.Dialogs
             {
                 CommonFunctions.ShowSoapError(ex);
             }
-            catch (LormevikBusinessException exQBusiness)
+            catch (LormevikBusinessException exBusiness)
             {
-                throw new LormevikBusinessException(exQBusiness.Message);
+                throw new LormevikBusinessException(exBusiness.Message);
             }
-            catch (LormevikSystemException exQSystem)
+            catch (LormevikSystemException exSystem)
             {
-                throw new LormevikSystemException(exQSystem,
+                throw new LormevikSystemException(exSystem,
                     MethodBase.GetCurrentMethod().DeclaringType + "." + MethodBase.GetCurrentMethod().Name, "",
                     "Lormevik SlideGeneration");
             }
-            catch (LormevikValidationException exQValidation)
+            catch (LormevikValidationException exValidation)
             {
-                throw new LormevikValidationException(exQValidation.Message);
+                throw new LormevikValidationException(exValidation.Message);
             }
             catch (Exception ex)
             {
@@ -1516,18 +1516,18 @@ namespace Lormevik.SlideGen.Office.Dialogs
                     }
                     LinkLabel l = (LinkLabel)sender;
                     Panel p = (Panel)l.Parent;
-                    Control cet = null;
-                    Control cop = null;
+                    Control panelExpression = null;
+                    Control panelOperator = null;
                     foreach (Control c in p.Controls)
                     {
                         if (c.Location == PanelExpression.Location)
                         {
-                            cet = c;
+                            panelExpression = c;
                         }
 
                         if (c.Location == PanelOperatorCombo.Location)
                         {
-                            cop = c;
+                            panelOperator = c;
                         }
                     }
 
@@ -1549,90 +1549,90 @@ namespace Lormevik.SlideGen.Office.Dialogs
 
                     if (dlg.ShowDialog() == DialogResult.OK)
                     {
-                        if (cet != null)
+                        if (panelExpression != null)
                         {
                             // Stores the picker's XML type as a CLR type name. The operator lists
                             // and the criteria control are rebuilt to match that type.
                             string tagtype = Lormevik.Generation.Common.Tools.GetXMLDataType(dlg.TagTypes[dlg.SelectedTag.Key].ToString());
 
-                            cet.Text = dlg.SelectedTag.Value;
-                            cet.Tag = dlg.SelectedTag.Key + "|" + tagtype;
+                            panelExpression.Text = dlg.SelectedTag.Value;
+                            panelExpression.Tag = dlg.SelectedTag.Key + "|" + tagtype;
 
                             if (SelectedTagIsTableColumn(dlg.IsChildTagSelected, dlg.SelectedTag.Key, dlg.FilterTag))
                             {
-                                if (cop != null)
+                                if (panelOperator != null)
                                 {
-                                    LoadTableTagOperators(cop as ComboBox);
+                                    LoadTableTagOperators(panelOperator as ComboBox);
                                 }
                             }
                             else if (tagtype == Type.GetType("System.String", false).ToString())
                             {
                                 // The criteria control is replaced, which drops any Tag, ReadOnly
                                 // or KeyUp handler the old one had.
-                                foreach (Control c2 in p.Controls)
+                                foreach (Control existingControl in p.Controls)
                                 {
-                                    if (c2.Location == PanelCriteria.Location)
+                                    if (existingControl.Location == PanelCriteria.Location)
                                     {
                                         TextBox txtbox = new TextBox();
-                                        txtbox.Location = c2.Location;
-                                        txtbox.Size = c2.Size;
+                                        txtbox.Location = existingControl.Location;
+                                        txtbox.Size = existingControl.Size;
                                         p.Controls.Add(txtbox);
-                                        p.Controls.Remove(c2);
+                                        p.Controls.Remove(existingControl);
                                         break;
                                     }
                                 }
 
-                                if (cop != null)
+                                if (panelOperator != null)
                                 {
-                                    LoadStringOperators(cop as ComboBox);
+                                    LoadStringOperators(panelOperator as ComboBox);
                                 }
                             }
                             else if (tagtype == Type.GetType("System.Boolean", false).ToString())
                             {
-                                foreach (Control c2 in p.Controls)
+                                foreach (Control existingControl in p.Controls)
                                 {
-                                    if (c2.Location == PanelCriteria.Location)
+                                    if (existingControl.Location == PanelCriteria.Location)
                                     {
                                         ComboBox combo = new ComboBox();
-                                        combo.Location = c2.Location;
-                                        combo.Size = c2.Size;
+                                        combo.Location = existingControl.Location;
+                                        combo.Size = existingControl.Size;
                                         combo.Items.Add(Lormevik.Generation.Common.ResourceManager.GetGlobalResourceObject("Field_Yes", CultureInfo.CurrentCulture));
                                         combo.Items.Add(Lormevik.Generation.Common.ResourceManager.GetGlobalResourceObject("Field_No", CultureInfo.CurrentCulture));
                                         combo.DropDownStyle = ComboBoxStyle.DropDownList;
                                         combo.SelectedIndex = 0;
                                         p.Controls.Add(combo);
-                                        p.Controls.Remove(c2);
+                                        p.Controls.Remove(existingControl);
                                         break;
                                     }
                                 }
 
-                                if (cop != null)
+                                if (panelOperator != null)
                                 {
-                                    LoadBooleanOperators(cop as ComboBox);
+                                    LoadBooleanOperators(panelOperator as ComboBox);
                                 }
                             }
                             else
                             {
-                                if (cop != null)
+                                if (panelOperator != null)
                                 {
-                                    LoadGenericOperators(cop as ComboBox);
+                                    LoadGenericOperators(panelOperator as ComboBox);
                                 }
 
-                                foreach (Control c2 in p.Controls)
+                                foreach (Control existingControl in p.Controls)
                                 {
-                                    if (c2.Location == PanelCriteria.Location)
+                                    if (existingControl.Location == PanelCriteria.Location)
                                     {
                                         TextBox txtbox = new TextBox();
-                                        txtbox.Location = c2.Location;
-                                        txtbox.Size = c2.Size;
+                                        txtbox.Location = existingControl.Location;
+                                        txtbox.Size = existingControl.Size;
                                         p.Controls.Add(txtbox);
-                                        p.Controls.Remove(c2);
+                                        p.Controls.Remove(existingControl);
                                         break;
                                     }
                                 }
                             }
 
-                            TextBox txt = (TextBox)cet;
+                            TextBox txt = (TextBox)panelExpression;
                             txt.ReadOnly = true;
                         }
                     }
@@ -1642,23 +1642,23 @@ namespace Lormevik.SlideGen.Office.Dialogs
             {
                 CommonFunctions.ShowSoapError(ex);
             }
-            catch (LormevikBusinessException exQBusiness)
+            catch (LormevikBusinessException exBusiness)
             {
                 CommonFunctions.ShowError("LormevikBusinessException",
                     Lormevik.Generation.Common.ResourceManager.GetGlobalResourceObject("ExceptionMessage_Business", CultureInfo.CurrentCulture) +
-                    Environment.NewLine + exQBusiness.Message);
+                    Environment.NewLine + exBusiness.Message);
             }
-            catch (LormevikSystemException exQSystem)
+            catch (LormevikSystemException exSystem)
             {
                 CommonFunctions.ShowError("LormevikSystemException",
                     Lormevik.Generation.Common.ResourceManager.GetGlobalResourceObject("ExceptionMessage_System", CultureInfo.CurrentCulture) +
-                    Environment.NewLine + exQSystem.Message);
+                    Environment.NewLine + exSystem.Message);
             }
-            catch (LormevikValidationException exQValidation)
+            catch (LormevikValidationException exValidation)
             {
                 CommonFunctions.ShowError("LormevikValidationException",
                     Lormevik.Generation.Common.ResourceManager.GetGlobalResourceObject("ExceptionMessage_Validation", CultureInfo.CurrentCulture) +
-                    Environment.NewLine + exQValidation.Message);
+                    Environment.NewLine + exValidation.Message);
             }
             catch (Exception ex)
             {
@@ -1684,17 +1684,17 @@ namespace Lormevik.SlideGen.Office.Dialogs
                     }
                     LinkLabel l = (LinkLabel)sender;
                     Panel p = (Panel)l.Parent;
-                    Control ccr = null;
-                    Control cet = null;
+                    Control panelCriteria = null;
+                    Control panelExpression = null;
                     foreach (Control c in p.Controls)
                     {
                         if (c.Location == PanelCriteria.Location)
                         {
-                            ccr = c;
+                            panelCriteria = c;
                         }
                         else if (c.Location == PanelExpression.Location)
                         {
-                            cet = c;
+                            panelExpression = c;
                         }
                     }
 
@@ -1702,12 +1702,12 @@ namespace Lormevik.SlideGen.Office.Dialogs
                     // setting made above.
                     dlg.AllowChildTags = false;
 
-                    TextBox txtbox = cet as TextBox;
+                    TextBox txtbox = panelExpression as TextBox;
                     // When the expression is bound to a tag, the picker only offers criteria tags
                     // of the same type.
-                    if (txtbox != null && cet.Tag != null && txtbox.ReadOnly == true)
+                    if (txtbox != null && panelExpression.Tag != null && txtbox.ReadOnly == true)
                     {
-                        string tagType = cet.Tag.ToString().Split(new char[] { '|' })[1];
+                        string tagType = panelExpression.Tag.ToString().Split(new char[] { '|' })[1];
                         dlg.FilterTagType = tagType;
                     }
 
@@ -1727,34 +1727,34 @@ namespace Lormevik.SlideGen.Office.Dialogs
 
                     if (dlg.ShowDialog() == DialogResult.OK)
                     {
-                        if (ccr != null)
+                        if (panelCriteria != null)
                         {
                             string tagtype = Lormevik.Generation.Common.Tools.GetXMLDataType(dlg.TagTypes[dlg.SelectedTag.Key].ToString());
                             // A Yes/No combo cannot show a tag, so it is replaced by a read-only
                             // text box.
-                            if (ccr is ComboBox)//flip it back to showing textbox for boolean
+                            if (panelCriteria is ComboBox)//flip it back to showing textbox for boolean
                             {
                                 TextBox criteriaBox = new TextBox();
-                                criteriaBox.Location = ccr.Location;
-                                criteriaBox.Size = ccr.Size;
+                                criteriaBox.Location = panelCriteria.Location;
+                                criteriaBox.Size = panelCriteria.Size;
                                 criteriaBox.ReadOnly = true;
                                 criteriaBox.Text = dlg.SelectedTag.Value;
                                 criteriaBox.Tag = dlg.SelectedTag.Key + "|" + tagtype;
                                 criteriaBox.KeyUp += new KeyEventHandler(CriteriaExpressionTextBox_KeyUp);
 
                                 p.Controls.Add(criteriaBox);
-                                p.Controls.Remove(ccr);
+                                p.Controls.Remove(panelCriteria);
                             }
                             else
                             {
-                                TextBox criteriaBox = (TextBox)ccr;
+                                TextBox criteriaBox = (TextBox)panelCriteria;
                                 criteriaBox.ReadOnly = true;
-                                ccr.Text = dlg.SelectedTag.Value;
-                                ccr.Tag = dlg.SelectedTag.Key + "|" + tagtype;
+                                panelCriteria.Text = dlg.SelectedTag.Value;
+                                panelCriteria.Tag = dlg.SelectedTag.Key + "|" + tagtype;
                                 // The handler is removed before it is added, so repeated picks
                                 // keep a single KeyUp handler.
-                                ccr.KeyUp -= new KeyEventHandler(CriteriaExpressionTextBox_KeyUp);
-                                ccr.KeyUp += new KeyEventHandler(CriteriaExpressionTextBox_KeyUp);
+                                panelCriteria.KeyUp -= new KeyEventHandler(CriteriaExpressionTextBox_KeyUp);
+                                panelCriteria.KeyUp += new KeyEventHandler(CriteriaExpressionTextBox_KeyUp);
                             }
                         }
                     }
@@ -1764,23 +1764,23 @@ namespace Lormevik.SlideGen.Office.Dialogs
             {
                 CommonFunctions.ShowSoapError(ex);
             }
-            catch (LormevikBusinessException exQBusiness)
+            catch (LormevikBusinessException exBusiness)
             {
                 CommonFunctions.ShowError("LormevikBusinessException",
                     Lormevik.Generation.Common.ResourceManager.GetGlobalResourceObject("ExceptionMessage_Business", CultureInfo.CurrentCulture) +
-                    Environment.NewLine + exQBusiness.Message);
+                    Environment.NewLine + exBusiness.Message);
             }
-            catch (LormevikSystemException exQSystem)
+            catch (LormevikSystemException exSystem)
             {
                 CommonFunctions.ShowError("LormevikSystemException",
                     Lormevik.Generation.Common.ResourceManager.GetGlobalResourceObject("ExceptionMessage_System", CultureInfo.CurrentCulture) +
-                    Environment.NewLine + exQSystem.Message);
+                    Environment.NewLine + exSystem.Message);
             }
-            catch (LormevikValidationException exQValidation)
+            catch (LormevikValidationException exValidation)
             {
                 CommonFunctions.ShowError("LormevikValidationException",
                     Lormevik.Generation.Common.ResourceManager.GetGlobalResourceObject("ExceptionMessage_Validation", CultureInfo.CurrentCulture) +
-                    Environment.NewLine + exQValidation.Message);
+                    Environment.NewLine + exValidation.Message);
             }
             catch (Exception ex)
             {
@@ -1802,17 +1802,17 @@ namespace Lormevik.SlideGen.Office.Dialogs
                 if (e.KeyCode == Keys.Back || e.KeyCode == Keys.Delete)
                 {
                     Panel p = (Panel)s.Parent;
-                    Control cet = null;
-                    Control cop = null;
+                    Control panelCriteria = null;
+                    Control panelOperator = null;
                     foreach (Control c in p.Controls)
                     {
                         if (c.Location == PanelCriteria.Location)
                         {
-                            cet = c;
+                            panelCriteria = c;
                         }
                         if (c.Location == PanelOperatorCombo.Location)
                         {
-                            cop = c;
+                            panelOperator = c;
                         }
                     }
 
@@ -1843,11 +1843,11 @@ namespace Lormevik.SlideGen.Office.Dialogs
                         txtbox.Location = PanelCriteria.Location;
                         txtbox.Size = PanelCriteria.Size;
                         p.Controls.Add(txtbox);
-                        p.Controls.Remove(cet);
+                        p.Controls.Remove(panelCriteria);
 
                         if (s.Location == PanelExpression.Location)
                         {
-                            ComboBox combo = (ComboBox)cop;
+                            ComboBox combo = (ComboBox)panelOperator;
                             if (combo != null)
                             {
                                 combo.Items.Clear();
@@ -1894,13 +1894,13 @@ namespace Lormevik.SlideGen.Office.Dialogs
                     p.Parent.Controls.Remove(p);
                 }
 
-                foreach (Panel cbp in ConditionContainerPanel.Controls)
+                foreach (Panel conditionPanel in ConditionContainerPanel.Controls)
                 {
                     // The row at (3,3) is treated as the first row. It hides And/Or and shows the
                     // "when" label, since it has nothing to join to.
-                    if (cbp.Location == new Point(3, 3))
+                    if (conditionPanel.Location == new Point(3, 3))
                     {
-                        foreach (Control c in cbp.Controls)
+                        foreach (Control c in conditionPanel.Controls)
                         {
                             if (c.Location == PanelAndRadioButton.Location || c.Location == PanelOrRadioButton.Location)
                             {
@@ -1919,23 +1919,23 @@ namespace Lormevik.SlideGen.Office.Dialogs
             {
                 CommonFunctions.ShowSoapError(ex);
             }
-            catch (LormevikBusinessException exQBusiness)
+            catch (LormevikBusinessException exBusiness)
             {
                 CommonFunctions.ShowError("LormevikBusinessException",
                     Lormevik.Generation.Common.ResourceManager.GetGlobalResourceObject("ExceptionMessage_Business", CultureInfo.CurrentCulture) +
-                    Environment.NewLine + exQBusiness.Message);
+                    Environment.NewLine + exBusiness.Message);
             }
-            catch (LormevikSystemException exQSystem)
+            catch (LormevikSystemException exSystem)
             {
                 CommonFunctions.ShowError("LormevikSystemException",
                     Lormevik.Generation.Common.ResourceManager.GetGlobalResourceObject("ExceptionMessage_System", CultureInfo.CurrentCulture) +
-                    Environment.NewLine + exQSystem.Message);
+                    Environment.NewLine + exSystem.Message);
             }
-            catch (LormevikValidationException exQValidation)
+            catch (LormevikValidationException exValidation)
             {
                 CommonFunctions.ShowError("LormevikValidationException",
                     Lormevik.Generation.Common.ResourceManager.GetGlobalResourceObject("ExceptionMessage_Validation", CultureInfo.CurrentCulture) +
-                    Environment.NewLine + exQValidation.Message);
+                    Environment.NewLine + exValidation.Message);
             }
             catch (Exception ex)
             {

@@ -131,23 +131,23 @@ namespace Lormevik.SlideGen.Office.Dialogs
             {
                 CommonFunctions.ShowSoapError(soapex);
             }
-            catch (Lormevik.SystemFramework.Exceptions.LormevikBusinessException qbex)
+            catch (Lormevik.SystemFramework.Exceptions.LormevikBusinessException bex)
             {
-                CommonFunctions.ShowError("LormevikBusinessException", (string)ResourceManager.GetGlobalResourceObject("ExceptionMessage_Business", System.Globalization.CultureInfo.CurrentCulture) + Environment.NewLine + qbex.Message);
+                CommonFunctions.ShowError("LormevikBusinessException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_Business", System.Globalization.CultureInfo.CurrentCulture) + Environment.NewLine + bex.Message);
             }
-            catch (Lormevik.SystemFramework.Exceptions.LormevikSystemException qsex)
+            catch (Lormevik.SystemFramework.Exceptions.LormevikSystemException sex)
             {
-                CommonFunctions.ShowError("LormevikSystemException", (string)ResourceManager.GetGlobalResourceObject("ExceptionMessage_System", System.Globalization.CultureInfo.CurrentCulture) + Environment.NewLine + qsex.Message);
+                CommonFunctions.ShowError("LormevikSystemException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_System", System.Globalization.CultureInfo.CurrentCulture) + Environment.NewLine + sex.Message);
             }
-            catch (Lormevik.SystemFramework.Exceptions.LormevikValidationException qvex)
+            catch (Lormevik.SystemFramework.Exceptions.LormevikValidationException vex)
             {
-                CommonFunctions.ShowError("LormevikValidationException", (string)ResourceManager.GetGlobalResourceObject("ExceptionMessage_Validation", System.Globalization.CultureInfo.CurrentCulture) + Environment.NewLine + qvex.Message);
+                CommonFunctions.ShowError("LormevikValidationException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_Validation", System.Globalization.CultureInfo.CurrentCulture) + Environment.NewLine + vex.Message);
             }
             catch (Exception ex)
             {
                 // Any other error is reported with the same system-error message as
                 // LormevikSystemException.
-                CommonFunctions.ShowError("LormevikSystemException", (string)ResourceManager.GetGlobalResourceObject("ExceptionMessage_System", System.Globalization.CultureInfo.CurrentCulture) + Environment.NewLine + ex.Message);
+                CommonFunctions.ShowError("LormevikSystemException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_System", System.Globalization.CultureInfo.CurrentCulture) + Environment.NewLine + ex.Message);
             }
         }
 
@@ -166,16 +166,16 @@ namespace Lormevik.SlideGen.Office.Dialogs
 
                 //General
                 if (txtTableName.Text == string.Empty)
-                    throw new Lormevik.SystemFramework.Exceptions.LormevikValidationException((string)ResourceManager.GetGlobalResourceObject("Message_ValidationEmptyRepeatingTable", System.Globalization.CultureInfo.CurrentCulture));
+                    throw new Lormevik.SystemFramework.Exceptions.LormevikValidationException(ResourceManager.GetGlobalResourceObject("Message_ValidationEmptyRepeatingTable", System.Globalization.CultureInfo.CurrentCulture));
 
                 if (_usedRepeatingSections != null && txtTableName.Text != _currentTableName && _usedRepeatingSections.Contains(txtTableName.Text))
-                    throw new Lormevik.SystemFramework.Exceptions.LormevikValidationException((string)ResourceManager.GetGlobalResourceObject("Message_ValidationUsedRepeatSection", System.Globalization.CultureInfo.CurrentCulture));
+                    throw new Lormevik.SystemFramework.Exceptions.LormevikValidationException(ResourceManager.GetGlobalResourceObject("Message_ValidationUsedRepeatSection", System.Globalization.CultureInfo.CurrentCulture));
 
                 // Any message from the friendly-name check fails validation, and the combined
                 // messages are appended to the error shown.
                 Lormevik.Generation.Common.ValidationResult validationResult = Lormevik.Generation.Common.Validation.ValidateFriendlyName(txtTableName.Text);
                 if (validationResult.Messages.Count > 0)
-                    throw new Lormevik.SystemFramework.Exceptions.LormevikValidationException((string)ResourceManager.GetGlobalResourceObject("Message_ValidationIllegalCharsRepeatingSectionName", System.Globalization.CultureInfo.CurrentCulture) + Environment.NewLine + validationResult.ToString());
+                    throw new Lormevik.SystemFramework.Exceptions.LormevikValidationException(ResourceManager.GetGlobalResourceObject("Message_ValidationIllegalCharsRepeatingSectionName", System.Globalization.CultureInfo.CurrentCulture) + Environment.NewLine + validationResult.ToString());
 
                 return true;
             }
@@ -183,13 +183,13 @@ namespace Lormevik.SlideGen.Office.Dialogs
             {
                 CommonFunctions.ShowSoapError(soapex);
             }
-            catch (Lormevik.SystemFramework.Exceptions.LormevikBusinessException qbex)
+            catch (Lormevik.SystemFramework.Exceptions.LormevikBusinessException bex)
             {
-                CommonFunctions.ShowError("LormevikBusinessException", (string)ResourceManager.GetGlobalResourceObject("ExceptionMessage_Business", System.Globalization.CultureInfo.CurrentCulture) + Environment.NewLine + qbex.Message);
+                CommonFunctions.ShowError("LormevikBusinessException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_Business", System.Globalization.CultureInfo.CurrentCulture) + Environment.NewLine + bex.Message);
             }
-            catch (Lormevik.SystemFramework.Exceptions.LormevikValidationException qvex)
+            catch (Lormevik.SystemFramework.Exceptions.LormevikValidationException vex)
             {
-                CommonFunctions.ShowError("LormevikValidationException", (string)ResourceManager.GetGlobalResourceObject("ExceptionMessage_Validation", System.Globalization.CultureInfo.CurrentCulture) + Environment.NewLine + qvex.Message);
+                CommonFunctions.ShowError("LormevikValidationException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_Validation", System.Globalization.CultureInfo.CurrentCulture) + Environment.NewLine + vex.Message);
             }
             catch (Exception)
             {

@@ -225,21 +225,21 @@ namespace Lormevik.SlideGen.Office.Dialogs
                 // before it rebuilds the combo boxes.
                 _loading = false;
             }
-            catch (SoapException soape)
+            catch (SoapException soapException)
             {
-                CommonFunctions.ShowSoapError(soape);
+                CommonFunctions.ShowSoapError(soapException);
             }
-            catch (LormevikBusinessException qbe)
+            catch (LormevikBusinessException be)
             {
-                CommonFunctions.ShowError("LormevikBusinessException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_Business", CultureInfo.CurrentCulture) + Environment.NewLine + qbe.Message);
+                CommonFunctions.ShowError("LormevikBusinessException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_Business", CultureInfo.CurrentCulture) + Environment.NewLine + be.Message);
             }
-            catch (LormevikSystemException qse)
+            catch (LormevikSystemException se)
             {
-                CommonFunctions.ShowError("LormevikSystemException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_System", CultureInfo.CurrentCulture) + Environment.NewLine + qse.Message);
+                CommonFunctions.ShowError("LormevikSystemException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_System", CultureInfo.CurrentCulture) + Environment.NewLine + se.Message);
             }
-            catch (LormevikValidationException qve)
+            catch (LormevikValidationException ve)
             {
-                CommonFunctions.ShowError("LormevikValidationException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_Validation", CultureInfo.CurrentCulture) + Environment.NewLine + qve.Message);
+                CommonFunctions.ShowError("LormevikValidationException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_Validation", CultureInfo.CurrentCulture) + Environment.NewLine + ve.Message);
             }
             catch (Exception e)
             {
@@ -317,21 +317,21 @@ namespace Lormevik.SlideGen.Office.Dialogs
                 ToggleFooterEnabling();
                 _loading = false;
             }
-            catch (SoapException soape)
+            catch (SoapException soapException)
             {
-                CommonFunctions.ShowSoapError(soape);
+                CommonFunctions.ShowSoapError(soapException);
             }
-            catch (LormevikBusinessException qbe)
+            catch (LormevikBusinessException be)
             {
-                CommonFunctions.ShowError("LormevikBusinessException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_Business", CultureInfo.CurrentCulture) + Environment.NewLine + qbe.Message);
+                CommonFunctions.ShowError("LormevikBusinessException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_Business", CultureInfo.CurrentCulture) + Environment.NewLine + be.Message);
             }
-            catch (LormevikSystemException qse)
+            catch (LormevikSystemException se)
             {
-                CommonFunctions.ShowError("LormevikSystemException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_System", CultureInfo.CurrentCulture) + Environment.NewLine + qse.Message);
+                CommonFunctions.ShowError("LormevikSystemException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_System", CultureInfo.CurrentCulture) + Environment.NewLine + se.Message);
             }
-            catch (LormevikValidationException qve)
+            catch (LormevikValidationException ve)
             {
-                CommonFunctions.ShowError("LormevikValidationException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_Validation", CultureInfo.CurrentCulture) + Environment.NewLine + qve.Message);
+                CommonFunctions.ShowError("LormevikValidationException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_Validation", CultureInfo.CurrentCulture) + Environment.NewLine + ve.Message);
             }
             catch (Exception e)
             {
@@ -1017,21 +1017,21 @@ namespace Lormevik.SlideGen.Office.Dialogs
                 
                 }                
             }
-            catch (SoapException soape)
+            catch (SoapException soapException)
             {
-                CommonFunctions.ShowSoapError(soape);
+                CommonFunctions.ShowSoapError(soapException);
             }
-            catch (LormevikBusinessException qbe)
+            catch (LormevikBusinessException be)
             {
-                CommonFunctions.ShowError("LormevikBusinessException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_Business", CultureInfo.CurrentCulture) + Environment.NewLine + qbe.Message);
+                CommonFunctions.ShowError("LormevikBusinessException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_Business", CultureInfo.CurrentCulture) + Environment.NewLine + be.Message);
             }
-            catch (LormevikSystemException qse)
+            catch (LormevikSystemException se)
             {
-                CommonFunctions.ShowError("LormevikSystemException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_System", CultureInfo.CurrentCulture) + Environment.NewLine + qse.Message);
+                CommonFunctions.ShowError("LormevikSystemException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_System", CultureInfo.CurrentCulture) + Environment.NewLine + se.Message);
             }
-            catch (LormevikValidationException qve)
+            catch (LormevikValidationException ve)
             {
-                CommonFunctions.ShowError("LormevikValidationException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_Validation", CultureInfo.CurrentCulture) + Environment.NewLine + qve.Message);
+                CommonFunctions.ShowError("LormevikValidationException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_Validation", CultureInfo.CurrentCulture) + Environment.NewLine + ve.Message);
             }
             catch (Exception ex)
             {
@@ -1055,21 +1055,21 @@ namespace Lormevik.SlideGen.Office.Dialogs
                 // already made are kept.
                 PopulateTotalRows();
             }
-            catch (SoapException soape)
+            catch (SoapException soapException)
             {
-                CommonFunctions.ShowSoapError(soape);
+                CommonFunctions.ShowSoapError(soapException);
             }
-            catch (LormevikBusinessException qbe)
+            catch (LormevikBusinessException be)
             {
-                CommonFunctions.ShowError("LormevikBusinessException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_Business", CultureInfo.CurrentCulture) + Environment.NewLine + qbe.Message);
+                CommonFunctions.ShowError("LormevikBusinessException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_Business", CultureInfo.CurrentCulture) + Environment.NewLine + be.Message);
             }
-            catch (LormevikSystemException qse)
+            catch (LormevikSystemException se)
             {
-                CommonFunctions.ShowError("LormevikSystemException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_System", CultureInfo.CurrentCulture) + Environment.NewLine + qse.Message);
+                CommonFunctions.ShowError("LormevikSystemException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_System", CultureInfo.CurrentCulture) + Environment.NewLine + se.Message);
             }
-            catch (LormevikValidationException qve)
+            catch (LormevikValidationException ve)
             {
-                CommonFunctions.ShowError("LormevikValidationException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_Validation", CultureInfo.CurrentCulture) + Environment.NewLine + qve.Message);
+                CommonFunctions.ShowError("LormevikValidationException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_Validation", CultureInfo.CurrentCulture) + Environment.NewLine + ve.Message);
             }
             catch (Exception ex)
             {
@@ -1090,21 +1090,21 @@ namespace Lormevik.SlideGen.Office.Dialogs
 
                 PopulateTotalRows();
             }
-            catch (SoapException soape)
+            catch (SoapException soapException)
             {
-                CommonFunctions.ShowSoapError(soape);
+                CommonFunctions.ShowSoapError(soapException);
             }
-            catch (LormevikBusinessException qbe)
+            catch (LormevikBusinessException be)
             {
-                CommonFunctions.ShowError("LormevikBusinessException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_Business", CultureInfo.CurrentCulture) + Environment.NewLine + qbe.Message);
+                CommonFunctions.ShowError("LormevikBusinessException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_Business", CultureInfo.CurrentCulture) + Environment.NewLine + be.Message);
             }
-            catch (LormevikSystemException qse)
+            catch (LormevikSystemException se)
             {
-                CommonFunctions.ShowError("LormevikSystemException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_System", CultureInfo.CurrentCulture) + Environment.NewLine + qse.Message);
+                CommonFunctions.ShowError("LormevikSystemException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_System", CultureInfo.CurrentCulture) + Environment.NewLine + se.Message);
             }
-            catch (LormevikValidationException qve)
+            catch (LormevikValidationException ve)
             {
-                CommonFunctions.ShowError("LormevikValidationException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_Validation", CultureInfo.CurrentCulture) + Environment.NewLine + qve.Message);
+                CommonFunctions.ShowError("LormevikValidationException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_Validation", CultureInfo.CurrentCulture) + Environment.NewLine + ve.Message);
             }
             catch (Exception ex)
             {
@@ -1126,21 +1126,21 @@ namespace Lormevik.SlideGen.Office.Dialogs
 
                 PopulateTotalRows();
             }
-            catch (SoapException soape)
+            catch (SoapException soapException)
             {
-                CommonFunctions.ShowSoapError(soape);
+                CommonFunctions.ShowSoapError(soapException);
             }
-            catch (LormevikBusinessException qbe)
+            catch (LormevikBusinessException be)
             {
-                CommonFunctions.ShowError("LormevikBusinessException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_Business", CultureInfo.CurrentCulture) + Environment.NewLine + qbe.Message);
+                CommonFunctions.ShowError("LormevikBusinessException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_Business", CultureInfo.CurrentCulture) + Environment.NewLine + be.Message);
             }
-            catch (LormevikSystemException qse)
+            catch (LormevikSystemException se)
             {
-                CommonFunctions.ShowError("LormevikSystemException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_System", CultureInfo.CurrentCulture) + Environment.NewLine + qse.Message);
+                CommonFunctions.ShowError("LormevikSystemException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_System", CultureInfo.CurrentCulture) + Environment.NewLine + se.Message);
             }
-            catch (LormevikValidationException qve)
+            catch (LormevikValidationException ve)
             {
-                CommonFunctions.ShowError("LormevikValidationException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_Validation", CultureInfo.CurrentCulture) + Environment.NewLine + qve.Message);
+                CommonFunctions.ShowError("LormevikValidationException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_Validation", CultureInfo.CurrentCulture) + Environment.NewLine + ve.Message);
             }
             catch (Exception ex)
             {
@@ -1161,21 +1161,21 @@ namespace Lormevik.SlideGen.Office.Dialogs
 
                 PopulateTotalRows();
             }
-            catch (SoapException soape)
+            catch (SoapException soapException)
             {
-                CommonFunctions.ShowSoapError(soape);
+                CommonFunctions.ShowSoapError(soapException);
             }
-            catch (LormevikBusinessException qbe)
+            catch (LormevikBusinessException be)
             {
-                CommonFunctions.ShowError("LormevikBusinessException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_Business", CultureInfo.CurrentCulture) + Environment.NewLine + qbe.Message);
+                CommonFunctions.ShowError("LormevikBusinessException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_Business", CultureInfo.CurrentCulture) + Environment.NewLine + be.Message);
             }
-            catch (LormevikSystemException qse)
+            catch (LormevikSystemException se)
             {
-                CommonFunctions.ShowError("LormevikSystemException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_System", CultureInfo.CurrentCulture) + Environment.NewLine + qse.Message);
+                CommonFunctions.ShowError("LormevikSystemException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_System", CultureInfo.CurrentCulture) + Environment.NewLine + se.Message);
             }
-            catch (LormevikValidationException qve)
+            catch (LormevikValidationException ve)
             {
-                CommonFunctions.ShowError("LormevikValidationException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_Validation", CultureInfo.CurrentCulture) + Environment.NewLine + qve.Message);
+                CommonFunctions.ShowError("LormevikValidationException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_Validation", CultureInfo.CurrentCulture) + Environment.NewLine + ve.Message);
             }
             catch (Exception ex)
             {
@@ -1189,21 +1189,21 @@ namespace Lormevik.SlideGen.Office.Dialogs
             {
                 MoveItemUp(SelectedTagsListBox);
             }
-            catch (SoapException soape)
+            catch (SoapException soapException)
             {
-                CommonFunctions.ShowSoapError(soape);
+                CommonFunctions.ShowSoapError(soapException);
             }
-            catch (LormevikBusinessException qbe)
+            catch (LormevikBusinessException be)
             {
-                CommonFunctions.ShowError("LormevikBusinessException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_Business", CultureInfo.CurrentCulture) + Environment.NewLine + qbe.Message);
+                CommonFunctions.ShowError("LormevikBusinessException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_Business", CultureInfo.CurrentCulture) + Environment.NewLine + be.Message);
             }
-            catch (LormevikSystemException qse)
+            catch (LormevikSystemException se)
             {
-                CommonFunctions.ShowError("LormevikSystemException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_System", CultureInfo.CurrentCulture) + Environment.NewLine + qse.Message);
+                CommonFunctions.ShowError("LormevikSystemException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_System", CultureInfo.CurrentCulture) + Environment.NewLine + se.Message);
             }
-            catch (LormevikValidationException qve)
+            catch (LormevikValidationException ve)
             {
-                CommonFunctions.ShowError("LormevikValidationException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_Validation", CultureInfo.CurrentCulture) + Environment.NewLine + qve.Message);
+                CommonFunctions.ShowError("LormevikValidationException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_Validation", CultureInfo.CurrentCulture) + Environment.NewLine + ve.Message);
             }
             catch (Exception ex)
             {
@@ -1217,21 +1217,21 @@ namespace Lormevik.SlideGen.Office.Dialogs
             {
                 MoveItemDown(SelectedTagsListBox);
             }
-            catch (SoapException soape)
+            catch (SoapException soapException)
             {
-                CommonFunctions.ShowSoapError(soape);
+                CommonFunctions.ShowSoapError(soapException);
             }
-            catch (LormevikBusinessException qbe)
+            catch (LormevikBusinessException be)
             {
-                CommonFunctions.ShowError("LormevikBusinessException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_Business", CultureInfo.CurrentCulture) + Environment.NewLine + qbe.Message);
+                CommonFunctions.ShowError("LormevikBusinessException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_Business", CultureInfo.CurrentCulture) + Environment.NewLine + be.Message);
             }
-            catch (LormevikSystemException qse)
+            catch (LormevikSystemException se)
             {
-                CommonFunctions.ShowError("LormevikSystemException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_System", CultureInfo.CurrentCulture) + Environment.NewLine + qse.Message);
+                CommonFunctions.ShowError("LormevikSystemException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_System", CultureInfo.CurrentCulture) + Environment.NewLine + se.Message);
             }
-            catch (LormevikValidationException qve)
+            catch (LormevikValidationException ve)
             {
-                CommonFunctions.ShowError("LormevikValidationException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_Validation", CultureInfo.CurrentCulture) + Environment.NewLine + qve.Message);
+                CommonFunctions.ShowError("LormevikValidationException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_Validation", CultureInfo.CurrentCulture) + Environment.NewLine + ve.Message);
             }
             catch (Exception ex)
             {
@@ -1255,21 +1255,21 @@ namespace Lormevik.SlideGen.Office.Dialogs
                     AddSortColumn(sortColumn);                   
                 }
             }
-            catch (SoapException soape)
+            catch (SoapException soapException)
             {
-                CommonFunctions.ShowSoapError(soape);
+                CommonFunctions.ShowSoapError(soapException);
             }
-            catch (LormevikBusinessException qbe)
+            catch (LormevikBusinessException be)
             {
-                CommonFunctions.ShowError("LormevikBusinessException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_Business", CultureInfo.CurrentCulture) + Environment.NewLine + qbe.Message);
+                CommonFunctions.ShowError("LormevikBusinessException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_Business", CultureInfo.CurrentCulture) + Environment.NewLine + be.Message);
             }
-            catch (LormevikSystemException qse)
+            catch (LormevikSystemException se)
             {
-                CommonFunctions.ShowError("LormevikSystemException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_System", CultureInfo.CurrentCulture) + Environment.NewLine + qse.Message);
+                CommonFunctions.ShowError("LormevikSystemException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_System", CultureInfo.CurrentCulture) + Environment.NewLine + se.Message);
             }
-            catch (LormevikValidationException qve)
+            catch (LormevikValidationException ve)
             {
-                CommonFunctions.ShowError("LormevikValidationException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_Validation", CultureInfo.CurrentCulture) + Environment.NewLine + qve.Message);
+                CommonFunctions.ShowError("LormevikValidationException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_Validation", CultureInfo.CurrentCulture) + Environment.NewLine + ve.Message);
             }
             catch (Exception ex)
             {
@@ -1294,21 +1294,21 @@ namespace Lormevik.SlideGen.Office.Dialogs
                     ResetSorting();
                 }
             }
-            catch (SoapException soape)
+            catch (SoapException soapException)
             {
-                CommonFunctions.ShowSoapError(soape);
+                CommonFunctions.ShowSoapError(soapException);
             }
-            catch (LormevikBusinessException qbe)
+            catch (LormevikBusinessException be)
             {
-                CommonFunctions.ShowError("LormevikBusinessException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_Business", CultureInfo.CurrentCulture) + Environment.NewLine + qbe.Message);
+                CommonFunctions.ShowError("LormevikBusinessException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_Business", CultureInfo.CurrentCulture) + Environment.NewLine + be.Message);
             }
-            catch (LormevikSystemException qse)
+            catch (LormevikSystemException se)
             {
-                CommonFunctions.ShowError("LormevikSystemException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_System", CultureInfo.CurrentCulture) + Environment.NewLine + qse.Message);
+                CommonFunctions.ShowError("LormevikSystemException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_System", CultureInfo.CurrentCulture) + Environment.NewLine + se.Message);
             }
-            catch (LormevikValidationException qve)
+            catch (LormevikValidationException ve)
             {
-                CommonFunctions.ShowError("LormevikValidationException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_Validation", CultureInfo.CurrentCulture) + Environment.NewLine + qve.Message);
+                CommonFunctions.ShowError("LormevikValidationException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_Validation", CultureInfo.CurrentCulture) + Environment.NewLine + ve.Message);
             }
             catch (Exception ex)
             {
@@ -1322,21 +1322,21 @@ namespace Lormevik.SlideGen.Office.Dialogs
             {
                 MoveItemUp(listViewSorting);
             }
-            catch (SoapException soape)
+            catch (SoapException soapException)
             {
-                CommonFunctions.ShowSoapError(soape);
+                CommonFunctions.ShowSoapError(soapException);
             }
-            catch (LormevikBusinessException qbe)
+            catch (LormevikBusinessException be)
             {
-                CommonFunctions.ShowError("LormevikBusinessException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_Business", CultureInfo.CurrentCulture) + Environment.NewLine + qbe.Message);
+                CommonFunctions.ShowError("LormevikBusinessException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_Business", CultureInfo.CurrentCulture) + Environment.NewLine + be.Message);
             }
-            catch (LormevikSystemException qse)
+            catch (LormevikSystemException se)
             {
-                CommonFunctions.ShowError("LormevikSystemException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_System", CultureInfo.CurrentCulture) + Environment.NewLine + qse.Message);
+                CommonFunctions.ShowError("LormevikSystemException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_System", CultureInfo.CurrentCulture) + Environment.NewLine + se.Message);
             }
-            catch (LormevikValidationException qve)
+            catch (LormevikValidationException ve)
             {
-                CommonFunctions.ShowError("LormevikValidationException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_Validation", CultureInfo.CurrentCulture) + Environment.NewLine + qve.Message);
+                CommonFunctions.ShowError("LormevikValidationException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_Validation", CultureInfo.CurrentCulture) + Environment.NewLine + ve.Message);
             }
             catch (Exception ex)
             {
@@ -1350,21 +1350,21 @@ namespace Lormevik.SlideGen.Office.Dialogs
             {
                 MoveItemDown(listViewSorting);
             }
-            catch (SoapException soape)
+            catch (SoapException soapException)
             {
-                CommonFunctions.ShowSoapError(soape);
+                CommonFunctions.ShowSoapError(soapException);
             }
-            catch (LormevikBusinessException qbe)
+            catch (LormevikBusinessException be)
             {
-                CommonFunctions.ShowError("LormevikBusinessException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_Business", CultureInfo.CurrentCulture) + Environment.NewLine + qbe.Message);
+                CommonFunctions.ShowError("LormevikBusinessException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_Business", CultureInfo.CurrentCulture) + Environment.NewLine + be.Message);
             }
-            catch (LormevikSystemException qse)
+            catch (LormevikSystemException se)
             {
-                CommonFunctions.ShowError("LormevikSystemException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_System", CultureInfo.CurrentCulture) + Environment.NewLine + qse.Message);
+                CommonFunctions.ShowError("LormevikSystemException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_System", CultureInfo.CurrentCulture) + Environment.NewLine + se.Message);
             }
-            catch (LormevikValidationException qve)
+            catch (LormevikValidationException ve)
             {
-                CommonFunctions.ShowError("LormevikValidationException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_Validation", CultureInfo.CurrentCulture) + Environment.NewLine + qve.Message);
+                CommonFunctions.ShowError("LormevikValidationException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_Validation", CultureInfo.CurrentCulture) + Environment.NewLine + ve.Message);
             }
             catch (Exception ex)
             {
@@ -1450,21 +1450,21 @@ namespace Lormevik.SlideGen.Office.Dialogs
                 AddFilterColumn(filterColumn);
                 ResetFilters();
             }
-            catch (SoapException soape)
+            catch (SoapException soapException)
             {
-                CommonFunctions.ShowSoapError(soape);
+                CommonFunctions.ShowSoapError(soapException);
             }
-            catch (LormevikBusinessException qbe)
+            catch (LormevikBusinessException be)
             {
-                CommonFunctions.ShowError("LormevikBusinessException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_Business", CultureInfo.CurrentCulture) + Environment.NewLine + qbe.Message);
+                CommonFunctions.ShowError("LormevikBusinessException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_Business", CultureInfo.CurrentCulture) + Environment.NewLine + be.Message);
             }
-            catch (LormevikSystemException qse)
+            catch (LormevikSystemException se)
             {
-                CommonFunctions.ShowError("LormevikSystemException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_System", CultureInfo.CurrentCulture) + Environment.NewLine + qse.Message);
+                CommonFunctions.ShowError("LormevikSystemException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_System", CultureInfo.CurrentCulture) + Environment.NewLine + se.Message);
             }
-            catch (LormevikValidationException qve)
+            catch (LormevikValidationException ve)
             {
-                CommonFunctions.ShowError("LormevikValidationException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_Validation", CultureInfo.CurrentCulture) + Environment.NewLine + qve.Message);
+                CommonFunctions.ShowError("LormevikValidationException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_Validation", CultureInfo.CurrentCulture) + Environment.NewLine + ve.Message);
             }
             catch (Exception ex)
             {
@@ -1485,21 +1485,21 @@ namespace Lormevik.SlideGen.Office.Dialogs
                     listViewFiltering.Items.Remove(listItem);
                 }
             }
-            catch (SoapException soape)
+            catch (SoapException soapException)
             {
-                CommonFunctions.ShowSoapError(soape);
+                CommonFunctions.ShowSoapError(soapException);
             }
-            catch (LormevikBusinessException qbe)
+            catch (LormevikBusinessException be)
             {
-                CommonFunctions.ShowError("LormevikBusinessException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_Business", CultureInfo.CurrentCulture) + Environment.NewLine + qbe.Message);
+                CommonFunctions.ShowError("LormevikBusinessException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_Business", CultureInfo.CurrentCulture) + Environment.NewLine + be.Message);
             }
-            catch (LormevikSystemException qse)
+            catch (LormevikSystemException se)
             {
-                CommonFunctions.ShowError("LormevikSystemException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_System", CultureInfo.CurrentCulture) + Environment.NewLine + qse.Message);
+                CommonFunctions.ShowError("LormevikSystemException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_System", CultureInfo.CurrentCulture) + Environment.NewLine + se.Message);
             }
-            catch (LormevikValidationException qve)
+            catch (LormevikValidationException ve)
             {
-                CommonFunctions.ShowError("LormevikValidationException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_Validation", CultureInfo.CurrentCulture) + Environment.NewLine + qve.Message);
+                CommonFunctions.ShowError("LormevikValidationException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_Validation", CultureInfo.CurrentCulture) + Environment.NewLine + ve.Message);
             }
             catch (Exception ex)
             {
@@ -1555,21 +1555,21 @@ namespace Lormevik.SlideGen.Office.Dialogs
                 else
                     ResetFilters();
             }
-            catch (SoapException soape)
+            catch (SoapException soapException)
             {
-                CommonFunctions.ShowSoapError(soape);
+                CommonFunctions.ShowSoapError(soapException);
             }
-            catch (LormevikBusinessException qbe)
+            catch (LormevikBusinessException be)
             {
-                CommonFunctions.ShowError("LormevikBusinessException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_Business", CultureInfo.CurrentCulture) + Environment.NewLine + qbe.Message);
+                CommonFunctions.ShowError("LormevikBusinessException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_Business", CultureInfo.CurrentCulture) + Environment.NewLine + be.Message);
             }
-            catch (LormevikSystemException qse)
+            catch (LormevikSystemException se)
             {
-                CommonFunctions.ShowError("LormevikSystemException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_System", CultureInfo.CurrentCulture) + Environment.NewLine + qse.Message);
+                CommonFunctions.ShowError("LormevikSystemException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_System", CultureInfo.CurrentCulture) + Environment.NewLine + se.Message);
             }
-            catch (LormevikValidationException qve)
+            catch (LormevikValidationException ve)
             {
-                CommonFunctions.ShowError("LormevikValidationException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_Validation", CultureInfo.CurrentCulture) + Environment.NewLine + qve.Message);
+                CommonFunctions.ShowError("LormevikValidationException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_Validation", CultureInfo.CurrentCulture) + Environment.NewLine + ve.Message);
             }
             catch (Exception ex)
             {
@@ -1587,21 +1587,21 @@ namespace Lormevik.SlideGen.Office.Dialogs
                 PopulateFilterOperatorComboBox();
                 ToggleFilterValueBoxes();
             }
-            catch (SoapException soape)
+            catch (SoapException soapException)
             {
-                CommonFunctions.ShowSoapError(soape);
+                CommonFunctions.ShowSoapError(soapException);
             }
-            catch (LormevikBusinessException qbe)
+            catch (LormevikBusinessException be)
             {
-                CommonFunctions.ShowError("LormevikBusinessException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_Business", CultureInfo.CurrentCulture) + Environment.NewLine + qbe.Message);
+                CommonFunctions.ShowError("LormevikBusinessException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_Business", CultureInfo.CurrentCulture) + Environment.NewLine + be.Message);
             }
-            catch (LormevikSystemException qse)
+            catch (LormevikSystemException se)
             {
-                CommonFunctions.ShowError("LormevikSystemException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_System", CultureInfo.CurrentCulture) + Environment.NewLine + qse.Message);
+                CommonFunctions.ShowError("LormevikSystemException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_System", CultureInfo.CurrentCulture) + Environment.NewLine + se.Message);
             }
-            catch (LormevikValidationException qve)
+            catch (LormevikValidationException ve)
             {
-                CommonFunctions.ShowError("LormevikValidationException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_Validation", CultureInfo.CurrentCulture) + Environment.NewLine + qve.Message);
+                CommonFunctions.ShowError("LormevikValidationException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_Validation", CultureInfo.CurrentCulture) + Environment.NewLine + ve.Message);
             }
             catch (Exception ex)
             {
@@ -1654,21 +1654,21 @@ namespace Lormevik.SlideGen.Office.Dialogs
                     }
                 }
             }
-            catch (SoapException soape)
+            catch (SoapException soapException)
             {
-                CommonFunctions.ShowSoapError(soape);
+                CommonFunctions.ShowSoapError(soapException);
             }
-            catch (LormevikBusinessException qbe)
+            catch (LormevikBusinessException be)
             {
-                CommonFunctions.ShowError("LormevikBusinessException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_Business", CultureInfo.CurrentCulture) + Environment.NewLine + qbe.Message);
+                CommonFunctions.ShowError("LormevikBusinessException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_Business", CultureInfo.CurrentCulture) + Environment.NewLine + be.Message);
             }
-            catch (LormevikSystemException qse)
+            catch (LormevikSystemException se)
             {
-                CommonFunctions.ShowError("LormevikSystemException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_System", CultureInfo.CurrentCulture) + Environment.NewLine + qse.Message);
+                CommonFunctions.ShowError("LormevikSystemException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_System", CultureInfo.CurrentCulture) + Environment.NewLine + se.Message);
             }
-            catch (LormevikValidationException qve)
+            catch (LormevikValidationException ve)
             {
-                CommonFunctions.ShowError("LormevikValidationException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_Validation", CultureInfo.CurrentCulture) + Environment.NewLine + qve.Message);
+                CommonFunctions.ShowError("LormevikValidationException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_Validation", CultureInfo.CurrentCulture) + Environment.NewLine + ve.Message);
             }
             catch (Exception ex)
             {
@@ -1697,21 +1697,21 @@ namespace Lormevik.SlideGen.Office.Dialogs
                     }
                 }
             }
-            catch (SoapException soape)
+            catch (SoapException soapException)
             {
-                CommonFunctions.ShowSoapError(soape);
+                CommonFunctions.ShowSoapError(soapException);
             }
-            catch (LormevikBusinessException qbe)
+            catch (LormevikBusinessException be)
             {
-                CommonFunctions.ShowError("LormevikBusinessException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_Business", CultureInfo.CurrentCulture) + Environment.NewLine + qbe.Message);
+                CommonFunctions.ShowError("LormevikBusinessException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_Business", CultureInfo.CurrentCulture) + Environment.NewLine + be.Message);
             }
-            catch (LormevikSystemException qse)
+            catch (LormevikSystemException se)
             {
-                CommonFunctions.ShowError("LormevikSystemException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_System", CultureInfo.CurrentCulture) + Environment.NewLine + qse.Message);
+                CommonFunctions.ShowError("LormevikSystemException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_System", CultureInfo.CurrentCulture) + Environment.NewLine + se.Message);
             }
-            catch (LormevikValidationException qve)
+            catch (LormevikValidationException ve)
             {
-                CommonFunctions.ShowError("LormevikValidationException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_Validation", CultureInfo.CurrentCulture) + Environment.NewLine + qve.Message);
+                CommonFunctions.ShowError("LormevikValidationException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_Validation", CultureInfo.CurrentCulture) + Environment.NewLine + ve.Message);
             }
             catch (Exception ex)
             {

@@ -78,21 +78,21 @@ namespace Lormevik.SlideGen.Office.Dialogs
                 // Counts every engine tag passed in, including ones with no matching tag.
                 this.MergedTagsLabel.Text = string.Concat(engineTags.Count, Lormevik.Generation.Common.ResourceManager.GetGlobalResourceObject("Label_TagsMerged", CultureInfo.CurrentCulture));
             }
-            catch (SoapException sex)
+            catch (SoapException soapException)
             {
-                CommonFunctions.ShowSoapError(sex);
+                CommonFunctions.ShowSoapError(soapException);
             }
-            catch (LormevikBusinessException qbe)
+            catch (LormevikBusinessException be)
             {
-                CommonFunctions.ShowError("LormevikBusinessException", Lormevik.Generation.Common.ResourceManager.GetGlobalResourceObject("ExceptionMessage_Business", CultureInfo.CurrentCulture) + Environment.NewLine + qbe.Message);
+                CommonFunctions.ShowError("LormevikBusinessException", Lormevik.Generation.Common.ResourceManager.GetGlobalResourceObject("ExceptionMessage_Business", CultureInfo.CurrentCulture) + Environment.NewLine + be.Message);
             }
-            catch (LormevikSystemException qse)
+            catch (LormevikSystemException se)
             {
-                CommonFunctions.ShowError("LormevikSystemException", Lormevik.Generation.Common.ResourceManager.GetGlobalResourceObject("ExceptionMessage_System", CultureInfo.CurrentCulture) + Environment.NewLine + qse.Message);
+                CommonFunctions.ShowError("LormevikSystemException", Lormevik.Generation.Common.ResourceManager.GetGlobalResourceObject("ExceptionMessage_System", CultureInfo.CurrentCulture) + Environment.NewLine + se.Message);
             }
-            catch (LormevikValidationException qve)
+            catch (LormevikValidationException ve)
             {
-                CommonFunctions.ShowError("LormevikValidationException", Lormevik.Generation.Common.ResourceManager.GetGlobalResourceObject("ExceptionMessage_Validation", CultureInfo.CurrentCulture) + Environment.NewLine + qve.Message);
+                CommonFunctions.ShowError("LormevikValidationException", Lormevik.Generation.Common.ResourceManager.GetGlobalResourceObject("ExceptionMessage_Validation", CultureInfo.CurrentCulture) + Environment.NewLine + ve.Message);
             }
             catch (Exception ex1)
             {

@@ -347,13 +347,13 @@ namespace Lormevik.SlideGen.Office.Dialogs
 			{
 				CommonFunctions.ShowSoapError(soap);
 			}
-			catch (LormevikBusinessException qbe)
+			catch (LormevikBusinessException be)
 			{
-				CommonFunctions.ShowError("LormevikBusinessException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_Business", System.Globalization.CultureInfo.CurrentCulture) + Environment.NewLine + qbe.Message);
+				CommonFunctions.ShowError("LormevikBusinessException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_Business", System.Globalization.CultureInfo.CurrentCulture) + Environment.NewLine + be.Message);
 			}
-			catch (LormevikSystemException qse)
+			catch (LormevikSystemException se)
 			{
-				CommonFunctions.ShowError("LormevikSystemException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_System", System.Globalization.CultureInfo.CurrentCulture) + Environment.NewLine + qse.Message);
+				CommonFunctions.ShowError("LormevikSystemException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_System", System.Globalization.CultureInfo.CurrentCulture) + Environment.NewLine + se.Message);
 			}
 			catch (LormevikValidationException vse)
 			{
@@ -645,13 +645,13 @@ namespace Lormevik.SlideGen.Office.Dialogs
 			{
 				CommonFunctions.ShowSoapError(soap);
 			}
-			catch (LormevikBusinessException qbe)
+			catch (LormevikBusinessException be)
 			{
-				CommonFunctions.ShowError("LormevikBusinessException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_Business", System.Globalization.CultureInfo.CurrentCulture) + Environment.NewLine + qbe.Message);
+				CommonFunctions.ShowError("LormevikBusinessException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_Business", System.Globalization.CultureInfo.CurrentCulture) + Environment.NewLine + be.Message);
 			}
-			catch (LormevikSystemException qse)
+			catch (LormevikSystemException se)
 			{
-				CommonFunctions.ShowError("LormevikSystemException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_System", System.Globalization.CultureInfo.CurrentCulture) + Environment.NewLine + qse.Message);
+				CommonFunctions.ShowError("LormevikSystemException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_System", System.Globalization.CultureInfo.CurrentCulture) + Environment.NewLine + se.Message);
 			}
 			catch (LormevikValidationException vse)
 			{
@@ -668,8 +668,8 @@ namespace Lormevik.SlideGen.Office.Dialogs
 		/// </summary>
 		private void LoadPermissions()
 		{
-			byte[] byt = this._service.GetUsers(this._templateMetadata.SiteId, System.Globalization.CultureInfo.CurrentCulture.LCID);
-			List<User> users = Serialiser.DeserializeByteArray<List<User>>(byt);
+			byte[] serializedUsers = this._service.GetUsers(this._templateMetadata.SiteId, System.Globalization.CultureInfo.CurrentCulture.LCID);
+			List<User> users = Serialiser.DeserializeByteArray<List<User>>(serializedUsers);
 			
 			this.comboBoxUsers.Items.Clear();
 
@@ -756,13 +756,13 @@ namespace Lormevik.SlideGen.Office.Dialogs
 			{
 				CommonFunctions.ShowSoapError(soap);
 			}
-			catch (LormevikBusinessException qbe)
+			catch (LormevikBusinessException be)
 			{
-				CommonFunctions.ShowError("LormevikBusinessException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_Business", System.Globalization.CultureInfo.CurrentCulture) + Environment.NewLine + qbe.Message);
+				CommonFunctions.ShowError("LormevikBusinessException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_Business", System.Globalization.CultureInfo.CurrentCulture) + Environment.NewLine + be.Message);
 			}
-			catch (LormevikSystemException qse)
+			catch (LormevikSystemException se)
 			{
-				CommonFunctions.ShowError("LormevikSystemException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_System", System.Globalization.CultureInfo.CurrentCulture) + Environment.NewLine + qse.Message);
+				CommonFunctions.ShowError("LormevikSystemException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_System", System.Globalization.CultureInfo.CurrentCulture) + Environment.NewLine + se.Message);
 			}
 			catch (LormevikValidationException vse)
 			{
@@ -784,13 +784,13 @@ namespace Lormevik.SlideGen.Office.Dialogs
 			{
 				CommonFunctions.ShowSoapError(soap);
 			}
-			catch (LormevikBusinessException qbe)
+			catch (LormevikBusinessException be)
 			{
-				CommonFunctions.ShowError("LormevikBusinessException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_Business", System.Globalization.CultureInfo.CurrentCulture) + Environment.NewLine + qbe.Message);
+				CommonFunctions.ShowError("LormevikBusinessException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_Business", System.Globalization.CultureInfo.CurrentCulture) + Environment.NewLine + be.Message);
 			}
-			catch (LormevikSystemException qse)
+			catch (LormevikSystemException se)
 			{
-				CommonFunctions.ShowError("LormevikSystemException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_System", System.Globalization.CultureInfo.CurrentCulture) + Environment.NewLine + qse.Message);
+				CommonFunctions.ShowError("LormevikSystemException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_System", System.Globalization.CultureInfo.CurrentCulture) + Environment.NewLine + se.Message);
 			}
 			catch (LormevikValidationException vse)
 			{
@@ -995,13 +995,13 @@ namespace Lormevik.SlideGen.Office.Dialogs
 			{
 				CommonFunctions.ShowSoapError(soap);
 			}
-			catch (LormevikBusinessException qbe)
+			catch (LormevikBusinessException be)
 			{
-				CommonFunctions.ShowError("LormevikBusinessException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_Business", System.Globalization.CultureInfo.CurrentCulture) + Environment.NewLine + qbe.Message);
+				CommonFunctions.ShowError("LormevikBusinessException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_Business", System.Globalization.CultureInfo.CurrentCulture) + Environment.NewLine + be.Message);
 			}
-			catch (LormevikSystemException qse)
+			catch (LormevikSystemException se)
 			{
-				CommonFunctions.ShowError("LormevikSystemException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_System", System.Globalization.CultureInfo.CurrentCulture) + Environment.NewLine + qse.Message);
+				CommonFunctions.ShowError("LormevikSystemException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_System", System.Globalization.CultureInfo.CurrentCulture) + Environment.NewLine + se.Message);
 			}
 			catch (LormevikValidationException vse)
 			{
@@ -1038,13 +1038,13 @@ namespace Lormevik.SlideGen.Office.Dialogs
 			{
 				CommonFunctions.ShowSoapError(soap);
 			}
-			catch (LormevikBusinessException qbe)
+			catch (LormevikBusinessException be)
 			{
-				CommonFunctions.ShowError("LormevikBusinessException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_Business", System.Globalization.CultureInfo.CurrentCulture) + Environment.NewLine + qbe.Message);
+				CommonFunctions.ShowError("LormevikBusinessException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_Business", System.Globalization.CultureInfo.CurrentCulture) + Environment.NewLine + be.Message);
 			}
-			catch (LormevikSystemException qse)
+			catch (LormevikSystemException se)
 			{
-				CommonFunctions.ShowError("LormevikSystemException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_System", System.Globalization.CultureInfo.CurrentCulture) + Environment.NewLine + qse.Message);
+				CommonFunctions.ShowError("LormevikSystemException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_System", System.Globalization.CultureInfo.CurrentCulture) + Environment.NewLine + se.Message);
 			}
 			catch (LormevikValidationException vse)
 			{
@@ -1078,13 +1078,13 @@ namespace Lormevik.SlideGen.Office.Dialogs
 			{
 				CommonFunctions.ShowSoapError(soap);
 			}
-			catch (LormevikBusinessException qbe)
+			catch (LormevikBusinessException be)
 			{
-				CommonFunctions.ShowError("LormevikBusinessException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_Business", System.Globalization.CultureInfo.CurrentCulture) + Environment.NewLine + qbe.Message);
+				CommonFunctions.ShowError("LormevikBusinessException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_Business", System.Globalization.CultureInfo.CurrentCulture) + Environment.NewLine + be.Message);
 			}
-			catch (LormevikSystemException qse)
+			catch (LormevikSystemException se)
 			{
-				CommonFunctions.ShowError("LormevikSystemException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_System", System.Globalization.CultureInfo.CurrentCulture) + Environment.NewLine + qse.Message);
+				CommonFunctions.ShowError("LormevikSystemException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_System", System.Globalization.CultureInfo.CurrentCulture) + Environment.NewLine + se.Message);
 			}
 			catch (LormevikValidationException vse)
 			{
@@ -1150,13 +1150,13 @@ namespace Lormevik.SlideGen.Office.Dialogs
 			{
 				CommonFunctions.ShowSoapError(soap);
 			}
-			catch (LormevikBusinessException qbe)
+			catch (LormevikBusinessException be)
 			{
-				CommonFunctions.ShowError("LormevikBusinessException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_Business", System.Globalization.CultureInfo.CurrentCulture) + Environment.NewLine + qbe.Message);
+				CommonFunctions.ShowError("LormevikBusinessException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_Business", System.Globalization.CultureInfo.CurrentCulture) + Environment.NewLine + be.Message);
 			}
-			catch (LormevikSystemException qse)
+			catch (LormevikSystemException se)
 			{
-				CommonFunctions.ShowError("LormevikSystemException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_System", System.Globalization.CultureInfo.CurrentCulture) + Environment.NewLine + qse.Message);
+				CommonFunctions.ShowError("LormevikSystemException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_System", System.Globalization.CultureInfo.CurrentCulture) + Environment.NewLine + se.Message);
 			}
 			catch (LormevikValidationException vse)
 			{
@@ -1200,13 +1200,13 @@ namespace Lormevik.SlideGen.Office.Dialogs
 			{
 				CommonFunctions.ShowSoapError(soap);
 			}
-			catch (LormevikBusinessException qbe)
+			catch (LormevikBusinessException be)
 			{
-				CommonFunctions.ShowError("LormevikBusinessException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_Business", System.Globalization.CultureInfo.CurrentCulture) + Environment.NewLine + qbe.Message);
+				CommonFunctions.ShowError("LormevikBusinessException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_Business", System.Globalization.CultureInfo.CurrentCulture) + Environment.NewLine + be.Message);
 			}
-			catch (LormevikSystemException qse)
+			catch (LormevikSystemException se)
 			{
-				CommonFunctions.ShowError("LormevikSystemException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_System", System.Globalization.CultureInfo.CurrentCulture) + Environment.NewLine + qse.Message);
+				CommonFunctions.ShowError("LormevikSystemException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_System", System.Globalization.CultureInfo.CurrentCulture) + Environment.NewLine + se.Message);
 			}
 			catch (LormevikValidationException vse)
 			{
@@ -1263,13 +1263,13 @@ namespace Lormevik.SlideGen.Office.Dialogs
 			{
 				CommonFunctions.ShowSoapError(soap);
 			}
-			catch (LormevikBusinessException qbe)
+			catch (LormevikBusinessException be)
 			{
-				CommonFunctions.ShowError("LormevikBusinessException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_Business", System.Globalization.CultureInfo.CurrentCulture) + Environment.NewLine + qbe.Message);
+				CommonFunctions.ShowError("LormevikBusinessException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_Business", System.Globalization.CultureInfo.CurrentCulture) + Environment.NewLine + be.Message);
 			}
-			catch (LormevikSystemException qse)
+			catch (LormevikSystemException se)
 			{
-				CommonFunctions.ShowError("LormevikSystemException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_System", System.Globalization.CultureInfo.CurrentCulture) + Environment.NewLine + qse.Message);
+				CommonFunctions.ShowError("LormevikSystemException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_System", System.Globalization.CultureInfo.CurrentCulture) + Environment.NewLine + se.Message);
 			}
 			catch (LormevikValidationException vse)
 			{
@@ -1299,13 +1299,13 @@ namespace Lormevik.SlideGen.Office.Dialogs
 			{
 				CommonFunctions.ShowSoapError(soap);
 			}
-			catch (LormevikBusinessException qbe)
+			catch (LormevikBusinessException be)
 			{
-				CommonFunctions.ShowError("LormevikBusinessException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_Business", System.Globalization.CultureInfo.CurrentCulture) + Environment.NewLine + qbe.Message);
+				CommonFunctions.ShowError("LormevikBusinessException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_Business", System.Globalization.CultureInfo.CurrentCulture) + Environment.NewLine + be.Message);
 			}
-			catch (LormevikSystemException qse)
+			catch (LormevikSystemException se)
 			{
-				CommonFunctions.ShowError("LormevikSystemException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_System", System.Globalization.CultureInfo.CurrentCulture) + Environment.NewLine + qse.Message);
+				CommonFunctions.ShowError("LormevikSystemException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_System", System.Globalization.CultureInfo.CurrentCulture) + Environment.NewLine + se.Message);
 			}
 			catch (LormevikValidationException vse)
 			{
@@ -1343,13 +1343,13 @@ namespace Lormevik.SlideGen.Office.Dialogs
 			{
 				CommonFunctions.ShowSoapError(soap);
 			}
-			catch (LormevikBusinessException qbe)
+			catch (LormevikBusinessException be)
 			{
-				CommonFunctions.ShowError("LormevikBusinessException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_Business", System.Globalization.CultureInfo.CurrentCulture) + Environment.NewLine + qbe.Message);
+				CommonFunctions.ShowError("LormevikBusinessException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_Business", System.Globalization.CultureInfo.CurrentCulture) + Environment.NewLine + be.Message);
 			}
-			catch (LormevikSystemException qse)
+			catch (LormevikSystemException se)
 			{
-				CommonFunctions.ShowError("LormevikSystemException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_System", System.Globalization.CultureInfo.CurrentCulture) + Environment.NewLine + qse.Message);
+				CommonFunctions.ShowError("LormevikSystemException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_System", System.Globalization.CultureInfo.CurrentCulture) + Environment.NewLine + se.Message);
 			}
 			catch (LormevikValidationException vse)
 			{
@@ -1400,16 +1400,16 @@ namespace Lormevik.SlideGen.Office.Dialogs
 				this.WebServiceUrlTextBox.Tag = string.Empty;
 				this.btnConfigureService.Enabled = false;
 			}
-			catch (LormevikBusinessException qbe)
+			catch (LormevikBusinessException be)
 			{
-				CommonFunctions.ShowError("LormevikBusinessException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_Business", System.Globalization.CultureInfo.CurrentCulture) + Environment.NewLine + qbe.Message);
+				CommonFunctions.ShowError("LormevikBusinessException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_Business", System.Globalization.CultureInfo.CurrentCulture) + Environment.NewLine + be.Message);
 				this.EventStatusTextBox.Text = ResourceManager.GetGlobalResourceObject("Message_CompletionWebServiceFail", System.Globalization.CultureInfo.CurrentCulture);
 				this.WebServiceUrlTextBox.Tag = string.Empty;
 				this.btnConfigureService.Enabled = false;
 			}
-			catch (LormevikSystemException qse)
+			catch (LormevikSystemException se)
 			{
-				CommonFunctions.ShowError("LormevikSystemException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_System", System.Globalization.CultureInfo.CurrentCulture) + Environment.NewLine + qse.Message);
+				CommonFunctions.ShowError("LormevikSystemException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_System", System.Globalization.CultureInfo.CurrentCulture) + Environment.NewLine + se.Message);
 				this.EventStatusTextBox.Text = ResourceManager.GetGlobalResourceObject("Message_CompletionWebServiceFail", System.Globalization.CultureInfo.CurrentCulture);
 				this.WebServiceUrlTextBox.Tag = string.Empty;
 				this.btnConfigureService.Enabled = false;
@@ -1454,13 +1454,13 @@ namespace Lormevik.SlideGen.Office.Dialogs
 			{
 				CommonFunctions.ShowSoapError(soap);
 			}
-			catch (LormevikBusinessException qbe)
+			catch (LormevikBusinessException be)
 			{
-				CommonFunctions.ShowError("LormevikBusinessException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_Business", System.Globalization.CultureInfo.CurrentCulture) + Environment.NewLine + qbe.Message);
+				CommonFunctions.ShowError("LormevikBusinessException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_Business", System.Globalization.CultureInfo.CurrentCulture) + Environment.NewLine + be.Message);
 			}
-			catch (LormevikSystemException qse)
+			catch (LormevikSystemException se)
 			{
-				CommonFunctions.ShowError("LormevikSystemException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_System", System.Globalization.CultureInfo.CurrentCulture) + Environment.NewLine + qse.Message);
+				CommonFunctions.ShowError("LormevikSystemException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_System", System.Globalization.CultureInfo.CurrentCulture) + Environment.NewLine + se.Message);
 			}
 			catch (LormevikValidationException vse)
 			{
@@ -1497,13 +1497,13 @@ namespace Lormevik.SlideGen.Office.Dialogs
 			{
 				CommonFunctions.ShowSoapError(soap);
 			}
-			catch (LormevikBusinessException qbe)
+			catch (LormevikBusinessException be)
 			{
-				CommonFunctions.ShowError("LormevikBusinessException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_Business", System.Globalization.CultureInfo.CurrentCulture) + Environment.NewLine + qbe.Message);
+				CommonFunctions.ShowError("LormevikBusinessException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_Business", System.Globalization.CultureInfo.CurrentCulture) + Environment.NewLine + be.Message);
 			}
-			catch (LormevikSystemException qse)
+			catch (LormevikSystemException se)
 			{
-				CommonFunctions.ShowError("LormevikSystemException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_System", System.Globalization.CultureInfo.CurrentCulture) + Environment.NewLine + qse.Message);
+				CommonFunctions.ShowError("LormevikSystemException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_System", System.Globalization.CultureInfo.CurrentCulture) + Environment.NewLine + se.Message);
 			}
 			catch (LormevikValidationException vse)
 			{
@@ -1538,13 +1538,13 @@ namespace Lormevik.SlideGen.Office.Dialogs
 			{
 				CommonFunctions.ShowSoapError(soap);
 			}
-			catch (LormevikBusinessException qbe)
+			catch (LormevikBusinessException be)
 			{
-				CommonFunctions.ShowError("LormevikBusinessException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_Business", System.Globalization.CultureInfo.CurrentCulture) + Environment.NewLine + qbe.Message);
+				CommonFunctions.ShowError("LormevikBusinessException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_Business", System.Globalization.CultureInfo.CurrentCulture) + Environment.NewLine + be.Message);
 			}
-			catch (LormevikSystemException qse)
+			catch (LormevikSystemException se)
 			{
-				CommonFunctions.ShowError("LormevikSystemException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_System", System.Globalization.CultureInfo.CurrentCulture) + Environment.NewLine + qse.Message);
+				CommonFunctions.ShowError("LormevikSystemException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_System", System.Globalization.CultureInfo.CurrentCulture) + Environment.NewLine + se.Message);
 			}
 			catch (LormevikValidationException vse)
 			{
@@ -1596,13 +1596,13 @@ namespace Lormevik.SlideGen.Office.Dialogs
 			{
 				CommonFunctions.ShowSoapError(soap);
 			}
-			catch (LormevikBusinessException qbe)
+			catch (LormevikBusinessException be)
 			{
-				CommonFunctions.ShowError("LormevikBusinessException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_Business", System.Globalization.CultureInfo.CurrentCulture) + Environment.NewLine + qbe.Message);
+				CommonFunctions.ShowError("LormevikBusinessException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_Business", System.Globalization.CultureInfo.CurrentCulture) + Environment.NewLine + be.Message);
 			}
-			catch (LormevikSystemException qse)
+			catch (LormevikSystemException se)
 			{
-				CommonFunctions.ShowError("LormevikSystemException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_System", System.Globalization.CultureInfo.CurrentCulture) + Environment.NewLine + qse.Message);
+				CommonFunctions.ShowError("LormevikSystemException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_System", System.Globalization.CultureInfo.CurrentCulture) + Environment.NewLine + se.Message);
 			}
 			catch (LormevikValidationException vse)
 			{
@@ -1646,13 +1646,13 @@ namespace Lormevik.SlideGen.Office.Dialogs
 			{
 				CommonFunctions.ShowSoapError(soap);
 			}
-			catch (LormevikBusinessException qbe)
+			catch (LormevikBusinessException be)
 			{
-				CommonFunctions.ShowError("LormevikBusinessException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_Business", System.Globalization.CultureInfo.CurrentCulture) + Environment.NewLine + qbe.Message);
+				CommonFunctions.ShowError("LormevikBusinessException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_Business", System.Globalization.CultureInfo.CurrentCulture) + Environment.NewLine + be.Message);
 			}
-			catch (LormevikSystemException qse)
+			catch (LormevikSystemException se)
 			{
-				CommonFunctions.ShowError("LormevikSystemException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_System", System.Globalization.CultureInfo.CurrentCulture) + Environment.NewLine + qse.Message);
+				CommonFunctions.ShowError("LormevikSystemException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_System", System.Globalization.CultureInfo.CurrentCulture) + Environment.NewLine + se.Message);
 			}
 			catch (LormevikValidationException vse)
 			{
@@ -1682,13 +1682,13 @@ namespace Lormevik.SlideGen.Office.Dialogs
 			{
 				CommonFunctions.ShowSoapError(soap);
 			}
-			catch (LormevikBusinessException qbe)
+			catch (LormevikBusinessException be)
 			{
-				CommonFunctions.ShowError("LormevikBusinessException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_Business", System.Globalization.CultureInfo.CurrentCulture) + Environment.NewLine + qbe.Message);
+				CommonFunctions.ShowError("LormevikBusinessException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_Business", System.Globalization.CultureInfo.CurrentCulture) + Environment.NewLine + be.Message);
 			}
-			catch (LormevikSystemException qse)
+			catch (LormevikSystemException se)
 			{
-				CommonFunctions.ShowError("LormevikSystemException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_System", System.Globalization.CultureInfo.CurrentCulture) + Environment.NewLine + qse.Message);
+				CommonFunctions.ShowError("LormevikSystemException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_System", System.Globalization.CultureInfo.CurrentCulture) + Environment.NewLine + se.Message);
 			}
 			catch (LormevikValidationException vse)
 			{
@@ -1740,13 +1740,13 @@ namespace Lormevik.SlideGen.Office.Dialogs
 			{
 				CommonFunctions.ShowSoapError(soap);
 			}
-			catch (LormevikBusinessException qbe)
+			catch (LormevikBusinessException be)
 			{
-				CommonFunctions.ShowError("LormevikBusinessException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_Business", System.Globalization.CultureInfo.CurrentCulture) + Environment.NewLine + qbe.Message);
+				CommonFunctions.ShowError("LormevikBusinessException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_Business", System.Globalization.CultureInfo.CurrentCulture) + Environment.NewLine + be.Message);
 			}
-			catch (LormevikSystemException qse)
+			catch (LormevikSystemException se)
 			{
-				CommonFunctions.ShowError("LormevikSystemException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_System", System.Globalization.CultureInfo.CurrentCulture) + Environment.NewLine + qse.Message);
+				CommonFunctions.ShowError("LormevikSystemException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_System", System.Globalization.CultureInfo.CurrentCulture) + Environment.NewLine + se.Message);
 			}
 			catch (LormevikValidationException vse)
 			{
@@ -1792,13 +1792,13 @@ namespace Lormevik.SlideGen.Office.Dialogs
 			{
 				CommonFunctions.ShowSoapError(soap);
 			}
-			catch (LormevikBusinessException qbe)
+			catch (LormevikBusinessException be)
 			{
-				CommonFunctions.ShowError("LormevikBusinessException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_Business", System.Globalization.CultureInfo.CurrentCulture) + Environment.NewLine + qbe.Message);
+				CommonFunctions.ShowError("LormevikBusinessException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_Business", System.Globalization.CultureInfo.CurrentCulture) + Environment.NewLine + be.Message);
 			}
-			catch (LormevikSystemException qse)
+			catch (LormevikSystemException se)
 			{
-				CommonFunctions.ShowError("LormevikSystemException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_System", System.Globalization.CultureInfo.CurrentCulture) + Environment.NewLine + qse.Message);
+				CommonFunctions.ShowError("LormevikSystemException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_System", System.Globalization.CultureInfo.CurrentCulture) + Environment.NewLine + se.Message);
 			}
 			catch (LormevikValidationException vse)
 			{
@@ -1820,13 +1820,13 @@ namespace Lormevik.SlideGen.Office.Dialogs
 			{
 				CommonFunctions.ShowSoapError(soap);
 			}
-			catch (LormevikBusinessException qbe)
+			catch (LormevikBusinessException be)
 			{
-				CommonFunctions.ShowError("LormevikBusinessException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_Business", System.Globalization.CultureInfo.CurrentCulture) + Environment.NewLine + qbe.Message);
+				CommonFunctions.ShowError("LormevikBusinessException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_Business", System.Globalization.CultureInfo.CurrentCulture) + Environment.NewLine + be.Message);
 			}
-			catch (LormevikSystemException qse)
+			catch (LormevikSystemException se)
 			{
-				CommonFunctions.ShowError("LormevikSystemException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_System", System.Globalization.CultureInfo.CurrentCulture) + Environment.NewLine + qse.Message);
+				CommonFunctions.ShowError("LormevikSystemException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_System", System.Globalization.CultureInfo.CurrentCulture) + Environment.NewLine + se.Message);
 			}
 			catch (LormevikValidationException vse)
 			{
@@ -1856,13 +1856,13 @@ namespace Lormevik.SlideGen.Office.Dialogs
 			{
 				CommonFunctions.ShowSoapError(soap);
 			}
-			catch (LormevikBusinessException qbe)
+			catch (LormevikBusinessException be)
 			{
-				CommonFunctions.ShowError("LormevikBusinessException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_Business", System.Globalization.CultureInfo.CurrentCulture) + Environment.NewLine + qbe.Message);
+				CommonFunctions.ShowError("LormevikBusinessException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_Business", System.Globalization.CultureInfo.CurrentCulture) + Environment.NewLine + be.Message);
 			}
-			catch (LormevikSystemException qse)
+			catch (LormevikSystemException se)
 			{
-				CommonFunctions.ShowError("LormevikSystemException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_System", System.Globalization.CultureInfo.CurrentCulture) + Environment.NewLine + qse.Message);
+				CommonFunctions.ShowError("LormevikSystemException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_System", System.Globalization.CultureInfo.CurrentCulture) + Environment.NewLine + se.Message);
 			}
 			catch (LormevikValidationException vse)
 			{
@@ -1891,13 +1891,13 @@ namespace Lormevik.SlideGen.Office.Dialogs
 			{
 				CommonFunctions.ShowSoapError(soap);
 			}
-			catch (LormevikBusinessException qbe)
+			catch (LormevikBusinessException be)
 			{
-				CommonFunctions.ShowError("LormevikBusinessException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_Business", System.Globalization.CultureInfo.CurrentCulture) + Environment.NewLine + qbe.Message);
+				CommonFunctions.ShowError("LormevikBusinessException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_Business", System.Globalization.CultureInfo.CurrentCulture) + Environment.NewLine + be.Message);
 			}
-			catch (LormevikSystemException qse)
+			catch (LormevikSystemException se)
 			{
-				CommonFunctions.ShowError("LormevikSystemException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_System", System.Globalization.CultureInfo.CurrentCulture) + Environment.NewLine + qse.Message);
+				CommonFunctions.ShowError("LormevikSystemException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_System", System.Globalization.CultureInfo.CurrentCulture) + Environment.NewLine + se.Message);
 			}
 			catch (LormevikValidationException vse)
 			{
@@ -1932,13 +1932,13 @@ namespace Lormevik.SlideGen.Office.Dialogs
 			{
 				CommonFunctions.ShowSoapError(soap);
 			}
-			catch (LormevikBusinessException qbe)
+			catch (LormevikBusinessException be)
 			{
-				CommonFunctions.ShowError("LormevikBusinessException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_Business", System.Globalization.CultureInfo.CurrentCulture) + Environment.NewLine + qbe.Message);
+				CommonFunctions.ShowError("LormevikBusinessException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_Business", System.Globalization.CultureInfo.CurrentCulture) + Environment.NewLine + be.Message);
 			}
-			catch (LormevikSystemException qse)
+			catch (LormevikSystemException se)
 			{
-				CommonFunctions.ShowError("LormevikSystemException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_System", System.Globalization.CultureInfo.CurrentCulture) + Environment.NewLine + qse.Message);
+				CommonFunctions.ShowError("LormevikSystemException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_System", System.Globalization.CultureInfo.CurrentCulture) + Environment.NewLine + se.Message);
 			}
 			catch (LormevikValidationException vse)
 			{

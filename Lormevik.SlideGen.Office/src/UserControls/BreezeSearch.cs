@@ -49,17 +49,17 @@ namespace Lormevik.SlideGen.Office.UserControls
          {
             CommonFunctions.ShowSoapError(ex);
          }
-         catch (Lormevik.SystemFramework.Exceptions.LormevikBusinessException qsbEx)
+         catch (Lormevik.SystemFramework.Exceptions.LormevikBusinessException bEx)
          {
-            CommonFunctions.ShowError("LormevikBusinessException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_Business", CultureInfo.CurrentCulture) + Environment.NewLine + qsbEx.Message);
+            CommonFunctions.ShowError("LormevikBusinessException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_Business", CultureInfo.CurrentCulture) + Environment.NewLine + bEx.Message);
          }
-         catch (Lormevik.SystemFramework.Exceptions.LormevikSystemException qssEx)
+         catch (Lormevik.SystemFramework.Exceptions.LormevikSystemException sEx)
          {
-            CommonFunctions.ShowError("LormevikSystemException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_System", CultureInfo.CurrentCulture) + Environment.NewLine + qssEx.Message);
+            CommonFunctions.ShowError("LormevikSystemException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_System", CultureInfo.CurrentCulture) + Environment.NewLine + sEx.Message);
          }
-         catch (Lormevik.SystemFramework.Exceptions.LormevikValidationException qsvEx)
+         catch (Lormevik.SystemFramework.Exceptions.LormevikValidationException vEx)
          {
-            CommonFunctions.ShowError("LormevikValidationException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_Validation", CultureInfo.CurrentCulture) + Environment.NewLine + qsvEx.Message);
+            CommonFunctions.ShowError("LormevikValidationException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_Validation", CultureInfo.CurrentCulture) + Environment.NewLine + vEx.Message);
          }
          catch (Exception ex)
          {
@@ -122,17 +122,17 @@ namespace Lormevik.SlideGen.Office.UserControls
          {
             CommonFunctions.ShowSoapError(ex);
          }
-         catch (Lormevik.SystemFramework.Exceptions.LormevikBusinessException qsbEx)
+         catch (Lormevik.SystemFramework.Exceptions.LormevikBusinessException bEx)
          {
-            CommonFunctions.ShowError("LormevikBusinessException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_Business", CultureInfo.CurrentCulture) + Environment.NewLine + qsbEx.Message);
+            CommonFunctions.ShowError("LormevikBusinessException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_Business", CultureInfo.CurrentCulture) + Environment.NewLine + bEx.Message);
          }
-         catch (Lormevik.SystemFramework.Exceptions.LormevikSystemException qssEx)
+         catch (Lormevik.SystemFramework.Exceptions.LormevikSystemException sEx)
          {
-            CommonFunctions.ShowError("LormevikSystemException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_System", CultureInfo.CurrentCulture) + Environment.NewLine + qssEx.Message);
+            CommonFunctions.ShowError("LormevikSystemException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_System", CultureInfo.CurrentCulture) + Environment.NewLine + sEx.Message);
          }
-         catch (Lormevik.SystemFramework.Exceptions.LormevikValidationException qsvEx)
+         catch (Lormevik.SystemFramework.Exceptions.LormevikValidationException vEx)
          {
-            CommonFunctions.ShowError("LormevikValidationException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_Validation", CultureInfo.CurrentCulture) + Environment.NewLine + qsvEx.Message);
+            CommonFunctions.ShowError("LormevikValidationException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_Validation", CultureInfo.CurrentCulture) + Environment.NewLine + vEx.Message);
          }
          catch (Exception ex)
          {
@@ -435,17 +435,17 @@ namespace Lormevik.SlideGen.Office.UserControls
                {
                   CommonFunctions.ShowSoapError(ex);
                }
-               catch (Lormevik.SystemFramework.Exceptions.LormevikBusinessException qsbEx)
+               catch (Lormevik.SystemFramework.Exceptions.LormevikBusinessException bEx)
                {
-                  CommonFunctions.ShowError("LormevikBusinessException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_Business", CultureInfo.CurrentCulture) + Environment.NewLine + qsbEx.Message);
+                  CommonFunctions.ShowError("LormevikBusinessException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_Business", CultureInfo.CurrentCulture) + Environment.NewLine + bEx.Message);
                }
-               catch (Lormevik.SystemFramework.Exceptions.LormevikSystemException qssEx)
+               catch (Lormevik.SystemFramework.Exceptions.LormevikSystemException sEx)
                {
-                  CommonFunctions.ShowError("LormevikSystemException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_System", CultureInfo.CurrentCulture) + Environment.NewLine + qssEx.Message);
+                  CommonFunctions.ShowError("LormevikSystemException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_System", CultureInfo.CurrentCulture) + Environment.NewLine + sEx.Message);
                }
-               catch (Lormevik.SystemFramework.Exceptions.LormevikValidationException qsvEx)
+               catch (Lormevik.SystemFramework.Exceptions.LormevikValidationException vEx)
                {
-                  CommonFunctions.ShowError("LormevikValidationException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_Validation", CultureInfo.CurrentCulture) + Environment.NewLine + qsvEx.Message);
+                  CommonFunctions.ShowError("LormevikValidationException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_Validation", CultureInfo.CurrentCulture) + Environment.NewLine + vEx.Message);
                }
                catch (Exception ex)
                {

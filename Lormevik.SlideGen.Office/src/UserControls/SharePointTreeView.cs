@@ -140,7 +140,7 @@ namespace Lormevik.DocGen.Office.UserControls
                 {
                     currentNode = currentNode.Parent;
                 }
-                return (string)(currentNode.Name);
+                return currentNode.Name;
             }
         }
 
@@ -231,17 +231,17 @@ namespace Lormevik.DocGen.Office.UserControls
             {
                 CommonFunctions.ShowSoapError(soapEx);
             }
-            catch (Lormevik.SystemFramework.Exceptions.LormevikBusinessException qBusinessEx)
+            catch (Lormevik.SystemFramework.Exceptions.LormevikBusinessException businessEx)
             {
-                CommonFunctions.ShowError("LormevikBusinessException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_Business", System.Globalization.CultureInfo.CurrentCulture) + Environment.NewLine + qBusinessEx.Message);
+                CommonFunctions.ShowError("LormevikBusinessException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_Business", System.Globalization.CultureInfo.CurrentCulture) + Environment.NewLine + businessEx.Message);
             }
-            catch (Lormevik.SystemFramework.Exceptions.LormevikSystemException qSystemEx)
+            catch (Lormevik.SystemFramework.Exceptions.LormevikSystemException systemEx)
             {
-                CommonFunctions.ShowError("LormevikSystemException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_System", System.Globalization.CultureInfo.CurrentCulture) + Environment.NewLine + qSystemEx.Message);
+                CommonFunctions.ShowError("LormevikSystemException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_System", System.Globalization.CultureInfo.CurrentCulture) + Environment.NewLine + systemEx.Message);
             }
-            catch (Lormevik.SystemFramework.Exceptions.LormevikValidationException qValidationEx)
+            catch (Lormevik.SystemFramework.Exceptions.LormevikValidationException validationEx)
             {
-                CommonFunctions.ShowError("LormevikValidationException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_Validation", System.Globalization.CultureInfo.CurrentCulture) + Environment.NewLine + qValidationEx.Message);
+                CommonFunctions.ShowError("LormevikValidationException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_Validation", System.Globalization.CultureInfo.CurrentCulture) + Environment.NewLine + validationEx.Message);
             }
             catch (Exception ex)
             {
@@ -287,17 +287,17 @@ namespace Lormevik.DocGen.Office.UserControls
             {
                 CommonFunctions.ShowSoapError(soapEx);
             }
-            catch (Lormevik.SystemFramework.Exceptions.LormevikBusinessException qBusinessEx)
+            catch (Lormevik.SystemFramework.Exceptions.LormevikBusinessException businessEx)
             {
-                CommonFunctions.ShowError("LormevikBusinessException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_Business", System.Globalization.CultureInfo.CurrentCulture) + Environment.NewLine + qBusinessEx.Message);
+                CommonFunctions.ShowError("LormevikBusinessException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_Business", System.Globalization.CultureInfo.CurrentCulture) + Environment.NewLine + businessEx.Message);
             }
-            catch (Lormevik.SystemFramework.Exceptions.LormevikSystemException qSystemEx)
+            catch (Lormevik.SystemFramework.Exceptions.LormevikSystemException systemEx)
             {
-                CommonFunctions.ShowError("LormevikSystemException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_System", System.Globalization.CultureInfo.CurrentCulture) + Environment.NewLine + qSystemEx.Message);
+                CommonFunctions.ShowError("LormevikSystemException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_System", System.Globalization.CultureInfo.CurrentCulture) + Environment.NewLine + systemEx.Message);
             }
-            catch (Lormevik.SystemFramework.Exceptions.LormevikValidationException qValidationEx)
+            catch (Lormevik.SystemFramework.Exceptions.LormevikValidationException validationEx)
             {
-                CommonFunctions.ShowError("LormevikValidationException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_Validation", System.Globalization.CultureInfo.CurrentCulture) + Environment.NewLine + qValidationEx.Message);
+                CommonFunctions.ShowError("LormevikValidationException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_Validation", System.Globalization.CultureInfo.CurrentCulture) + Environment.NewLine + validationEx.Message);
             }
             catch (System.Net.WebException)
             {
@@ -450,17 +450,17 @@ namespace Lormevik.DocGen.Office.UserControls
             {
                 CommonFunctions.ShowSoapError(soapEx);
             }
-            catch (Lormevik.SystemFramework.Exceptions.LormevikBusinessException qBusinessEx)
+            catch (Lormevik.SystemFramework.Exceptions.LormevikBusinessException businessEx)
             {
-                CommonFunctions.ShowError("LormevikBusinessException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_Business", System.Globalization.CultureInfo.CurrentCulture) + Environment.NewLine + qBusinessEx.Message);
+                CommonFunctions.ShowError("LormevikBusinessException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_Business", System.Globalization.CultureInfo.CurrentCulture) + Environment.NewLine + businessEx.Message);
             }
-            catch (Lormevik.SystemFramework.Exceptions.LormevikSystemException qSystemEx)
+            catch (Lormevik.SystemFramework.Exceptions.LormevikSystemException systemEx)
             {
-                CommonFunctions.ShowError("LormevikSystemException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_System", System.Globalization.CultureInfo.CurrentCulture) + Environment.NewLine + qSystemEx.Message);
+                CommonFunctions.ShowError("LormevikSystemException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_System", System.Globalization.CultureInfo.CurrentCulture) + Environment.NewLine + systemEx.Message);
             }
-            catch (Lormevik.SystemFramework.Exceptions.LormevikValidationException qValidationEx)
+            catch (Lormevik.SystemFramework.Exceptions.LormevikValidationException validationEx)
             {
-                CommonFunctions.ShowError("LormevikValidationException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_Validation", System.Globalization.CultureInfo.CurrentCulture) + Environment.NewLine + qValidationEx.Message);
+                CommonFunctions.ShowError("LormevikValidationException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_Validation", System.Globalization.CultureInfo.CurrentCulture) + Environment.NewLine + validationEx.Message);
             }
             catch (Exception ex)
             {
@@ -496,17 +496,17 @@ namespace Lormevik.DocGen.Office.UserControls
             {
                 CommonFunctions.ShowSoapError(soapEx);
             }
-            catch (Lormevik.SystemFramework.Exceptions.LormevikBusinessException qBusinessEx)
+            catch (Lormevik.SystemFramework.Exceptions.LormevikBusinessException businessEx)
             {
-                CommonFunctions.ShowError("LormevikBusinessException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_Business", System.Globalization.CultureInfo.CurrentCulture) + Environment.NewLine + qBusinessEx.Message);
+                CommonFunctions.ShowError("LormevikBusinessException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_Business", System.Globalization.CultureInfo.CurrentCulture) + Environment.NewLine + businessEx.Message);
             }
-            catch (Lormevik.SystemFramework.Exceptions.LormevikSystemException qSystemEx)
+            catch (Lormevik.SystemFramework.Exceptions.LormevikSystemException systemEx)
             {
-                CommonFunctions.ShowError("LormevikSystemException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_System", System.Globalization.CultureInfo.CurrentCulture) + Environment.NewLine + qSystemEx.Message);
+                CommonFunctions.ShowError("LormevikSystemException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_System", System.Globalization.CultureInfo.CurrentCulture) + Environment.NewLine + systemEx.Message);
             }
-            catch (Lormevik.SystemFramework.Exceptions.LormevikValidationException qValidationEx)
+            catch (Lormevik.SystemFramework.Exceptions.LormevikValidationException validationEx)
             {
-                CommonFunctions.ShowError("LormevikValidationException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_Validation", System.Globalization.CultureInfo.CurrentCulture) + Environment.NewLine + qValidationEx.Message);
+                CommonFunctions.ShowError("LormevikValidationException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_Validation", System.Globalization.CultureInfo.CurrentCulture) + Environment.NewLine + validationEx.Message);
             }
             catch (Exception ex)
             {
@@ -534,17 +534,17 @@ namespace Lormevik.DocGen.Office.UserControls
             {
                 CommonFunctions.ShowSoapError(soapEx);
             }
-            catch (Lormevik.SystemFramework.Exceptions.LormevikBusinessException qBusinessEx)
+            catch (Lormevik.SystemFramework.Exceptions.LormevikBusinessException businessEx)
             {
-                CommonFunctions.ShowError("LormevikBusinessException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_Business", System.Globalization.CultureInfo.CurrentCulture) + Environment.NewLine + qBusinessEx.Message);
+                CommonFunctions.ShowError("LormevikBusinessException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_Business", System.Globalization.CultureInfo.CurrentCulture) + Environment.NewLine + businessEx.Message);
             }
-            catch (Lormevik.SystemFramework.Exceptions.LormevikSystemException qSystemEx)
+            catch (Lormevik.SystemFramework.Exceptions.LormevikSystemException systemEx)
             {
-                CommonFunctions.ShowError("LormevikSystemException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_System", System.Globalization.CultureInfo.CurrentCulture) + Environment.NewLine + qSystemEx.Message);
+                CommonFunctions.ShowError("LormevikSystemException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_System", System.Globalization.CultureInfo.CurrentCulture) + Environment.NewLine + systemEx.Message);
             }
-            catch (Lormevik.SystemFramework.Exceptions.LormevikValidationException qValidationEx)
+            catch (Lormevik.SystemFramework.Exceptions.LormevikValidationException validationEx)
             {
-                CommonFunctions.ShowError("LormevikValidationException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_Validation", System.Globalization.CultureInfo.CurrentCulture) + Environment.NewLine + qValidationEx.Message);
+                CommonFunctions.ShowError("LormevikValidationException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_Validation", System.Globalization.CultureInfo.CurrentCulture) + Environment.NewLine + validationEx.Message);
             }
             catch (Exception ex)
             {

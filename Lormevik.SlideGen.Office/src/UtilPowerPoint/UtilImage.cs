@@ -63,17 +63,17 @@ namespace Lormevik.SlideGen.Office.UtilPowerPoint
             {
                 CommonFunctions.ShowSoapError(se);
             }
-            catch (LormevikBusinessException qke)
+            catch (LormevikBusinessException businessException)
             {
-                CommonFunctions.ShowError("LormevikBusinessException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_Business", CultureInfo.CurrentCulture) + Environment.NewLine + qke.Message);
+                CommonFunctions.ShowError("LormevikBusinessException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_Business", CultureInfo.CurrentCulture) + Environment.NewLine + businessException.Message);
             }
-            catch (LormevikSystemException qse)
+            catch (LormevikSystemException systemException)
             {
-                CommonFunctions.ShowError("LormevikSystemException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_System", CultureInfo.CurrentCulture) + Environment.NewLine + qse.Message);
+                CommonFunctions.ShowError("LormevikSystemException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_System", CultureInfo.CurrentCulture) + Environment.NewLine + systemException.Message);
             }
-            catch (LormevikValidationException qve)
+            catch (LormevikValidationException validationException)
             {
-                CommonFunctions.ShowError("LormevikValidationException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_Validation", CultureInfo.CurrentCulture) + Environment.NewLine + qve.Message);
+                CommonFunctions.ShowError("LormevikValidationException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_Validation", CultureInfo.CurrentCulture) + Environment.NewLine + validationException.Message);
             }
             catch (Exception e)
             {
@@ -123,17 +123,17 @@ namespace Lormevik.SlideGen.Office.UtilPowerPoint
             {
                 CommonFunctions.ShowSoapError(se);
             }
-            catch (LormevikBusinessException qke)
+            catch (LormevikBusinessException businessException)
             {
-                CommonFunctions.ShowError("LormevikBusinessException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_Business", CultureInfo.CurrentCulture) + Environment.NewLine + qke.Message);
+                CommonFunctions.ShowError("LormevikBusinessException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_Business", CultureInfo.CurrentCulture) + Environment.NewLine + businessException.Message);
             }
-            catch (LormevikSystemException qse)
+            catch (LormevikSystemException systemException)
             {
-                CommonFunctions.ShowError("LormevikSystemException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_System", CultureInfo.CurrentCulture) + Environment.NewLine + qse.Message);
+                CommonFunctions.ShowError("LormevikSystemException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_System", CultureInfo.CurrentCulture) + Environment.NewLine + systemException.Message);
             }
-            catch (LormevikValidationException qve)
+            catch (LormevikValidationException validationException)
             {
-                CommonFunctions.ShowError("LormevikValidationException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_Validation", CultureInfo.CurrentCulture) + Environment.NewLine + qve.Message);
+                CommonFunctions.ShowError("LormevikValidationException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_Validation", CultureInfo.CurrentCulture) + Environment.NewLine + validationException.Message);
             }
             catch (Exception e)
             {
