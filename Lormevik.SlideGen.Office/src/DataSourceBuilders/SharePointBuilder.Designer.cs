@@ -166,25 +166,25 @@ namespace Lormevik.SlideGen.Office.DataSourceBuilders
 				_userIdentity = _sharePointService.GetUserIdentity(templateMetadata.SiteId, templateMetadata.WebId);
 				FoldersTreeView.Initialize(templateMetadata.SiteId, templateMetadata.WebId, templateMetadata.ServerUrl, _userIdentity);
 			}
-			catch (SoapException ex)
+			catch (SoapException soapException)
 			{
-				CommonFunctions.ShowSoapError(ex);
+				CommonFunctions.ShowSoapError(soapException);
 			}
-			catch (LormevikBusinessException ex2)
+			catch (LormevikBusinessException businessException)
 			{
-				CommonFunctions.ShowError("LormevikBusinessException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_Business", CultureInfo.CurrentCulture) + Environment.NewLine + ex2.Message);
+				CommonFunctions.ShowError("LormevikBusinessException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_Business", CultureInfo.CurrentCulture) + Environment.NewLine + businessException.Message);
 			}
-			catch (LormevikSystemException ex3)
+			catch (LormevikSystemException systemException)
 			{
-				CommonFunctions.ShowError("LormevikSystemException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_System", CultureInfo.CurrentCulture) + Environment.NewLine + ex3.Message);
+				CommonFunctions.ShowError("LormevikSystemException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_System", CultureInfo.CurrentCulture) + Environment.NewLine + systemException.Message);
 			}
-			catch (LormevikValidationException ex4)
+			catch (LormevikValidationException validationException)
 			{
-				CommonFunctions.ShowError("LormevikValidationException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_Validation", CultureInfo.CurrentCulture) + Environment.NewLine + ex4.Message);
+				CommonFunctions.ShowError("LormevikValidationException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_Validation", CultureInfo.CurrentCulture) + Environment.NewLine + validationException.Message);
 			}
-			catch (Exception ex5)
+			catch (Exception ex)
 			{
-				CommonFunctions.ShowError("LormevikSystemException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_System", CultureInfo.CurrentCulture) + Environment.NewLine + ex5.Message);
+				CommonFunctions.ShowError("LormevikSystemException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_System", CultureInfo.CurrentCulture) + Environment.NewLine + ex.Message);
 			}
 			finally
 			{
@@ -207,25 +207,25 @@ namespace Lormevik.SlideGen.Office.DataSourceBuilders
 					DisableTableTags();
 				}
 			}
-			catch (SoapException ex)
+			catch (SoapException soapException)
 			{
-				CommonFunctions.ShowSoapError(ex);
+				CommonFunctions.ShowSoapError(soapException);
 			}
-			catch (LormevikBusinessException ex2)
+			catch (LormevikBusinessException businessException)
 			{
-				CommonFunctions.ShowError("LormevikBusinessException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_Business", CultureInfo.CurrentCulture) + Environment.NewLine + ex2.Message);
+				CommonFunctions.ShowError("LormevikBusinessException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_Business", CultureInfo.CurrentCulture) + Environment.NewLine + businessException.Message);
 			}
-			catch (LormevikSystemException ex3)
+			catch (LormevikSystemException systemException)
 			{
-				CommonFunctions.ShowError("LormevikSystemException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_System", CultureInfo.CurrentCulture) + Environment.NewLine + ex3.Message);
+				CommonFunctions.ShowError("LormevikSystemException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_System", CultureInfo.CurrentCulture) + Environment.NewLine + systemException.Message);
 			}
-			catch (LormevikValidationException ex4)
+			catch (LormevikValidationException validationException)
 			{
-				CommonFunctions.ShowError("LormevikValidationException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_Validation", CultureInfo.CurrentCulture) + Environment.NewLine + ex4.Message);
+				CommonFunctions.ShowError("LormevikValidationException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_Validation", CultureInfo.CurrentCulture) + Environment.NewLine + validationException.Message);
 			}
-			catch (Exception ex5)
+			catch (Exception ex)
 			{
-				CommonFunctions.ShowError("LormevikSystemException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_System", CultureInfo.CurrentCulture) + Environment.NewLine + ex5.Message);
+				CommonFunctions.ShowError("LormevikSystemException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_System", CultureInfo.CurrentCulture) + Environment.NewLine + ex.Message);
 			}
 			finally
 			{
@@ -274,8 +274,8 @@ namespace Lormevik.SlideGen.Office.DataSourceBuilders
 			for (int i = 0; i < SitesComboBox.Items.Count; i++)
 			{
 				SitesComboBox.SelectedIndex = i;
-				string value = SitesComboBox.SelectedValue.ToString().Split('|')[0];
-				if (value == _templateMetadata.SiteId.ToString())
+				string guid = SitesComboBox.SelectedValue.ToString().Split('|')[0];
+				if (guid == _templateMetadata.SiteId.ToString())
 				{
 					break;
 				}
@@ -285,10 +285,10 @@ namespace Lormevik.SlideGen.Office.DataSourceBuilders
 			{
 				SitesComboBox.Enabled = false;
 			}
-			DataSourceBase dataSourceBase = (from d in _templateMetadata.Properties.DataSourcesDefinition.DataSources
+			DataSourceBase inputDataSourceBase = (from d in _templateMetadata.Properties.DataSourcesDefinition.DataSources
 			where d.Category == "Input"
 			select d).FirstOrDefault();
-			if (dataSourceBase == null)
+			if (inputDataSourceBase == null)
 			{
 				CreateDefaultDataSourceLinkButton.Visible = true;
 			}
@@ -296,48 +296,48 @@ namespace Lormevik.SlideGen.Office.DataSourceBuilders
 
 		private IEnumerable<object[]> GetTestInputValues()
 		{
-			object[][] array = new object[_spListFields.Count][];
-			int num = 0;
+			object[][] inputValues = new object[_spListFields.Count][];
+			int counter = 0;
 			if (_spListFields.Count > 0)
 			{
 				using (SelectListItem selectListItem = new SelectListItem(_templateMetadata, _spListFields.ToArray()))
 				{
 					if (selectListItem.ShowDialog() == DialogResult.OK)
 					{
-						string[][] array2 = _spListFields.ToArray();
-						for (int i = 0; i < array2.Length; i++)
+						string[][] fields = _spListFields.ToArray();
+						for (int i = 0; i < fields.Length; i++)
 						{
-							string[] array3 = array2[i];
-							Type type = System.Type.GetType(Tools.GetXMLDataType(array3[2]));
+							string[] field = fields[i];
+							Type type = System.Type.GetType(Tools.GetXMLDataType(field[2]));
 							if (selectListItem.InputFields == null)
 							{
 								return null;
 							}
-							object input = selectListItem.InputFields[array3[0]];
+							object inputValue = selectListItem.InputFields[field[0]];
 							try
 							{
-								array[num] = new object[3];
-								array[num][0] = array3[0];
-								array[num][2] = type;
+								inputValues[counter] = new object[3];
+								inputValues[counter][0] = field[0];
+								inputValues[counter][2] = type;
 								if (type != null)
 								{
-									array[num][1] = Convert.ChangeType(input, type);
+									inputValues[counter][1] = Convert.ChangeType(inputValue, type);
 								}
 							}
 							catch (Exception)
 							{
-								array[num][1] = null;
+								inputValues[counter][1] = null;
 							}
-							num++;
+							counter++;
 						}
 					}
 					else
 					{
-						array = null;
+						inputValues = null;
 					}
 				}
 			}
-			return array;
+			return inputValues;
 		}
 
 		private void LoadDataSource(TemplateMetadata templateMetadata, DataSourceBase dataSource)
@@ -369,9 +369,9 @@ namespace Lormevik.SlideGen.Office.DataSourceBuilders
 			SharePointDataProviderBase dataProviderOptions = dataSource.DataProvider as SharePointDataProviderBase;
 			chkViewFodlerItems.Checked = dataProviderOptions.ViewFolderItems;
 			SitesComboBox.SelectedIndexChanged -= cmbSites_SelectedIndexChanged;
-			for (int num = 0; num < SitesComboBox.Items.Count; num++)
+			for (int i = 0; i < SitesComboBox.Items.Count; i++)
 			{
-				SitesComboBox.SelectedIndex = num;
+				SitesComboBox.SelectedIndex = i;
 				if (SitesComboBox.SelectedValue.ToString().StartsWith(dataProviderOptions.SiteID))
 				{
 					break;
@@ -384,46 +384,46 @@ namespace Lormevik.SlideGen.Office.DataSourceBuilders
 			string[][] sharePointListFieldsInfo = _sharePointService.GetSharePointListFieldsInfo(new Guid(SitesComboBox.SelectedValue.ToString().Split('|')[0]), new Guid(dataProviderOptions.WebID), new Guid(dataProviderOptions.ListID), includeHidden: false, includeDependentLookups: true, includeReadOnly: true, CultureInfo.CurrentCulture.LCID);
 			string[] sharePointListInfo = _sharePointService.GetSharePointListInfo(new Guid(SitesComboBox.SelectedValue.ToString().Split('|')[0]), new Guid(dataProviderOptions.WebID), new Guid(dataProviderOptions.ListID), CultureInfo.CurrentCulture.LCID);
 			FieldGridView.Rows.Clear();
-			string[][] array = sharePointListFieldsInfo;
-			for (int i = 0; i < array.Length; i++)
+			string[][] fieldsInfo = sharePointListFieldsInfo;
+			for (int i = 0; i < fieldsInfo.Length; i++)
 			{
-				string[] array2 = array[i];
-				if (sharePointListInfo[2] == "PictureLibrary" && array2[2] == "File")
+				string[] spListFieldInfo = fieldsInfo[i];
+				if (sharePointListInfo[2] == "PictureLibrary" && spListFieldInfo[2] == "File")
 				{
-					int index = FieldGridView.Rows.Add(false, array2[1], "Image");
-					FieldGridView.Rows[index].Tag = array2[0];
+					int index = FieldGridView.Rows.Add(false, spListFieldInfo[1], "Image");
+					FieldGridView.Rows[index].Tag = spListFieldInfo[0];
 					FieldGridView.Rows[index].Cells["IsImageTag"].Value = true;
 					FieldGridView.Rows[index].Cells["ImageWidth"].Value = 100;
 					FieldGridView.Rows[index].Cells["ImageHeight"].Value = 100;
 				}
 				else
 				{
-					int index2 = FieldGridView.Rows.Add(false, array2[1], array2[2]);
-					FieldGridView.Rows[index2].Tag = array2[0];
+					int rowIndex = FieldGridView.Rows.Add(false, spListFieldInfo[1], spListFieldInfo[2]);
+					FieldGridView.Rows[rowIndex].Tag = spListFieldInfo[0];
 				}
 			}
-			List<SharePointDataProviderBase.FieldRef>.Enumerator enumerator = dataProviderOptions.ViewFields.GetEnumerator();
-			while (enumerator.MoveNext())
+			List<SharePointDataProviderBase.FieldRef>.Enumerator viewFieldEnumerator = dataProviderOptions.ViewFields.GetEnumerator();
+			while (viewFieldEnumerator.MoveNext())
 			{
-				SharePointDataProviderBase.FieldRef fieldRef = enumerator.Current;
-				foreach (DataGridViewRow item in (IEnumerable)FieldGridView.Rows)
+				SharePointDataProviderBase.FieldRef viewField = viewFieldEnumerator.Current;
+				foreach (DataGridViewRow row in FieldGridView.Rows)
 				{
-					if (item.Tag.ToString() == fieldRef.Name)
+					if (row.Tag.ToString() == viewField.Name)
 					{
-						item.Cells[0].Value = true;
+						row.Cells[0].Value = true;
 						{
-							foreach (Tag tag2 in dataSource.Tags)
+							foreach (Tag tag in dataSource.Tags)
 							{
-								if (tag2.Name == _dataSourceName + "SPS." + fieldRef.Name)
+								if (tag.Name == _dataSourceName + "SPS." + viewField.Name)
 								{
-									if (!(tag2.IsImageTag.ToLower() == true.ToString().ToLower()))
+									if (tag.IsImageTag.ToLower() != true.ToString().ToLower())
 									{
 										break;
 									}
-									item.Cells["IsImageTag"].Value = tag2.IsImageTag;
-									item.Cells["ImageWidth"].Value = tag2.ImageWidth;
-									item.Cells["ImageHeight"].Value = tag2.ImageHeight;
-									item.Cells["Type"].Value = "Image";
+									row.Cells["IsImageTag"].Value = tag.IsImageTag;
+									row.Cells["ImageWidth"].Value = tag.ImageWidth;
+									row.Cells["ImageHeight"].Value = tag.ImageHeight;
+									row.Cells["Type"].Value = "Image";
 									break;
 								}
 							}
@@ -437,85 +437,85 @@ namespace Lormevik.SlideGen.Office.DataSourceBuilders
 			{
 				return;
 			}
-			XmlDocument xmlDocument = new XmlDocument();
-			xmlDocument.XmlResolver = null;
-			xmlDocument.LoadXml(dataProviderOptions.Query);
-			XmlNodeList elementsByTagName = xmlDocument.GetElementsByTagName("And");
-			if (FoldersTreeView.SelectedNode != null && FoldersTreeView.SelectedNode.Tag != null && FoldersTreeView.SelectedNode.Tag.ToString() == "ExternalList" && elementsByTagName.Count == 0)
+			XmlDocument xmlQuery = new XmlDocument();
+			xmlQuery.XmlResolver = null;
+			xmlQuery.LoadXml(dataProviderOptions.Query);
+			XmlNodeList andNodes = xmlQuery.GetElementsByTagName("And");
+			if (FoldersTreeView.SelectedNode != null && FoldersTreeView.SelectedNode.Tag != null && FoldersTreeView.SelectedNode.Tag.ToString() == "ExternalList" && andNodes.Count == 0)
 			{
-				XmlElement xmlElement = xmlDocument.CreateElement("And");
-				xmlElement.InnerXml = xmlDocument.FirstChild.InnerXml;
-				xmlDocument.FirstChild.RemoveAll();
-				xmlDocument.FirstChild.AppendChild(xmlElement);
-				elementsByTagName = xmlDocument.GetElementsByTagName("And");
+				XmlElement andNode = xmlQuery.CreateElement("And");
+				andNode.InnerXml = xmlQuery.FirstChild.InnerXml;
+				xmlQuery.FirstChild.RemoveAll();
+				xmlQuery.FirstChild.AppendChild(andNode);
+				andNodes = xmlQuery.GetElementsByTagName("And");
 			}
 			CriteriaGridView.Rows.Clear();
-			int num2 = 0;
-			for (int num3 = elementsByTagName.Count - 1; num3 >= 0; num3--)
+			int rowNumber = 0;
+			for (int i = andNodes.Count - 1; i >= 0; i--)
 			{
-				XmlNode xmlNode = elementsByTagName[num3];
-				XmlNodeList xmlNodeList = xmlNode.SelectNodes("Or");
-				if (xmlNodeList != null)
+				XmlNode node = andNodes[i];
+				XmlNodeList orNodes = node.SelectNodes("Or");
+				if (orNodes != null)
 				{
-					if (xmlNodeList.Count > 0)
+					if (orNodes.Count > 0)
 					{
-						if (num3 < elementsByTagName.Count - 1)
+						if (i < andNodes.Count - 1)
 						{
 							CriteriaGridView.Rows.Add();
 						}
 					}
-					else if (xmlNodeList.Count == 0)
+					else if (orNodes.Count == 0)
 					{
-						IEnumerator enumerator3 = xmlNode.GetEnumerator();
-						while (enumerator3.MoveNext())
+						IEnumerator childNodeEnumerator = node.GetEnumerator();
+						while (childNodeEnumerator.MoveNext())
 						{
-							XmlNode xmlNode2 = (XmlNode)enumerator3.Current;
-							if (xmlNode2 != null && xmlNode2.FirstChild != null && xmlNode2.FirstChild.Attributes != null && xmlNode2.Name != "And" && xmlNode2.FirstChild.Attributes["Name"].Value != "FSObjType")
+							XmlNode childNode = (XmlNode)childNodeEnumerator.Current;
+							if (childNode != null && childNode.FirstChild != null && childNode.FirstChild.Attributes != null && childNode.Name != "And" && childNode.FirstChild.Attributes["Name"].Value != "FSObjType")
 							{
 								CriteriaGridView.Rows.Add();
-								PopulateExpressionFromNode(xmlNode2.FirstChild, num2);
-								num2++;
+								PopulateExpressionFromNode(childNode.FirstChild, rowNumber);
+								rowNumber++;
 							}
 						}
 					}
-					IEnumerator enumerator2 = xmlNodeList.GetEnumerator();
+					IEnumerator orNodeEnumerator = orNodes.GetEnumerator();
 					{
-						while (enumerator2.MoveNext())
+						while (orNodeEnumerator.MoveNext())
 						{
-							XmlNode xmlNode3 = (XmlNode)enumerator2.Current;
-							if (num3 == elementsByTagName.Count - 1)
+							XmlNode orNode = (XmlNode)orNodeEnumerator.Current;
+							if (i == andNodes.Count - 1)
 							{
 								CriteriaGridView.Rows.Add();
 							}
-							XmlDocument xmlDocument2 = new XmlDocument();
-							xmlDocument2.LoadXml(xmlNode3.OuterXml);
-							XmlNodeList xmlNodeList2 = xmlDocument2.SelectNodes("//FieldRef");
-							if (xmlNodeList2 != null)
+							XmlDocument orDocument = new XmlDocument();
+							orDocument.LoadXml(orNode.OuterXml);
+							XmlNodeList fieldRefNodes = orDocument.SelectNodes("//FieldRef");
+							if (fieldRefNodes != null)
 							{
-								foreach (XmlNode item2 in xmlNodeList2)
+								foreach (XmlNode expressionNode in fieldRefNodes)
 								{
-									PopulateExpressionFromNode(item2, num2);
+									PopulateExpressionFromNode(expressionNode, rowNumber);
 								}
-								if (num3 == elementsByTagName.Count - 1)
+								if (i == andNodes.Count - 1)
 								{
-									num2++;
+									rowNumber++;
 								}
 							}
 						}
 					}
-					if (xmlNodeList.Count > 0)
+					if (orNodes.Count > 0)
 					{
-						if (num3 < elementsByTagName.Count - 1)
+						if (i < andNodes.Count - 1)
 						{
-							num2++;
+							rowNumber++;
 						}
-						foreach (XmlNode item3 in xmlNode)
+						foreach (XmlNode childNode in node)
 						{
-							if (item3 != null && item3.FirstChild != null && item3.FirstChild.Attributes != null && item3.Name != "And" && item3.Name != "Or" && item3.FirstChild.Attributes["Name"].Value != "FSObjType")
+							if (childNode != null && childNode.FirstChild != null && childNode.FirstChild.Attributes != null && childNode.Name != "And" && childNode.Name != "Or" && childNode.FirstChild.Attributes["Name"].Value != "FSObjType")
 							{
 								CriteriaGridView.Rows.Add();
-								PopulateExpressionFromNode(item3.FirstChild, num2);
-								num2++;
+								PopulateExpressionFromNode(childNode.FirstChild, rowNumber);
+								rowNumber++;
 							}
 						}
 					}
@@ -590,7 +590,7 @@ namespace Lormevik.SlideGen.Office.DataSourceBuilders
 			}
 			else
 			{
-				if (CriteriaGridView.Rows[index].Cells["OrColumn3"].Value != null && !(CriteriaGridView.Rows[index].Cells["OrColumn3"].Value.ToString() == string.Empty))
+				if (CriteriaGridView.Rows[index].Cells["OrColumn3"].Value != null && CriteriaGridView.Rows[index].Cells["OrColumn3"].Value.ToString() != string.Empty)
 				{
 					return;
 				}
@@ -613,23 +613,23 @@ namespace Lormevik.SlideGen.Office.DataSourceBuilders
 		private void LoadAvailableSites()
 		{
 			string[][] siteSiblings = _sharePointService.GetSiteSiblings(_templateMetadata.SiteId);
-			DataTable dataTable = new DataTable();
-			dataTable.Columns.Add("Name");
-			dataTable.Columns.Add("Guid");
-			string[][] array = siteSiblings;
-			foreach (string[] array2 in array)
+			DataTable combosource = new DataTable();
+			combosource.Columns.Add("Name");
+			combosource.Columns.Add("Guid");
+			string[][] sites = siteSiblings;
+			foreach (string[] site in sites)
 			{
-				int num = array2[2].IndexOf("/", 8, StringComparison.Ordinal);
-				if (num == -1)
+				int schemeIndex = site[2].IndexOf("/", 8, StringComparison.Ordinal);
+				if (schemeIndex == -1)
 				{
-					num = array2[2].Length;
+					schemeIndex = site[2].Length;
 				}
-				string searchString = array2[2].Substring(0, num);
-				dataTable.Rows.Add(array2[1] + " (" + array2[2].Replace(searchString, _templateMetadata.ServerUrl) + ")", array2[0] + "|" + array2[2].Replace(searchString, _templateMetadata.ServerUrl));
+				string schemeAndNetLocation = site[2].Substring(0, schemeIndex);
+				combosource.Rows.Add(site[1] + " (" + site[2].Replace(schemeAndNetLocation, _templateMetadata.ServerUrl) + ")", site[0] + "|" + site[2].Replace(schemeAndNetLocation, _templateMetadata.ServerUrl));
 			}
 			SitesComboBox.DisplayMember = "Name";
 			SitesComboBox.ValueMember = "Guid";
-			SitesComboBox.DataSource = dataTable;
+			SitesComboBox.DataSource = combosource;
 		}
 
 		private string GetTagFriendlyName(string name)
@@ -644,25 +644,25 @@ namespace Lormevik.SlideGen.Office.DataSourceBuilders
 					}
 				}
 			}
-			catch (SoapException ex)
+			catch (SoapException soapException)
 			{
-				CommonFunctions.ShowSoapError(ex);
+				CommonFunctions.ShowSoapError(soapException);
 			}
-			catch (LormevikBusinessException ex2)
+			catch (LormevikBusinessException businessException)
 			{
-				CommonFunctions.ShowError("LormevikBusinessException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_Business", CultureInfo.CurrentCulture) + Environment.NewLine + ex2.Message);
+				CommonFunctions.ShowError("LormevikBusinessException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_Business", CultureInfo.CurrentCulture) + Environment.NewLine + businessException.Message);
 			}
-			catch (LormevikSystemException ex3)
+			catch (LormevikSystemException systemException)
 			{
-				CommonFunctions.ShowError("LormevikSystemException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_System", CultureInfo.CurrentCulture) + Environment.NewLine + ex3.Message);
+				CommonFunctions.ShowError("LormevikSystemException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_System", CultureInfo.CurrentCulture) + Environment.NewLine + systemException.Message);
 			}
-			catch (LormevikValidationException ex4)
+			catch (LormevikValidationException validationException)
 			{
-				CommonFunctions.ShowError("LormevikValidationException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_Validation", CultureInfo.CurrentCulture) + Environment.NewLine + ex4.Message);
+				CommonFunctions.ShowError("LormevikValidationException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_Validation", CultureInfo.CurrentCulture) + Environment.NewLine + validationException.Message);
 			}
-			catch (Exception ex5)
+			catch (Exception ex)
 			{
-				CommonFunctions.ShowError("LormevikSystemException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_System", CultureInfo.CurrentCulture) + Environment.NewLine + ex5.Message);
+				CommonFunctions.ShowError("LormevikSystemException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_System", CultureInfo.CurrentCulture) + Environment.NewLine + ex.Message);
 			}
 			return string.Empty;
 		}
@@ -674,11 +674,11 @@ namespace Lormevik.SlideGen.Office.DataSourceBuilders
 			dataTable.Columns.Add("FriendlyName");
 			dataTable.Rows.Add("<Enter a value>", ResourceManager.GetGlobalResourceObject("Label_EnterValue", CultureInfo.CurrentCulture));
 			dataTable.Rows.Add("Null", "Null");
-			foreach (string[] sPListField in _spListFields)
+			foreach (string[] field in _spListFields)
 			{
-				if (sPListField[2] != "File" && sPListField[2] != "Image")
+				if (field[2] != "File" && field[2] != "Image")
 				{
-					dataTable.Rows.Add(sPListField[0], sPListField[1]);
+					dataTable.Rows.Add(field[0], field[1]);
 				}
 			}
 			return dataTable;
@@ -689,11 +689,11 @@ namespace Lormevik.SlideGen.Office.DataSourceBuilders
 			try
 			{
 				((DataGridViewComboBoxCell)CriteriaGridView.Rows[index].Cells[0]).Items.Clear();
-				foreach (DataGridViewRow item in (IEnumerable)FieldGridView.Rows)
+				foreach (DataGridViewRow row in FieldGridView.Rows)
 				{
-					if (item.Cells["Type"].Value.ToString() != "File" && item.Cells["Type"].Value.ToString() != "Image")
+					if (row.Cells["Type"].Value.ToString() != "File" && row.Cells["Type"].Value.ToString() != "Image")
 					{
-						((DataGridViewComboBoxCell)CriteriaGridView.Rows[index].Cells["ExpressionColumn"]).Items.Add(item.Cells["Field"].Value.ToString());
+						((DataGridViewComboBoxCell)CriteriaGridView.Rows[index].Cells["ExpressionColumn"]).Items.Add(row.Cells["Field"].Value.ToString());
 					}
 				}
 				DataTable availableInputFieldsTable = GetAvailableInputFieldsTable();
@@ -710,25 +710,25 @@ namespace Lormevik.SlideGen.Office.DataSourceBuilders
 				((DataGridViewComboBoxCell)CriteriaGridView.Rows[index].Cells[5]).DisplayMember = "FriendlyName";
 				((DataGridViewComboBoxCell)CriteriaGridView.Rows[index].Cells[5]).ValueMember = "Name";
 			}
-			catch (SoapException ex)
+			catch (SoapException soapException)
 			{
-				CommonFunctions.ShowSoapError(ex);
+				CommonFunctions.ShowSoapError(soapException);
 			}
-			catch (LormevikBusinessException ex2)
+			catch (LormevikBusinessException businessException)
 			{
-				CommonFunctions.ShowError("LormevikBusinessException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_Business", CultureInfo.CurrentCulture) + Environment.NewLine + ex2.Message);
+				CommonFunctions.ShowError("LormevikBusinessException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_Business", CultureInfo.CurrentCulture) + Environment.NewLine + businessException.Message);
 			}
-			catch (LormevikSystemException ex3)
+			catch (LormevikSystemException systemException)
 			{
-				CommonFunctions.ShowError("LormevikSystemException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_System", CultureInfo.CurrentCulture) + Environment.NewLine + ex3.Message);
+				CommonFunctions.ShowError("LormevikSystemException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_System", CultureInfo.CurrentCulture) + Environment.NewLine + systemException.Message);
 			}
-			catch (LormevikValidationException ex4)
+			catch (LormevikValidationException validationException)
 			{
-				CommonFunctions.ShowError("LormevikValidationException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_Validation", CultureInfo.CurrentCulture) + Environment.NewLine + ex4.Message);
+				CommonFunctions.ShowError("LormevikValidationException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_Validation", CultureInfo.CurrentCulture) + Environment.NewLine + validationException.Message);
 			}
-			catch (Exception ex5)
+			catch (Exception ex)
 			{
-				CommonFunctions.ShowError("LormevikSystemException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_System", CultureInfo.CurrentCulture) + Environment.NewLine + ex5.Message);
+				CommonFunctions.ShowError("LormevikSystemException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_System", CultureInfo.CurrentCulture) + Environment.NewLine + ex.Message);
 			}
 		}
 
@@ -745,25 +745,25 @@ namespace Lormevik.SlideGen.Office.DataSourceBuilders
 				currentCell.DisplayMember = "FriendlyName";
 				currentCell.ValueMember = "Name";
 			}
-			catch (SoapException ex)
+			catch (SoapException soapException)
 			{
-				CommonFunctions.ShowSoapError(ex);
+				CommonFunctions.ShowSoapError(soapException);
 			}
-			catch (LormevikBusinessException ex2)
+			catch (LormevikBusinessException businessException)
 			{
-				CommonFunctions.ShowError("LormevikBusinessException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_Business", CultureInfo.CurrentCulture) + Environment.NewLine + ex2.Message);
+				CommonFunctions.ShowError("LormevikBusinessException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_Business", CultureInfo.CurrentCulture) + Environment.NewLine + businessException.Message);
 			}
-			catch (LormevikSystemException ex3)
+			catch (LormevikSystemException systemException)
 			{
-				CommonFunctions.ShowError("LormevikSystemException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_System", CultureInfo.CurrentCulture) + Environment.NewLine + ex3.Message);
+				CommonFunctions.ShowError("LormevikSystemException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_System", CultureInfo.CurrentCulture) + Environment.NewLine + systemException.Message);
 			}
-			catch (LormevikValidationException ex4)
+			catch (LormevikValidationException validationException)
 			{
-				CommonFunctions.ShowError("LormevikValidationException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_Validation", CultureInfo.CurrentCulture) + Environment.NewLine + ex4.Message);
+				CommonFunctions.ShowError("LormevikValidationException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_Validation", CultureInfo.CurrentCulture) + Environment.NewLine + validationException.Message);
 			}
-			catch (Exception ex5)
+			catch (Exception ex)
 			{
-				CommonFunctions.ShowError("LormevikSystemException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_System", CultureInfo.CurrentCulture) + Environment.NewLine + ex5.Message);
+				CommonFunctions.ShowError("LormevikSystemException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_System", CultureInfo.CurrentCulture) + Environment.NewLine + ex.Message);
 			}
 		}
 
@@ -772,246 +772,246 @@ namespace Lormevik.SlideGen.Office.DataSourceBuilders
 			DataSourceBase result;
 			try
 			{
-				DataSourceBase dataSourceBase = new DataSourceBase();
+				DataSourceBase spDataSource = new DataSourceBase();
 				if (_dataSource != null)
 				{
-					dataSourceBase.Category = _dataSource.Category;
+					spDataSource.Category = _dataSource.Category;
 				}
-				dataSourceBase.Name = _dataSourceName;
-				dataSourceBase.Tags = new List<Tag>();
-				dataSourceBase.UniqueId = _uniqueId;
-				Tag tag = new Tag();
+				spDataSource.Name = _dataSourceName;
+				spDataSource.Tags = new List<Tag>();
+				spDataSource.UniqueId = _uniqueId;
+				Tag tableTag = new Tag();
 				if (TableTagCheckBox.Checked)
 				{
-					tag.Name = _dataSourceName + "SPS." + TableNameTextBox.Text;
-					tag.FriendlyName = TableNameTextBox.Text;
-					tag.Type = typeof(DataTable).ToString();
-					tag.IsTable = true.ToString();
-					tag.IsInputTag = false.ToString();
-					tag.IsImageTag = false.ToString();
-					tag.ChildTags = new List<Tag>();
-					tag.DataSourceBase = dataSourceBase;
-					dataSourceBase.Tags.Add(tag);
+					tableTag.Name = _dataSourceName + "SPS." + TableNameTextBox.Text;
+					tableTag.FriendlyName = TableNameTextBox.Text;
+					tableTag.Type = typeof(DataTable).ToString();
+					tableTag.IsTable = true.ToString();
+					tableTag.IsInputTag = false.ToString();
+					tableTag.IsImageTag = false.ToString();
+					tableTag.ChildTags = new List<Tag>();
+					tableTag.DataSourceBase = spDataSource;
+					spDataSource.Tags.Add(tableTag);
 				}
-				IEnumerator enumerator = ((IEnumerable)FieldGridView.Rows).GetEnumerator();
+				IEnumerator fieldRowEnumerator = ((IEnumerable)FieldGridView.Rows).GetEnumerator();
 				try
 				{
-					while (enumerator.MoveNext())
+					while (fieldRowEnumerator.MoveNext())
 					{
-						DataGridViewRow dataGridViewRow = (DataGridViewRow)enumerator.Current;
-						if (!bool.Parse(dataGridViewRow.Cells["Use"].Value.ToString()))
+						DataGridViewRow row = (DataGridViewRow)fieldRowEnumerator.Current;
+						if (!bool.Parse(row.Cells["Use"].Value.ToString()))
 						{
 							continue;
 						}
-						Tag tag2 = new Tag
+						Tag tag = new Tag
 						{
-							Name = _dataSourceName + "SPS." + dataGridViewRow.Tag,
-							FriendlyName = dataGridViewRow.Cells["Field"].Value.ToString(),
-							Type = Tools.GetXMLDataType(dataGridViewRow.Cells["Type"].Value.ToString()),
+							Name = _dataSourceName + "SPS." + row.Tag,
+							FriendlyName = row.Cells["Field"].Value.ToString(),
+							Type = Tools.GetXMLDataType(row.Cells["Type"].Value.ToString()),
 							IsInputTag = false.ToString(),
 							IsTable = false.ToString(),
-							IsImageTag = ((dataGridViewRow.Cells["IsImageTag"].Value == null) ? false.ToString() : dataGridViewRow.Cells["IsImageTag"].Value.ToString())
+							IsImageTag = ((row.Cells["IsImageTag"].Value == null) ? false.ToString() : row.Cells["IsImageTag"].Value.ToString())
 						};
-						if (dataGridViewRow.Cells["ImageWidth"].Value != null && dataGridViewRow.Cells["ImageHeight"].Value != null)
+						if (row.Cells["ImageWidth"].Value != null && row.Cells["ImageHeight"].Value != null)
 						{
-							tag2.ImageWidth = dataGridViewRow.Cells["ImageWidth"].Value.ToString();
-							tag2.ImageHeight = dataGridViewRow.Cells["ImageHeight"].Value.ToString();
+							tag.ImageWidth = row.Cells["ImageWidth"].Value.ToString();
+							tag.ImageHeight = row.Cells["ImageHeight"].Value.ToString();
 						}
-						bool flag = false;
-						foreach (DataGridViewRow item in (IEnumerable)CriteriaGridView.Rows)
+						bool isInput = false;
+						foreach (DataGridViewRow criteriaRow in CriteriaGridView.Rows)
 						{
-							if (item.Cells["ExpressionColumn"].Value != null && item.Cells["OperatorColumn"].Value != null && item.Cells["CriteriaColumn"].Value != null && dataGridViewRow.Cells[1].Value.ToString() == item.Cells["ExpressionColumn"].Value.ToString())
+							if (criteriaRow.Cells["ExpressionColumn"].Value != null && criteriaRow.Cells["OperatorColumn"].Value != null && criteriaRow.Cells["CriteriaColumn"].Value != null && row.Cells[1].Value.ToString() == criteriaRow.Cells["ExpressionColumn"].Value.ToString())
 							{
-								flag = true;
+								isInput = true;
 								break;
 							}
 						}
 						if (TableTagCheckBox.Checked)
 						{
-							tag2.Parent = tag;
-							tag.ChildTags.Add(tag2);
-							if (!flag)
+							tag.Parent = tableTag;
+							tableTag.ChildTags.Add(tag);
+							if (!isInput)
 							{
 								continue;
 							}
-							Tag tag3 = new Tag
+							Tag inputTag = new Tag
 							{
-								Name = _dataSourceName + "SPS." + dataGridViewRow.Tag,
-								FriendlyName = dataGridViewRow.Cells["Field"].Value.ToString(),
-								Type = Tools.GetXMLDataType(dataGridViewRow.Cells["Type"].Value.ToString()),
+								Name = _dataSourceName + "SPS." + row.Tag,
+								FriendlyName = row.Cells["Field"].Value.ToString(),
+								Type = Tools.GetXMLDataType(row.Cells["Type"].Value.ToString()),
 								IsInputTag = true.ToString(),
 								IsTable = false.ToString(),
-								DataSourceBase = dataSourceBase,
-								IsImageTag = ((dataGridViewRow.Cells["IsImageTag"].Value == null) ? false.ToString() : dataGridViewRow.Cells["IsImageTag"].Value.ToString())
+								DataSourceBase = spDataSource,
+								IsImageTag = ((row.Cells["IsImageTag"].Value == null) ? false.ToString() : row.Cells["IsImageTag"].Value.ToString())
 							};
-							if (dataGridViewRow.Cells["ImageWidth"].Value != null && dataGridViewRow.Cells["ImageHeight"].Value != null)
+							if (row.Cells["ImageWidth"].Value != null && row.Cells["ImageHeight"].Value != null)
 							{
-								tag3.ImageWidth = dataGridViewRow.Cells["ImageWidth"].Value.ToString();
-								tag3.ImageHeight = dataGridViewRow.Cells["ImageHeight"].Value.ToString();
+								inputTag.ImageWidth = row.Cells["ImageWidth"].Value.ToString();
+								inputTag.ImageHeight = row.Cells["ImageHeight"].Value.ToString();
 							}
-							dataSourceBase.Tags.Add(tag3);
+							spDataSource.Tags.Add(inputTag);
 						}
 						else
 						{
-							if (flag)
+							if (isInput)
 							{
-								tag2.IsInputTag = true.ToString();
+								tag.IsInputTag = true.ToString();
 							}
-							tag2.DataSourceBase = dataSourceBase;
-							dataSourceBase.Tags.Add(tag2);
+							tag.DataSourceBase = spDataSource;
+							spDataSource.Tags.Add(tag);
 						}
 					}
 				}
 				finally
 				{
-					if (enumerator is IDisposable)
+					if (fieldRowEnumerator is IDisposable)
 					{
-						(enumerator as IDisposable).Dispose();
+						(fieldRowEnumerator as IDisposable).Dispose();
 					}
 				}
-				IEnumerator enumerator2 = ((IEnumerable)CriteriaGridView.Rows).GetEnumerator();
+				IEnumerator criteriaRowEnumerator = ((IEnumerable)CriteriaGridView.Rows).GetEnumerator();
 				try
 				{
-					while (enumerator2.MoveNext())
+					while (criteriaRowEnumerator.MoveNext())
 					{
-						DataGridViewRow dataGridViewRow2 = (DataGridViewRow)enumerator2.Current;
-						bool flag2 = false;
-						if (dataGridViewRow2.Cells["ExpressionColumn"].Value != null && dataGridViewRow2.Cells["OperatorColumn"].Value != null && dataGridViewRow2.Cells["CriteriaColumn"].Value != null)
+						DataGridViewRow criteriaRow = (DataGridViewRow)criteriaRowEnumerator.Current;
+						bool isOutput = false;
+						if (criteriaRow.Cells["ExpressionColumn"].Value != null && criteriaRow.Cells["OperatorColumn"].Value != null && criteriaRow.Cells["CriteriaColumn"].Value != null)
 						{
-							IEnumerator enumerator3 = ((IEnumerable)FieldGridView.Rows).GetEnumerator();
+							IEnumerator outputFieldRowEnumerator = ((IEnumerable)FieldGridView.Rows).GetEnumerator();
 							try
 							{
-								while (enumerator3.MoveNext())
+								while (outputFieldRowEnumerator.MoveNext())
 								{
-									DataGridViewRow dataGridViewRow3 = (DataGridViewRow)enumerator3.Current;
-									if (bool.Parse(dataGridViewRow3.Cells["Use"].Value.ToString()) && dataGridViewRow3.Cells[1].Value.ToString() == dataGridViewRow2.Cells["ExpressionColumn"].Value.ToString())
+									DataGridViewRow outputFieldRow = (DataGridViewRow)outputFieldRowEnumerator.Current;
+									if (bool.Parse(outputFieldRow.Cells["Use"].Value.ToString()) && outputFieldRow.Cells[1].Value.ToString() == criteriaRow.Cells["ExpressionColumn"].Value.ToString())
 									{
-										flag2 = true;
+										isOutput = true;
 										break;
 									}
 								}
 							}
 							finally
 							{
-								if (enumerator3 is IDisposable)
+								if (outputFieldRowEnumerator is IDisposable)
 								{
-									(enumerator3 as IDisposable).Dispose();
+									(outputFieldRowEnumerator as IDisposable).Dispose();
 								}
 							}
-							string text = string.Empty;
-							string text2 = string.Empty;
-							string text3 = string.Empty;
-							IEnumerator enumerator4 = ((IEnumerable)FieldGridView.Rows).GetEnumerator();
+							string tagName = string.Empty;
+							string friendlyName = string.Empty;
+							string tagType = string.Empty;
+							IEnumerator summaryColumnRowEnumerator = ((IEnumerable)FieldGridView.Rows).GetEnumerator();
 							try
 							{
-								while (enumerator4.MoveNext())
+								while (summaryColumnRowEnumerator.MoveNext())
 								{
-									DataGridViewRow dataGridViewRow4 = (DataGridViewRow)enumerator4.Current;
-									if (dataGridViewRow4.Cells[1].Value.ToString() == dataGridViewRow2.Cells["ExpressionColumn"].Value.ToString())
+									DataGridViewRow summaryColumnRow = (DataGridViewRow)summaryColumnRowEnumerator.Current;
+									if (summaryColumnRow.Cells[1].Value.ToString() == criteriaRow.Cells["ExpressionColumn"].Value.ToString())
 									{
-										text = dataGridViewRow4.Tag.ToString();
-										text2 = dataGridViewRow4.Cells[1].Value.ToString();
-										text3 = dataGridViewRow4.Cells[2].Value.ToString();
+										tagName = summaryColumnRow.Tag.ToString();
+										friendlyName = summaryColumnRow.Cells[1].Value.ToString();
+										tagType = summaryColumnRow.Cells[2].Value.ToString();
 										break;
 									}
 								}
 							}
 							finally
 							{
-								if (enumerator4 is IDisposable)
+								if (summaryColumnRowEnumerator is IDisposable)
 								{
-									(enumerator4 as IDisposable).Dispose();
+									(summaryColumnRowEnumerator as IDisposable).Dispose();
 								}
 							}
-							if (!flag2)
+							if (!isOutput)
 							{
-								Tag tag4 = new Tag();
-								tag4.Name = _dataSourceName + "SPS." + text;
-								tag4.FriendlyName = text2;
-								tag4.Type = Tools.GetXMLDataType(text3);
-								tag4.Mapped = dataGridViewRow2.Cells["CriteriaColumn"].Value.ToString();
-								if (tag4.Mapped == "~UserValue~")
+								Tag tag = new Tag();
+								tag.Name = _dataSourceName + "SPS." + tagName;
+								tag.FriendlyName = friendlyName;
+								tag.Type = Tools.GetXMLDataType(tagType);
+								tag.Mapped = criteriaRow.Cells["CriteriaColumn"].Value.ToString();
+								if (tag.Mapped == "~UserValue~")
 								{
-									tag4.UserValue = dataGridViewRow2.Cells["CriteriaColumn"].FormattedValue.ToString();
-									ValidateUserValue(tag4.FriendlyName, tag4.UserValue, System.Type.GetType(tag4.Type));
+									tag.UserValue = criteriaRow.Cells["CriteriaColumn"].FormattedValue.ToString();
+									ValidateUserValue(tag.FriendlyName, tag.UserValue, System.Type.GetType(tag.Type));
 								}
-								tag4.IsInputTag = true.ToString();
-								tag4.IsImageTag = false.ToString();
-								tag4.IsTable = false.ToString();
-								tag4.DataSourceBase = dataSourceBase;
-								dataSourceBase.Tags.Add(tag4);
+								tag.IsInputTag = true.ToString();
+								tag.IsImageTag = false.ToString();
+								tag.IsTable = false.ToString();
+								tag.DataSourceBase = spDataSource;
+								spDataSource.Tags.Add(tag);
 								continue;
 							}
-							List<Tag>.Enumerator enumerator5 = dataSourceBase.Tags.GetEnumerator();
+							List<Tag>.Enumerator tagEnumerator = spDataSource.Tags.GetEnumerator();
 							try
 							{
-								while (enumerator5.MoveNext())
+								while (tagEnumerator.MoveNext())
 								{
-									Tag current = enumerator5.Current;
-									if (!(current.Name == _dataSourceName + "SPS." + text))
+									Tag tag = tagEnumerator.Current;
+									if (tag.Name != _dataSourceName + "SPS." + tagName)
 									{
 										continue;
 									}
-									current.Mapped = dataGridViewRow2.Cells["CriteriaColumn"].Value.ToString();
-									if (current.Mapped == "~UserValue~")
+									tag.Mapped = criteriaRow.Cells["CriteriaColumn"].Value.ToString();
+									if (tag.Mapped == "~UserValue~")
 									{
-										current.UserValue = dataGridViewRow2.Cells["CriteriaColumn"].FormattedValue.ToString();
-										ValidateUserValue(current.FriendlyName, current.UserValue, System.Type.GetType(current.Type));
+										tag.UserValue = criteriaRow.Cells["CriteriaColumn"].FormattedValue.ToString();
+										ValidateUserValue(tag.FriendlyName, tag.UserValue, System.Type.GetType(tag.Type));
 									}
-									else if (text3 == "Lookup" || text3 == "LookupMulti")
+									else if (tagType == "Lookup" || tagType == "LookupMulti")
 									{
-										string[] array = _spListFields.FirstOrDefault((string[] s) => s[1] == current.Mapped || s[0] == current.Mapped);
-										if (array != null)
+										string[] field = _spListFields.FirstOrDefault((string[] s) => s[1] == tag.Mapped || s[0] == tag.Mapped);
+										if (field != null)
 										{
-											current.Type = System.Type.GetType(Tools.GetXMLDataType(array[2])).ToString();
+											tag.Type = System.Type.GetType(Tools.GetXMLDataType(field[2])).ToString();
 										}
 									}
 								}
 							}
 							finally
 							{
-								((IDisposable)enumerator5).Dispose();
+								((IDisposable)tagEnumerator).Dispose();
 							}
 						}
 					}
 				}
 				finally
 				{
-					if (enumerator2 is IDisposable)
+					if (criteriaRowEnumerator is IDisposable)
 					{
-						(enumerator2 as IDisposable).Dispose();
+						(criteriaRowEnumerator as IDisposable).Dispose();
 					}
 				}
-				if (dataSourceBase.Tags == null || dataSourceBase.Tags.Count == 0)
+				if (spDataSource.Tags == null || spDataSource.Tags.Count == 0)
 				{
 					throw new LormevikValidationException(ResourceManager.GetGlobalResourceObject("Message_ValidationNoFieldsSelected", CultureInfo.CurrentCulture));
 				}
-				BuildMetaData(dataSourceBase);
-				result = dataSourceBase;
+				BuildMetaData(spDataSource);
+				result = spDataSource;
 			}
-			catch (SoapException ex)
+			catch (SoapException soapException)
 			{
-				CommonFunctions.ShowSoapError(ex);
+				CommonFunctions.ShowSoapError(soapException);
 				result = null;
 			}
-			catch (LormevikBusinessException ex2)
+			catch (LormevikBusinessException businessException)
 			{
-				CommonFunctions.ShowError("LormevikBusinessException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_Business", CultureInfo.CurrentCulture) + Environment.NewLine + ex2.Message);
+				CommonFunctions.ShowError("LormevikBusinessException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_Business", CultureInfo.CurrentCulture) + Environment.NewLine + businessException.Message);
 				result = null;
 			}
-			catch (LormevikSystemException ex3)
+			catch (LormevikSystemException systemException)
 			{
-				CommonFunctions.ShowError("LormevikSystemException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_System", CultureInfo.CurrentCulture) + Environment.NewLine + ex3.Message);
+				CommonFunctions.ShowError("LormevikSystemException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_System", CultureInfo.CurrentCulture) + Environment.NewLine + systemException.Message);
 				result = null;
 			}
-			catch (LormevikValidationException ex4)
+			catch (LormevikValidationException validationException)
 			{
-				CommonFunctions.ShowError("LormevikValidationException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_Validation", CultureInfo.CurrentCulture) + Environment.NewLine + ex4.Message);
+				CommonFunctions.ShowError("LormevikValidationException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_Validation", CultureInfo.CurrentCulture) + Environment.NewLine + validationException.Message);
 				result = null;
 			}
-			catch (Exception ex5)
+			catch (Exception ex)
 			{
-				CommonFunctions.ShowError("LormevikSystemException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_System", CultureInfo.CurrentCulture) + Environment.NewLine + ex5.Message);
+				CommonFunctions.ShowError("LormevikSystemException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_System", CultureInfo.CurrentCulture) + Environment.NewLine + ex.Message);
 				result = null;
 			}
 			return result;
@@ -1031,161 +1031,161 @@ namespace Lormevik.SlideGen.Office.DataSourceBuilders
 
 		private void BuildMetaData(DataSourceBase sharePointDs)
 		{
-			SharePointDataProviderBase sharePointDataProviderBase = new SharePointDataProviderBase();
-			sharePointDataProviderBase.Type = 0.ToString(CultureInfo.InvariantCulture);
-			sharePointDs.DataProvider = sharePointDataProviderBase;
-			string value = SitesComboBox.SelectedValue.ToString().Split('|')[0];
-			string text = string.Empty;
-			string text2 = string.Empty;
-			string text3 = string.Empty;
-			bool flag = false;
-			TreeNode treeNode = null;
+			SharePointDataProviderBase spDataProvider = new SharePointDataProviderBase();
+			spDataProvider.Type = SharePointSourceType.SharePoint;
+			sharePointDs.DataProvider = spDataProvider;
+			string siteID = SitesComboBox.SelectedValue.ToString().Split('|')[0];
+			string webID = string.Empty;
+			string listID = string.Empty;
+			string folderID = string.Empty;
+			bool isExternalList = false;
+			TreeNode currentNode = null;
 			if (FoldersTreeView.SelectedNode != null)
 			{
-				treeNode = FoldersTreeView.Nodes.Find(FoldersTreeView.SelectedNode.Name, searchAllChildren: true)[0];
+				currentNode = FoldersTreeView.Nodes.Find(FoldersTreeView.SelectedNode.Name, searchAllChildren: true)[0];
 			}
-			if (treeNode != null)
+			if (currentNode != null)
 			{
-				if (treeNode.Tag.ToString() == "Folder")
+				if (currentNode.Tag.ToString() == "Folder")
 				{
-					text3 = treeNode.Name;
-					while (treeNode.Tag.ToString() != "List" && treeNode.Tag.ToString() != "ExternalList")
+					folderID = currentNode.Name;
+					while (currentNode.Tag.ToString() != "List" && currentNode.Tag.ToString() != "ExternalList")
 					{
-						treeNode = treeNode.Parent;
+						currentNode = currentNode.Parent;
 					}
 				}
-				if (treeNode.Tag.ToString() == "List" || treeNode.Tag.ToString() == "ExternalList")
+				if (currentNode.Tag.ToString() == "List" || currentNode.Tag.ToString() == "ExternalList")
 				{
-					text2 = treeNode.Name;
-					if (treeNode.Tag.ToString() == "ExternalList")
+					listID = currentNode.Name;
+					if (currentNode.Tag.ToString() == "ExternalList")
 					{
-						flag = true;
+						isExternalList = true;
 					}
 					do
 					{
-						treeNode = treeNode.Parent;
+						currentNode = currentNode.Parent;
 					}
-					while (!(treeNode.Tag.ToString() == "Web") && !(treeNode.Tag.ToString() == "Root"));
+					while (currentNode.Tag.ToString() != "Web" && currentNode.Tag.ToString() != "Root");
 				}
-				if (treeNode.Tag.ToString() == "Web" || treeNode.Tag.ToString() == "Root")
+				if (currentNode.Tag.ToString() == "Web" || currentNode.Tag.ToString() == "Root")
 				{
-					text = treeNode.Name;
+					webID = currentNode.Name;
 				}
 			}
-			if (text2 == string.Empty)
+			if (listID == string.Empty)
 			{
 				throw new LormevikValidationException(ResourceManager.GetGlobalResourceObject("Message_ValidationNoListSelected", CultureInfo.CurrentCulture));
 			}
 			if (FoldersTreeView.SelectedNode != null)
 			{
-				sharePointDataProviderBase.FullPath = FoldersTreeView.SelectedNode.FullPath;
-				sharePointDataProviderBase.FullUrl = ((!(text3 == string.Empty)) ? _sharePointService.GetSharePointFolderUrl(new Guid(value), new Guid(text), new Guid(text2), new Guid(text3), _templateMetadata.ServerUrl) : _sharePointService.GetSharePointFolderUrl(new Guid(value), new Guid(text), new Guid(text2), new Guid(text2), _templateMetadata.ServerUrl));
-				sharePointDataProviderBase.SiteID = value;
-				sharePointDataProviderBase.WebID = text;
-				sharePointDataProviderBase.ListID = text2;
-				sharePointDataProviderBase.FolderID = text3;
-				sharePointDataProviderBase.ViewFolderItems = chkViewFodlerItems.Checked;
-				sharePointDataProviderBase.ViewFields = new List<SharePointDataProviderBase.FieldRef>();
-				XmlDocument xmlDocument = new XmlDocument();
-				XmlElement xmlElement = xmlDocument.CreateElement("Query");
-				xmlDocument.AppendChild(xmlElement);
-				CAMLQuery cAMLQuery = new CAMLQuery();
-				cAMLQuery.Initialize(xmlDocument);
-				XmlElement whereQuery = cAMLQuery.GetWhereQuery();
-				xmlElement.AppendChild(whereQuery);
-				int num = 0;
-				foreach (DataGridViewRow item in (IEnumerable)CriteriaGridView.Rows)
+				spDataProvider.FullPath = FoldersTreeView.SelectedNode.FullPath;
+				spDataProvider.FullUrl = ((folderID != string.Empty) ? _sharePointService.GetSharePointFolderUrl(new Guid(siteID), new Guid(webID), new Guid(listID), new Guid(folderID), _templateMetadata.ServerUrl) : _sharePointService.GetSharePointFolderUrl(new Guid(siteID), new Guid(webID), new Guid(listID), new Guid(listID), _templateMetadata.ServerUrl));
+				spDataProvider.SiteID = siteID;
+				spDataProvider.WebID = webID;
+				spDataProvider.ListID = listID;
+				spDataProvider.FolderID = folderID;
+				spDataProvider.ViewFolderItems = chkViewFodlerItems.Checked;
+				spDataProvider.ViewFields = new List<SharePointDataProviderBase.FieldRef>();
+				XmlDocument camlQueryDocument = new XmlDocument();
+				XmlElement queryElement = camlQueryDocument.CreateElement("Query");
+				camlQueryDocument.AppendChild(queryElement);
+				CAMLQuery camlQuery = new CAMLQuery();
+				camlQuery.Initialize(camlQueryDocument);
+				XmlElement whereQuery = camlQuery.GetWhereQuery();
+				queryElement.AppendChild(whereQuery);
+				int criteriaCount = 0;
+				foreach (DataGridViewRow row in CriteriaGridView.Rows)
 				{
-					object value2 = item.Cells["ExpressionColumn"].Value;
+					object expressionCell = row.Cells["ExpressionColumn"].Value;
 					string lookupFieldType = string.Empty;
-					object value3 = item.Cells["OperatorColumn"].Value ?? string.Empty;
-					object value4 = item.Cells["CriteriaColumn"].Value;
-					object formattedValue = item.Cells["CriteriaColumn"].FormattedValue;
-					object value5 = item.Cells["OrColumn1"].Value;
-					object formattedValue2 = item.Cells["OrColumn1"].FormattedValue;
-					object value6 = item.Cells["OrColumn2"].Value;
-					object formattedValue3 = item.Cells["OrColumn2"].FormattedValue;
-					object value7 = item.Cells["OrColumn3"].Value;
-					object formattedValue4 = item.Cells["OrColumn3"].FormattedValue;
+					object operatorCell = row.Cells["OperatorColumn"].Value ?? string.Empty;
+					object criteriaCell = row.Cells["CriteriaColumn"].Value;
+					object criteriaCellValue = row.Cells["CriteriaColumn"].FormattedValue;
+					object or1Cell = row.Cells["OrColumn1"].Value;
+					object or1CellValue = row.Cells["OrColumn1"].FormattedValue;
+					object or2Cell = row.Cells["OrColumn2"].Value;
+					object or2CellValue = row.Cells["OrColumn2"].FormattedValue;
+					object or3Cell = row.Cells["OrColumn3"].Value;
+					object or3CellValue = row.Cells["OrColumn3"].FormattedValue;
 					string lookupValueId = string.Empty;
-					if (value2 != null)
+					if (expressionCell != null)
 					{
-						foreach (DataGridViewRow item2 in (IEnumerable)FieldGridView.Rows)
+						foreach (DataGridViewRow fieldRow in FieldGridView.Rows)
 						{
-							if (item2.Cells[1].Value.ToString() != value2.ToString())
+							if (fieldRow.Cells[1].Value.ToString() != expressionCell.ToString())
 							{
 								continue;
 							}
-							value2 = item2.Tag.ToString();
-							lookupFieldType = item2.Cells[2].Value.ToString();
-							if (value4 == null)
+							expressionCell = fieldRow.Tag.ToString();
+							lookupFieldType = fieldRow.Cells[2].Value.ToString();
+							if (criteriaCell == null)
 							{
-								throw new LormevikValidationException(ResourceManager.GetGlobalResourceObject("Message_ValidationNoCriteriaSPS", CultureInfo.CurrentCulture) + item.Cells["ExpressionColumn"].Value);
+								throw new LormevikValidationException(ResourceManager.GetGlobalResourceObject("Message_ValidationNoCriteriaSPS", CultureInfo.CurrentCulture) + row.Cells["ExpressionColumn"].Value);
 							}
-							if (!(item2.Tag.ToString().Trim() == value4.ToString()) && !(item2.Tag.ToString().Trim() == value2.ToString()) && (value5 == null || !(item2.Tag.ToString().Trim() == value5.ToString())) && (value6 == null || !(item2.Tag.ToString().Trim() == value6.ToString())) && (value7 == null || !(item2.Tag.ToString().Trim() == value7.ToString())))
+							if (fieldRow.Tag.ToString().Trim() != criteriaCell.ToString() && fieldRow.Tag.ToString().Trim() != expressionCell.ToString() && (or1Cell == null || fieldRow.Tag.ToString().Trim() != or1Cell.ToString()) && (or2Cell == null || fieldRow.Tag.ToString().Trim() != or2Cell.ToString()) && (or3Cell == null || fieldRow.Tag.ToString().Trim() != or3Cell.ToString()))
 							{
 								break;
 							}
-							item2.Cells["Use"].Value = true;
+							fieldRow.Cells["Use"].Value = true;
 							break;
 						}
-						if (value3.ToString() != string.Empty && value4 != null)
+						if (operatorCell.ToString() != string.Empty && criteriaCell != null)
 						{
-							num++;
+							criteriaCount++;
 						}
 					}
-					cAMLQuery.AddClause(value2, lookupFieldType, value3, value4, formattedValue, value5, formattedValue2, value6, formattedValue3, value7, formattedValue4, lookupValueId);
+					camlQuery.AddClause(expressionCell, lookupFieldType, operatorCell, criteriaCell, criteriaCellValue, or1Cell, or1CellValue, or2Cell, or2CellValue, or3Cell, or3CellValue, lookupValueId);
 				}
-				cAMLQuery.StructureQuery(num, flag);
-				foreach (DataGridViewRow item3 in (IEnumerable)FieldGridView.Rows)
+				camlQuery.StructureQuery(criteriaCount, isExternalList);
+				foreach (DataGridViewRow row in FieldGridView.Rows)
 				{
-					if (bool.Parse(item3.Cells["Use"].Value.ToString()))
+					if (bool.Parse(row.Cells["Use"].Value.ToString()))
 					{
-						SharePointDataProviderBase.FieldRef item4 = new SharePointDataProviderBase.FieldRef
+						SharePointDataProviderBase.FieldRef fieldRef = new SharePointDataProviderBase.FieldRef
 						{
-							Name = item3.Tag.ToString()
+							Name = row.Tag.ToString()
 						};
-						sharePointDataProviderBase.ViewFields.Add(item4);
+						spDataProvider.ViewFields.Add(fieldRef);
 					}
 				}
-				sharePointDataProviderBase.Query = xmlElement.InnerXml;
+				spDataProvider.Query = queryElement.InnerXml;
 			}
 		}
 
 		private void ShowTestResult()
 		{
-			object[][] array = new object[_spListFields.Count][];
-			int num = 0;
+			object[][] inputValues = new object[_spListFields.Count][];
+			int counter = 0;
 			if (_spListFields.Count > 0)
 			{
 				using (SelectListItem selectListItem = new SelectListItem(_templateMetadata, _spListFields.ToArray()))
 				{
 					if (selectListItem.ShowDialog() == DialogResult.OK)
 					{
-						foreach (string[] sPListField in _spListFields)
+						foreach (string[] field in _spListFields)
 						{
-							Type type = System.Type.GetType(Tools.GetXMLDataType(sPListField[2]));
+							Type type = System.Type.GetType(Tools.GetXMLDataType(field[2]));
 							if (selectListItem.InputFields != null)
 							{
-								object input = selectListItem.InputFields[sPListField[0]];
+								object inputValue = selectListItem.InputFields[field[0]];
 								try
 								{
-									array[num] = new object[3];
-									array[num][0] = sPListField[0];
-									array[num][2] = type;
+									inputValues[counter] = new object[3];
+									inputValues[counter][0] = field[0];
+									inputValues[counter][2] = type;
 									if (type != null)
 									{
-										array[num][1] = Convert.ChangeType(input, type);
+										inputValues[counter][1] = Convert.ChangeType(inputValue, type);
 									}
 								}
 								catch (Exception)
 								{
-									array[num][1] = null;
+									inputValues[counter][1] = null;
 								}
-								num++;
+								counter++;
 							}
 						}
-						ShowTestResult(array);
+						ShowTestResult(inputValues);
 					}
 				}
 			}
@@ -1193,23 +1193,23 @@ namespace Lormevik.SlideGen.Office.DataSourceBuilders
 
 		private void ShowTestResult(IEnumerable<object[]> inputValues)
 		{
-			List<EngineTag> list = new List<EngineTag>();
+			List<EngineTag> engineTags = new List<EngineTag>();
 			List<Tag> tags = _dataSource.Tags;
 			if (inputValues != null)
 			{
-				foreach (object[] item in inputValues)
+				foreach (object[] inputValue in inputValues)
 				{
-					list.Add(new EngineTag(item[0].ToString(), item[1], item[2] as Type));
+					engineTags.Add(new EngineTag(inputValue[0].ToString(), inputValue[1], inputValue[2] as Type));
 				}
 			}
-			List<EngineTag> list2 = Serialiser.DeserializeByteArray<List<EngineTag>>(_dataSourcesService.ExecuteDataSource(Serialiser.SerializeToByteArray(list), DataSourceBase.SerializeTags(tags), DataSourceBase.SerializeDataSourceBase(_dataSource), CultureInfo.CurrentCulture.LCID));
-			List<EngineTag>.Enumerator enumerator = list2.GetEnumerator();
+			List<EngineTag> engineResultTags = Serialiser.DeserializeByteArray<List<EngineTag>>(_dataSourcesService.ExecuteDataSource(Serialiser.SerializeToByteArray(engineTags), DataSourceBase.SerializeTags(tags), DataSourceBase.SerializeDataSourceBase(_dataSource), CultureInfo.CurrentCulture.LCID));
+			List<EngineTag>.Enumerator engineResultTagEnumerator = engineResultTags.GetEnumerator();
 			try
 			{
-				while (enumerator.MoveNext())
+				while (engineResultTagEnumerator.MoveNext())
 				{
-					EngineTag mergedTag = enumerator.Current;
-					if (!(mergedTag.TagDataType == System.Type.GetType("System.Byte[]")))
+					EngineTag mergedTag = engineResultTagEnumerator.Current;
+					if (mergedTag.TagDataType != System.Type.GetType("System.Byte[]"))
 					{
 						continue;
 					}
@@ -1240,9 +1240,9 @@ namespace Lormevik.SlideGen.Office.DataSourceBuilders
 			}
 			finally
 			{
-				((IDisposable)enumerator).Dispose();
+				((IDisposable)engineResultTagEnumerator).Dispose();
 			}
-			using (TagTestResults tagTestResults = new TagTestResults(list2, tags))
+			using (TagTestResults tagTestResults = new TagTestResults(engineResultTags, tags))
 			{
 				tagTestResults.ShowDialog();
 			}
@@ -1259,54 +1259,54 @@ namespace Lormevik.SlideGen.Office.DataSourceBuilders
 				FieldGridView.Rows.Clear();
 				if (e.Node.Tag.ToString() == "List" || e.Node.Tag.ToString() == "ExternalList")
 				{
-					TreeNode treeNode = e.Node;
-					string name = treeNode.Name;
-					while (treeNode.Tag.ToString() != "Web" && treeNode.Tag.ToString() != "Root")
+					TreeNode currentNode = e.Node;
+					string listID = currentNode.Name;
+					while (currentNode.Tag.ToString() != "Web" && currentNode.Tag.ToString() != "Root")
 					{
-						treeNode = treeNode.Parent;
+						currentNode = currentNode.Parent;
 					}
-					string name2 = treeNode.Name;
-					string[][] sharePointListFieldsInfo = _sharePointService.GetSharePointListFieldsInfo(new Guid(SitesComboBox.SelectedValue.ToString().Split('|')[0]), new Guid(name2), new Guid(name), includeHidden: false, includeDependentLookups: true, includeReadOnly: true, CultureInfo.CurrentCulture.LCID);
-					string[] sharePointListInfo = _sharePointService.GetSharePointListInfo(new Guid(SitesComboBox.SelectedValue.ToString().Split('|')[0]), new Guid(name2), new Guid(name), CultureInfo.CurrentCulture.LCID);
+					string webID = currentNode.Name;
+					string[][] sharePointListFieldsInfo = _sharePointService.GetSharePointListFieldsInfo(new Guid(SitesComboBox.SelectedValue.ToString().Split('|')[0]), new Guid(webID), new Guid(listID), includeHidden: false, includeDependentLookups: true, includeReadOnly: true, CultureInfo.CurrentCulture.LCID);
+					string[] sharePointListInfo = _sharePointService.GetSharePointListInfo(new Guid(SitesComboBox.SelectedValue.ToString().Split('|')[0]), new Guid(webID), new Guid(listID), CultureInfo.CurrentCulture.LCID);
 					FieldGridView.Rows.Clear();
-					string[][] array = sharePointListFieldsInfo;
-					for (int i = 0; i < array.Length; i++)
+					string[][] fieldsInfo = sharePointListFieldsInfo;
+					for (int i = 0; i < fieldsInfo.Length; i++)
 					{
-						string[] array2 = array[i];
-						if (sharePointListInfo[2] == "PictureLibrary" && array2[2] == "File")
+						string[] spListFieldInfo = fieldsInfo[i];
+						if (sharePointListInfo[2] == "PictureLibrary" && spListFieldInfo[2] == "File")
 						{
-							array2[2] = "Image";
+							spListFieldInfo[2] = "Image";
 						}
-						int index = FieldGridView.Rows.Add(false, array2[1], array2[2]);
-						FieldGridView.Rows[index].Tag = array2[0];
+						int index = FieldGridView.Rows.Add(false, spListFieldInfo[1], spListFieldInfo[2]);
+						FieldGridView.Rows[index].Tag = spListFieldInfo[0];
 					}
 				}
 				else if (e.Node.Tag.ToString() == "Folder")
 				{
-					TreeNode treeNode2 = e.Node;
-					while (treeNode2.Tag.ToString() != "List" && treeNode2.Tag.ToString() != "ExternalList")
+					TreeNode currentNode = e.Node;
+					while (currentNode.Tag.ToString() != "List" && currentNode.Tag.ToString() != "ExternalList")
 					{
-						treeNode2 = treeNode2.Parent;
+						currentNode = currentNode.Parent;
 					}
-					string text = treeNode2.Name;
-					while (treeNode2.Tag.ToString() != "Web" && treeNode2.Tag.ToString() != "Root")
+					string listID = currentNode.Name;
+					while (currentNode.Tag.ToString() != "Web" && currentNode.Tag.ToString() != "Root")
 					{
-						treeNode2 = treeNode2.Parent;
+						currentNode = currentNode.Parent;
 					}
-					string text2 = treeNode2.Name;
-					string[][] sharePointListFieldsInfo2 = _sharePointService.GetSharePointListFieldsInfo(new Guid(SitesComboBox.SelectedValue.ToString().Split('|')[0]), new Guid(text2), new Guid(text), includeHidden: false, includeDependentLookups: true, includeReadOnly: true, CultureInfo.CurrentCulture.LCID);
-					string[] sharePointListInfo2 = _sharePointService.GetSharePointListInfo(new Guid(SitesComboBox.SelectedValue.ToString().Split('|')[0]), new Guid(text2), new Guid(text), CultureInfo.CurrentCulture.LCID);
+					string webID = currentNode.Name;
+					string[][] sharePointListFieldsInfo = _sharePointService.GetSharePointListFieldsInfo(new Guid(SitesComboBox.SelectedValue.ToString().Split('|')[0]), new Guid(webID), new Guid(listID), includeHidden: false, includeDependentLookups: true, includeReadOnly: true, CultureInfo.CurrentCulture.LCID);
+					string[] sharePointListInfo = _sharePointService.GetSharePointListInfo(new Guid(SitesComboBox.SelectedValue.ToString().Split('|')[0]), new Guid(webID), new Guid(listID), CultureInfo.CurrentCulture.LCID);
 					FieldGridView.Rows.Clear();
-					string[][] array = sharePointListFieldsInfo2;
-					for (int i = 0; i < array.Length; i++)
+					string[][] fieldsInfo = sharePointListFieldsInfo;
+					for (int i = 0; i < fieldsInfo.Length; i++)
 					{
-						string[] array3 = array[i];
-						if (sharePointListInfo2[2] == "PictureLibrary" && array3[2] == "File")
+						string[] spListFieldInfo = fieldsInfo[i];
+						if (sharePointListInfo[2] == "PictureLibrary" && spListFieldInfo[2] == "File")
 						{
-							array3[2] = "Image";
+							spListFieldInfo[2] = "Image";
 						}
-						int index2 = FieldGridView.Rows.Add(false, array3[1], array3[2]);
-						FieldGridView.Rows[index2].Tag = array3[0];
+						int index = FieldGridView.Rows.Add(false, spListFieldInfo[1], spListFieldInfo[2]);
+						FieldGridView.Rows[index].Tag = spListFieldInfo[0];
 					}
 				}
 				if (e.Action != TreeViewAction.Unknown && e.Node.Tag.ToString() != "Site")
@@ -1314,25 +1314,25 @@ namespace Lormevik.SlideGen.Office.DataSourceBuilders
 					PopulateListCriteria(0);
 				}
 			}
-			catch (SoapException ex)
+			catch (SoapException soapException)
 			{
-				CommonFunctions.ShowSoapError(ex);
+				CommonFunctions.ShowSoapError(soapException);
 			}
-			catch (LormevikBusinessException ex2)
+			catch (LormevikBusinessException businessException)
 			{
-				CommonFunctions.ShowError("LormevikBusinessException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_Business", CultureInfo.CurrentCulture) + Environment.NewLine + ex2.Message);
+				CommonFunctions.ShowError("LormevikBusinessException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_Business", CultureInfo.CurrentCulture) + Environment.NewLine + businessException.Message);
 			}
-			catch (LormevikSystemException ex3)
+			catch (LormevikSystemException systemException)
 			{
-				CommonFunctions.ShowError("LormevikSystemException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_System", CultureInfo.CurrentCulture) + Environment.NewLine + ex3.Message);
+				CommonFunctions.ShowError("LormevikSystemException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_System", CultureInfo.CurrentCulture) + Environment.NewLine + systemException.Message);
 			}
-			catch (LormevikValidationException ex4)
+			catch (LormevikValidationException validationException)
 			{
-				CommonFunctions.ShowError("LormevikValidationException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_Validation", CultureInfo.CurrentCulture) + Environment.NewLine + ex4.Message);
+				CommonFunctions.ShowError("LormevikValidationException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_Validation", CultureInfo.CurrentCulture) + Environment.NewLine + validationException.Message);
 			}
-			catch (Exception ex5)
+			catch (Exception ex)
 			{
-				CommonFunctions.ShowError("LormevikSystemException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_System", CultureInfo.CurrentCulture) + Environment.NewLine + ex5.Message);
+				CommonFunctions.ShowError("LormevikSystemException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_System", CultureInfo.CurrentCulture) + Environment.NewLine + ex.Message);
 			}
 		}
 
@@ -1342,25 +1342,25 @@ namespace Lormevik.SlideGen.Office.DataSourceBuilders
 			{
 				PopulateListCriteria(e.RowIndex);
 			}
-			catch (SoapException ex)
+			catch (SoapException soapException)
 			{
-				CommonFunctions.ShowSoapError(ex);
+				CommonFunctions.ShowSoapError(soapException);
 			}
-			catch (LormevikBusinessException ex2)
+			catch (LormevikBusinessException businessException)
 			{
-				CommonFunctions.ShowError("LormevikBusinessException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_Business", CultureInfo.CurrentCulture) + Environment.NewLine + ex2.Message);
+				CommonFunctions.ShowError("LormevikBusinessException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_Business", CultureInfo.CurrentCulture) + Environment.NewLine + businessException.Message);
 			}
-			catch (LormevikSystemException ex3)
+			catch (LormevikSystemException systemException)
 			{
-				CommonFunctions.ShowError("LormevikSystemException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_System", CultureInfo.CurrentCulture) + Environment.NewLine + ex3.Message);
+				CommonFunctions.ShowError("LormevikSystemException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_System", CultureInfo.CurrentCulture) + Environment.NewLine + systemException.Message);
 			}
-			catch (LormevikValidationException ex4)
+			catch (LormevikValidationException validationException)
 			{
-				CommonFunctions.ShowError("LormevikValidationException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_Validation", CultureInfo.CurrentCulture) + Environment.NewLine + ex4.Message);
+				CommonFunctions.ShowError("LormevikValidationException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_Validation", CultureInfo.CurrentCulture) + Environment.NewLine + validationException.Message);
 			}
-			catch (Exception ex5)
+			catch (Exception ex)
 			{
-				CommonFunctions.ShowError("LormevikSystemException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_System", CultureInfo.CurrentCulture) + Environment.NewLine + ex5.Message);
+				CommonFunctions.ShowError("LormevikSystemException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_System", CultureInfo.CurrentCulture) + Environment.NewLine + ex.Message);
 			}
 		}
 
@@ -1370,25 +1370,25 @@ namespace Lormevik.SlideGen.Office.DataSourceBuilders
 			{
 				TableNameTextBox.Enabled = TableTagCheckBox.Checked;
 			}
-			catch (SoapException ex)
+			catch (SoapException soapException)
 			{
-				CommonFunctions.ShowSoapError(ex);
+				CommonFunctions.ShowSoapError(soapException);
 			}
-			catch (LormevikBusinessException ex2)
+			catch (LormevikBusinessException businessException)
 			{
-				CommonFunctions.ShowError("LormevikBusinessException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_Business", CultureInfo.CurrentCulture) + Environment.NewLine + ex2.Message);
+				CommonFunctions.ShowError("LormevikBusinessException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_Business", CultureInfo.CurrentCulture) + Environment.NewLine + businessException.Message);
 			}
-			catch (LormevikSystemException ex3)
+			catch (LormevikSystemException systemException)
 			{
-				CommonFunctions.ShowError("LormevikSystemException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_System", CultureInfo.CurrentCulture) + Environment.NewLine + ex3.Message);
+				CommonFunctions.ShowError("LormevikSystemException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_System", CultureInfo.CurrentCulture) + Environment.NewLine + systemException.Message);
 			}
-			catch (LormevikValidationException ex4)
+			catch (LormevikValidationException validationException)
 			{
-				CommonFunctions.ShowError("LormevikValidationException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_Validation", CultureInfo.CurrentCulture) + Environment.NewLine + ex4.Message);
+				CommonFunctions.ShowError("LormevikValidationException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_Validation", CultureInfo.CurrentCulture) + Environment.NewLine + validationException.Message);
 			}
-			catch (Exception ex5)
+			catch (Exception ex)
 			{
-				CommonFunctions.ShowError("LormevikSystemException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_System", CultureInfo.CurrentCulture) + Environment.NewLine + ex5.Message);
+				CommonFunctions.ShowError("LormevikSystemException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_System", CultureInfo.CurrentCulture) + Environment.NewLine + ex.Message);
 			}
 		}
 
@@ -1410,25 +1410,25 @@ namespace Lormevik.SlideGen.Office.DataSourceBuilders
 					}
 				}
 			}
-			catch (SoapException ex)
+			catch (SoapException soapException)
 			{
-				CommonFunctions.ShowSoapError(ex);
+				CommonFunctions.ShowSoapError(soapException);
 			}
-			catch (LormevikBusinessException ex2)
+			catch (LormevikBusinessException businessException)
 			{
-				CommonFunctions.ShowError("LormevikBusinessException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_Business", CultureInfo.CurrentCulture) + Environment.NewLine + ex2.Message);
+				CommonFunctions.ShowError("LormevikBusinessException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_Business", CultureInfo.CurrentCulture) + Environment.NewLine + businessException.Message);
 			}
-			catch (LormevikSystemException ex3)
+			catch (LormevikSystemException systemException)
 			{
-				CommonFunctions.ShowError("LormevikSystemException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_System", CultureInfo.CurrentCulture) + Environment.NewLine + ex3.Message);
+				CommonFunctions.ShowError("LormevikSystemException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_System", CultureInfo.CurrentCulture) + Environment.NewLine + systemException.Message);
 			}
-			catch (LormevikValidationException ex4)
+			catch (LormevikValidationException validationException)
 			{
-				CommonFunctions.ShowError("LormevikValidationException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_Validation", CultureInfo.CurrentCulture) + Environment.NewLine + ex4.Message);
+				CommonFunctions.ShowError("LormevikValidationException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_Validation", CultureInfo.CurrentCulture) + Environment.NewLine + validationException.Message);
 			}
-			catch (Exception ex5)
+			catch (Exception ex)
 			{
-				CommonFunctions.ShowError("LormevikSystemException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_System", CultureInfo.CurrentCulture) + Environment.NewLine + ex5.Message);
+				CommonFunctions.ShowError("LormevikSystemException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_System", CultureInfo.CurrentCulture) + Environment.NewLine + ex.Message);
 			}
 		}
 
@@ -1460,25 +1460,25 @@ namespace Lormevik.SlideGen.Office.DataSourceBuilders
 					}
 				}
 			}
-			catch (SoapException ex)
+			catch (SoapException soapException)
 			{
-				CommonFunctions.ShowSoapError(ex);
+				CommonFunctions.ShowSoapError(soapException);
 			}
-			catch (LormevikBusinessException ex2)
+			catch (LormevikBusinessException businessException)
 			{
-				CommonFunctions.ShowError("LormevikBusinessException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_Business", CultureInfo.CurrentCulture) + Environment.NewLine + ex2.Message);
+				CommonFunctions.ShowError("LormevikBusinessException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_Business", CultureInfo.CurrentCulture) + Environment.NewLine + businessException.Message);
 			}
-			catch (LormevikSystemException ex3)
+			catch (LormevikSystemException systemException)
 			{
-				CommonFunctions.ShowError("LormevikSystemException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_System", CultureInfo.CurrentCulture) + Environment.NewLine + ex3.Message);
+				CommonFunctions.ShowError("LormevikSystemException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_System", CultureInfo.CurrentCulture) + Environment.NewLine + systemException.Message);
 			}
-			catch (LormevikValidationException ex4)
+			catch (LormevikValidationException validationException)
 			{
-				CommonFunctions.ShowError("LormevikValidationException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_Validation", CultureInfo.CurrentCulture) + Environment.NewLine + ex4.Message);
+				CommonFunctions.ShowError("LormevikValidationException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_Validation", CultureInfo.CurrentCulture) + Environment.NewLine + validationException.Message);
 			}
-			catch (Exception ex5)
+			catch (Exception ex)
 			{
-				CommonFunctions.ShowError("LormevikSystemException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_System", CultureInfo.CurrentCulture) + Environment.NewLine + ex5.Message);
+				CommonFunctions.ShowError("LormevikSystemException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_System", CultureInfo.CurrentCulture) + Environment.NewLine + ex.Message);
 			}
 		}
 
@@ -1492,25 +1492,25 @@ namespace Lormevik.SlideGen.Office.DataSourceBuilders
 					dataGridViewComboBoxCell.Value = null;
 				}
 			}
-			catch (SoapException ex)
+			catch (SoapException soapException)
 			{
-				CommonFunctions.ShowSoapError(ex);
+				CommonFunctions.ShowSoapError(soapException);
 			}
-			catch (LormevikBusinessException ex2)
+			catch (LormevikBusinessException businessException)
 			{
-				CommonFunctions.ShowError("LormevikBusinessException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_Business", CultureInfo.CurrentCulture) + Environment.NewLine + ex2.Message);
+				CommonFunctions.ShowError("LormevikBusinessException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_Business", CultureInfo.CurrentCulture) + Environment.NewLine + businessException.Message);
 			}
-			catch (LormevikSystemException ex3)
+			catch (LormevikSystemException systemException)
 			{
-				CommonFunctions.ShowError("LormevikSystemException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_System", CultureInfo.CurrentCulture) + Environment.NewLine + ex3.Message);
+				CommonFunctions.ShowError("LormevikSystemException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_System", CultureInfo.CurrentCulture) + Environment.NewLine + systemException.Message);
 			}
-			catch (LormevikValidationException ex4)
+			catch (LormevikValidationException validationException)
 			{
-				CommonFunctions.ShowError("LormevikValidationException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_Validation", CultureInfo.CurrentCulture) + Environment.NewLine + ex4.Message);
+				CommonFunctions.ShowError("LormevikValidationException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_Validation", CultureInfo.CurrentCulture) + Environment.NewLine + validationException.Message);
 			}
-			catch (Exception ex5)
+			catch (Exception ex)
 			{
-				CommonFunctions.ShowError("LormevikSystemException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_System", CultureInfo.CurrentCulture) + Environment.NewLine + ex5.Message);
+				CommonFunctions.ShowError("LormevikSystemException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_System", CultureInfo.CurrentCulture) + Environment.NewLine + ex.Message);
 			}
 		}
 
@@ -1518,34 +1518,34 @@ namespace Lormevik.SlideGen.Office.DataSourceBuilders
 		{
 			try
 			{
-				foreach (DataGridViewRow item in (IEnumerable)FieldGridView.Rows)
+				foreach (DataGridViewRow fieldRow in FieldGridView.Rows)
 				{
-					item.Cells["Use"].Value = false;
-					item.Cells["IsImageTag"].Value = false;
+					fieldRow.Cells["Use"].Value = false;
+					fieldRow.Cells["IsImageTag"].Value = false;
 				}
 				CriteriaGridView.Rows.Clear();
 				FieldGridView.Rows.Clear();
 				FoldersTreeView.Initialize(new Guid(SitesComboBox.SelectedValue.ToString().Split('|')[0]), _templateMetadata.WebId, SitesComboBox.SelectedValue.ToString().Split('|')[1], _userIdentity);
 			}
-			catch (SoapException ex)
+			catch (SoapException soapException)
 			{
-				CommonFunctions.ShowSoapError(ex);
+				CommonFunctions.ShowSoapError(soapException);
 			}
-			catch (LormevikBusinessException ex2)
+			catch (LormevikBusinessException businessException)
 			{
-				CommonFunctions.ShowError("LormevikBusinessException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_Business", CultureInfo.CurrentCulture) + Environment.NewLine + ex2.Message);
+				CommonFunctions.ShowError("LormevikBusinessException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_Business", CultureInfo.CurrentCulture) + Environment.NewLine + businessException.Message);
 			}
-			catch (LormevikSystemException ex3)
+			catch (LormevikSystemException systemException)
 			{
-				CommonFunctions.ShowError("LormevikSystemException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_System", CultureInfo.CurrentCulture) + Environment.NewLine + ex3.Message);
+				CommonFunctions.ShowError("LormevikSystemException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_System", CultureInfo.CurrentCulture) + Environment.NewLine + systemException.Message);
 			}
-			catch (LormevikValidationException ex4)
+			catch (LormevikValidationException validationException)
 			{
-				CommonFunctions.ShowError("LormevikValidationException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_Validation", CultureInfo.CurrentCulture) + Environment.NewLine + ex4.Message);
+				CommonFunctions.ShowError("LormevikValidationException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_Validation", CultureInfo.CurrentCulture) + Environment.NewLine + validationException.Message);
 			}
-			catch (Exception ex5)
+			catch (Exception ex)
 			{
-				CommonFunctions.ShowError("LormevikSystemException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_System", CultureInfo.CurrentCulture) + Environment.NewLine + ex5.Message);
+				CommonFunctions.ShowError("LormevikSystemException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_System", CultureInfo.CurrentCulture) + Environment.NewLine + ex.Message);
 			}
 		}
 
@@ -1555,25 +1555,25 @@ namespace Lormevik.SlideGen.Office.DataSourceBuilders
 			{
 				CommonFunctions.ShowLearnMoreBalloon(FindForm(), lnkLearnMoreSharePointBuilder, ResourceManager.GetGlobalResourceObject("Message_SharePointBuilder", CultureInfo.CurrentCulture), ResourceManager.GetGlobalResourceObject("Message_LearnMoreSharePointBuilder", CultureInfo.CurrentCulture), balloonTipLearnMore.CaptionImage.Clone() as Image);
 			}
-			catch (SoapException ex)
+			catch (SoapException soapException)
 			{
-				CommonFunctions.ShowSoapError(ex);
+				CommonFunctions.ShowSoapError(soapException);
 			}
-			catch (LormevikBusinessException ex2)
+			catch (LormevikBusinessException businessException)
 			{
-				CommonFunctions.ShowError("LormevikBusinessException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_Business", CultureInfo.CurrentCulture) + Environment.NewLine + ex2.Message);
+				CommonFunctions.ShowError("LormevikBusinessException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_Business", CultureInfo.CurrentCulture) + Environment.NewLine + businessException.Message);
 			}
-			catch (LormevikSystemException ex3)
+			catch (LormevikSystemException systemException)
 			{
-				CommonFunctions.ShowError("LormevikSystemException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_System", CultureInfo.CurrentCulture) + Environment.NewLine + ex3.Message);
+				CommonFunctions.ShowError("LormevikSystemException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_System", CultureInfo.CurrentCulture) + Environment.NewLine + systemException.Message);
 			}
-			catch (LormevikValidationException ex4)
+			catch (LormevikValidationException validationException)
 			{
-				CommonFunctions.ShowError("LormevikValidationException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_Validation", CultureInfo.CurrentCulture) + Environment.NewLine + ex4.Message);
+				CommonFunctions.ShowError("LormevikValidationException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_Validation", CultureInfo.CurrentCulture) + Environment.NewLine + validationException.Message);
 			}
-			catch (Exception ex5)
+			catch (Exception ex)
 			{
-				CommonFunctions.ShowError("LormevikSystemException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_System", CultureInfo.CurrentCulture) + Environment.NewLine + ex5.Message);
+				CommonFunctions.ShowError("LormevikSystemException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_System", CultureInfo.CurrentCulture) + Environment.NewLine + ex.Message);
 			}
 		}
 
@@ -1586,25 +1586,25 @@ namespace Lormevik.SlideGen.Office.DataSourceBuilders
 					dataGridViewComboBoxCell.Value = null;
 				}
 			}
-			catch (SoapException ex)
+			catch (SoapException soapException)
 			{
-				CommonFunctions.ShowSoapError(ex);
+				CommonFunctions.ShowSoapError(soapException);
 			}
-			catch (LormevikBusinessException ex2)
+			catch (LormevikBusinessException businessException)
 			{
-				CommonFunctions.ShowError("LormevikBusinessException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_Business", CultureInfo.CurrentCulture) + Environment.NewLine + ex2.Message);
+				CommonFunctions.ShowError("LormevikBusinessException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_Business", CultureInfo.CurrentCulture) + Environment.NewLine + businessException.Message);
 			}
-			catch (LormevikSystemException ex3)
+			catch (LormevikSystemException systemException)
 			{
-				CommonFunctions.ShowError("LormevikSystemException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_System", CultureInfo.CurrentCulture) + Environment.NewLine + ex3.Message);
+				CommonFunctions.ShowError("LormevikSystemException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_System", CultureInfo.CurrentCulture) + Environment.NewLine + systemException.Message);
 			}
-			catch (LormevikValidationException ex4)
+			catch (LormevikValidationException validationException)
 			{
-				CommonFunctions.ShowError("LormevikValidationException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_Validation", CultureInfo.CurrentCulture) + Environment.NewLine + ex4.Message);
+				CommonFunctions.ShowError("LormevikValidationException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_Validation", CultureInfo.CurrentCulture) + Environment.NewLine + validationException.Message);
 			}
-			catch (Exception ex5)
+			catch (Exception ex)
 			{
-				CommonFunctions.ShowError("LormevikSystemException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_System", CultureInfo.CurrentCulture) + Environment.NewLine + ex5.Message);
+				CommonFunctions.ShowError("LormevikSystemException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_System", CultureInfo.CurrentCulture) + Environment.NewLine + ex.Message);
 			}
 		}
 
@@ -1612,31 +1612,31 @@ namespace Lormevik.SlideGen.Office.DataSourceBuilders
 		{
 			try
 			{
-				byte[] dataSource = _templateService.CreateDefaultDataSourcesDefinition(_templateMetadata.Properties.SiteID, _templateMetadata.Properties.WebID, _templateMetadata.Properties.AssociatedListID, _templateMetadata.Properties.UniqueID, CultureInfo.CurrentCulture.LCID);
-				DataSourceBase dataSource2 = Serialiser.DeserializeByteArray<DataSourceBase>(dataSource);
+				byte[] inputDataSource = _templateService.CreateDefaultDataSourcesDefinition(_templateMetadata.Properties.SiteID, _templateMetadata.Properties.WebID, _templateMetadata.Properties.AssociatedListID, _templateMetadata.Properties.UniqueID, CultureInfo.CurrentCulture.LCID);
+				DataSourceBase dataSourceBase = Serialiser.DeserializeByteArray<DataSourceBase>(inputDataSource);
 				DisableTableTags();
 				DisableControlsForDefaultDataSource();
-				LoadDataSource(_templateMetadata, dataSource2);
+				LoadDataSource(_templateMetadata, dataSourceBase);
 			}
-			catch (SoapException ex)
+			catch (SoapException soapException)
 			{
-				CommonFunctions.ShowSoapError(ex);
+				CommonFunctions.ShowSoapError(soapException);
 			}
-			catch (LormevikBusinessException ex2)
+			catch (LormevikBusinessException businessException)
 			{
-				CommonFunctions.ShowError("LormevikBusinessException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_Business", CultureInfo.CurrentCulture) + Environment.NewLine + ex2.Message);
+				CommonFunctions.ShowError("LormevikBusinessException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_Business", CultureInfo.CurrentCulture) + Environment.NewLine + businessException.Message);
 			}
-			catch (LormevikSystemException ex3)
+			catch (LormevikSystemException systemException)
 			{
-				CommonFunctions.ShowError("LormevikSystemException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_System", CultureInfo.CurrentCulture) + Environment.NewLine + ex3.Message);
+				CommonFunctions.ShowError("LormevikSystemException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_System", CultureInfo.CurrentCulture) + Environment.NewLine + systemException.Message);
 			}
-			catch (LormevikValidationException ex4)
+			catch (LormevikValidationException validationException)
 			{
-				CommonFunctions.ShowError("LormevikValidationException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_Validation", CultureInfo.CurrentCulture) + Environment.NewLine + ex4.Message);
+				CommonFunctions.ShowError("LormevikValidationException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_Validation", CultureInfo.CurrentCulture) + Environment.NewLine + validationException.Message);
 			}
-			catch (Exception ex5)
+			catch (Exception ex)
 			{
-				CommonFunctions.ShowError("LormevikSystemException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_System", CultureInfo.CurrentCulture) + Environment.NewLine + ex5.Message);
+				CommonFunctions.ShowError("LormevikSystemException", ResourceManager.GetGlobalResourceObject("ExceptionMessage_System", CultureInfo.CurrentCulture) + Environment.NewLine + ex.Message);
 			}
 		}
 
