@@ -199,8 +199,7 @@ namespace Lormevik.DocGen.Office.Panels
                         // Strips the prefix to get the node name: "WMLCondition_Total" becomes
                         // "Total". This must match the Name given to rule nodes when the tree is
                         // rebuilt.
-                        string newName = _conditionName.Substring(_conditionName.IndexOf('_') + 1).DecodeXmlString();
-                        if (newName.Contains("_")) newName = newName.Remove(0, newName.IndexOf("_") + 1);
+                        string newName = GetConditionNodeName(_conditionName);
                         TreeNode newParentNode = FindConditionByName(ConditionsTreeView.Nodes, newName);
                         ConditionsTreeView.SelectedNode = newParentNode;
                         ConditionsTreeView.SelectedNode.Expand();
@@ -449,8 +448,7 @@ namespace Lormevik.DocGen.Office.Panels
             {
                 ConditionsTreeView.CollapseAll();
                 // Same prefix stripping as when adding: "WMLRCond_Total" gives "Total".
-                string newName = _conditionName.Substring(_conditionName.IndexOf('_') + 1).DecodeXmlString();
-                if (newName.Contains("_")) newName = newName.Remove(0, newName.IndexOf("_") + 1);
+                string newName = GetConditionNodeName(_conditionName);
                 TreeNode newParentNode = FindConditionByName(ConditionsTreeView.Nodes, newName);
                 ConditionsTreeView.SelectedNode = newParentNode;
                 ConditionsTreeView.SelectedNode.Expand();
@@ -506,8 +504,7 @@ namespace Lormevik.DocGen.Office.Panels
                 if (_conditionName != string.Empty)
                 {
                     ConditionsTreeView.CollapseAll();
-                    string newName = _conditionName.Substring(_conditionName.IndexOf('_') + 1).DecodeXmlString();
-                    if (newName.Contains("_")) newName = newName.Remove(0, newName.IndexOf("_") + 1);
+                    string newName = GetConditionNodeName(_conditionName);
                     TreeNode newParentNode = FindConditionByName(ConditionsTreeView.Nodes, newName);
                     ConditionsTreeView.SelectedNode = newParentNode;
                     ConditionsTreeView.SelectedNode.Expand();
@@ -726,6 +723,16 @@ namespace Lormevik.DocGen.Office.Panels
 
             return "WMLCondition_" + condition.Name.EncodeXmlString();
         }
+
+        /// <summary>
+        /// The tree node name of a prefixed rule tag, named as LoadTemplateConditions names the
+        /// nodes: "WMLCondition_Total" gives "Total", "WMLRCond_Orders_Total" gives "Total".
+        /// </summary>
+        private static string GetConditionNodeName(string prefixedName)
+        {
+            string name = prefixedName.Substring(prefixedName.IndexOf('_') + 1).DecodeXmlString();
+            return name.Contains("_") ? name.Remove(0, name.IndexOf("_") + 1) : name;
+        }
         #endregion
 
         #region GetSafeTitle
@@ -766,20 +773,11 @@ namespace Lormevik.DocGen.Office.Panels
                 if (control.Tag.StartsWith("WMLCondition_"))
                 {
                     lst.Add(control.Tag);
-                    _ConditionTag = control.Tag.Replace("WMLCondition_", string.Empty).DecodeXmlString();
+                    _ConditionTag = GetConditionNodeName(control.Tag);
                 }
                 else if (control.Tag.StartsWith("WMLRCond_"))
                 {
-                    // For a repeating instance the rule name follows the prefix: "WMLRCond_Total"
-                    // gives "Total".
-                    _ConditionTag = control.Tag.Replace("WMLRCond_", string.Empty).DecodeXmlString();
-                }
-
-                // The name is shortened as LoadTemplateConditions does: "Orders_Total" gives
-                // "Total".
-                if (_ConditionTag.Contains("_"))
-                {
-                    _ConditionTag = _ConditionTag.Remove(0, _ConditionTag.IndexOf("_") + 1);
+                    _ConditionTag = GetConditionNodeName(control.Tag);
                 }
 
                 if (!string.IsNullOrEmpty(_ConditionTag))

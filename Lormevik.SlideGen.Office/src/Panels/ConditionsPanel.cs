@@ -182,11 +182,8 @@ namespace Lormevik.SlideGen.Office.Panels
                 if (addedConditionName != string.Empty)
                 {
                     ConditionsTreeView.CollapseAll();
-                    // The prefix is dropped and the name is shortened as LoadTemplateConditions
-                    // does, because tree nodes are keyed by that short name. For example,
-                    // "WMLCondition_Region" gives "Region".
-                    string conditionName = Tools.DecodeXmlString(addedConditionName.Substring("WMLCondition_".Length));
-                    if (conditionName.Contains("_")) conditionName = conditionName.Remove(0, conditionName.IndexOf("_") + 1);
+                    // Tree nodes are keyed by the short name.
+                    string conditionName = GetConditionNodeName(addedConditionName);
                     TreeNode conditionNode = FindConditionByName(ConditionsTreeView.Nodes, conditionName);
                     // Setting SelectedNode raises AfterSelect, which re-enables the buttons and
                     // selects the tagged object in PowerPoint.
@@ -394,11 +391,9 @@ namespace Lormevik.SlideGen.Office.Panels
             try
             {
                 ConditionsTreeView.CollapseAll();
-                // If nothing was selected, the name is empty: LastIndexOf returns -1 and Remove(0,
-                // 0) leaves "". No node matches, and the exception from Expand lands in the last
-                // catch.
-                string conditionName = Tools.DecodeXmlString(editedConditionName.Substring("WMLCondition_".Length));
-                if (conditionName.Contains("_")) conditionName = conditionName.Remove(0, conditionName.IndexOf("_") + 1);
+                // If nothing was selected, the name is empty and too short for the prefix; the
+                // exception lands in the last catch.
+                string conditionName = GetConditionNodeName(editedConditionName);
                 TreeNode conditionNode = FindConditionByName(ConditionsTreeView.Nodes, conditionName);
                 ConditionsTreeView.SelectedNode = conditionNode;
                 ConditionsTreeView.SelectedNode.Expand();
@@ -656,6 +651,16 @@ namespace Lormevik.SlideGen.Office.Panels
             return "WMLCondition_" + Tools.EncodeXmlString(condition.Name);
         }
 
+        /// <summary>
+        /// The tree node name of a rule's tag, named as LoadTemplateConditions names the nodes:
+        /// "WMLCondition_Region" gives "Region", "WMLCondition_Nordic_Region" gives "Region".
+        /// </summary>
+        private static string GetConditionNodeName(string tag)
+        {
+            string name = Tools.DecodeXmlString(tag.Substring("WMLCondition_".Length));
+            return name.Contains("_") ? name.Remove(0, name.IndexOf("_") + 1) : name;
+        }
+
         private void lnkRefresh_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
             LoadTemplateConditions();
@@ -702,8 +707,7 @@ namespace Lormevik.SlideGen.Office.Panels
             {
                 // The name is shortened as LoadTemplateConditions does and used to find the
                 // owning condition node. A tag without a matching top-level node adds no instance.
-                string condName = Tools.DecodeXmlString(tag.Substring("WMLCondition_".Length));
-                if (condName.Contains("_")) condName = condName.Remove(0, condName.IndexOf("_") + 1);
+                string condName = GetConditionNodeName(tag);
 
                 if (!string.IsNullOrEmpty(condName))
                 {
@@ -1000,8 +1004,7 @@ namespace Lormevik.SlideGen.Office.Panels
                 if (addedConditionName != string.Empty)
                 {
                     ConditionsTreeView.CollapseAll();
-                    string conditionName = Tools.DecodeXmlString(addedConditionName.Substring("WMLCondition_".Length));
-                    if (conditionName.Contains("_")) conditionName = conditionName.Remove(0, conditionName.IndexOf("_") + 1);
+                    string conditionName = GetConditionNodeName(addedConditionName);
                     TreeNode conditionNode = FindConditionByName(ConditionsTreeView.Nodes, conditionName);
                     ConditionsTreeView.SelectedNode = conditionNode;
                     ConditionsTreeView.SelectedNode.Expand();
