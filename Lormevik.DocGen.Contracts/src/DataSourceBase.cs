@@ -559,7 +559,7 @@ namespace Lormevik.DocGen.Contracts
             {
                 stream.Write(tags, 0, tags.Length);
                 stream.Seek(0, SeekOrigin.Begin);
-                var serialiser = new BinaryFormatter();
+                var serialiser = new BinaryFormatter { Binder = new ContractTypesBinder() };
                 return (List<Tag>)serialiser.Deserialize(stream);
             }
         }
@@ -587,7 +587,7 @@ namespace Lormevik.DocGen.Contracts
             {
                 stream.Write(dataSource, 0, dataSource.Length);
                 stream.Seek(0, SeekOrigin.Begin);
-                var serialiser = new BinaryFormatter();
+                var serialiser = new BinaryFormatter { Binder = new ContractTypesBinder() };
                 return (DataSourceBase)serialiser.Deserialize(stream);
             }
         }

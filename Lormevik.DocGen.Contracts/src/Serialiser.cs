@@ -1,5 +1,8 @@
+using System;
+using System.Collections.Generic;
 using System.Data;
 using System.IO;
+using System.Runtime.Serialization;
 using System.Runtime.Serialization.Formatters.Binary;
 using System.Text;
 using System.Xml;
@@ -83,7 +86,7 @@ namespace Lormevik.DocGen.Contracts
 
             using (MemoryStream stream = new MemoryStream(bytes, false))
             {
-                return (T)new BinaryFormatter().Deserialize(stream);
+                return (T)new BinaryFormatter { Binder = new ContractTypesBinder() }.Deserialize(stream);
             }
         }
 
@@ -134,6 +137,46 @@ namespace Lormevik.DocGen.Contracts
             }
 
             return dataTable;
+        }
+    }
+
+    /// <summary>
+    /// Lets the binary formatter build only the contracts' own types and the framework types that
+    /// they hold (text, numbers, dates, Guid, Type, DataTable with what it writes, and lists and
+    /// arrays of these), so bytes from the wire cannot make it create any other type.
+    /// </summary>
+    internal sealed class ContractTypesBinder : SerializationBinder
+    {
+        private static readonly Type[] FrameworkTypes =
+        {
+            typeof(object), typeof(string), typeof(Guid), typeof(DateTime), typeof(decimal), typeof(DBNull), typeof(List<>),
+            typeof(DataTable), typeof(SerializationFormat), typeof(Version), Type.GetType("System.UnitySerializationHolder")
+        };
+
+        public override Type BindToType(string assemblyName, string typeName)
+        {
+            Type type = Type.GetType(typeName + ", " + assemblyName);
+            if (type == null || !IsAllowed(type))
+            {
+                throw new SerializationException("The type " + typeName + " is not a contract type.");
+            }
+
+            return type;
+        }
+
+        private static bool IsAllowed(Type type)
+        {
+            if (type.HasElementType)
+            {
+                return IsAllowed(type.GetElementType());
+            }
+
+            if (type.IsGenericType && !type.IsGenericTypeDefinition)
+            {
+                return IsAllowed(type.GetGenericTypeDefinition()) && Array.TrueForAll(type.GetGenericArguments(), IsAllowed);
+            }
+
+            return type.IsPrimitive || type.Assembly == typeof(ContractTypesBinder).Assembly || type.Assembly == typeof(Lormevik.Generation.Common.Enumerations).Assembly || Array.IndexOf(FrameworkTypes, type) >= 0;
         }
     }
 }

@@ -187,6 +187,11 @@ namespace Lormevik.Tests
                 Assert.Equal("Ann", copy.Permissions.Single().User.Name);
                 Assert.Equal(Enumerations.TemplatePermission.ADMINISTRATOR, copy.Permissions.First().TemplatePermission);
             }
+
+            // Bytes are read back as contract types only.
+            byte[] other = Doc.Serialiser.SerializeToByteArray(new System.Collections.ArrayList { "Offer" });
+            Assert.Throws<System.Runtime.Serialization.SerializationException>(() => Doc.DataSourceBase.DeserializeDataSourceBase(other));
+            Assert.Throws<System.Runtime.Serialization.SerializationException>(() => Doc.Serialiser.DeserializeByteArray<Doc.TemplateBase>(other));
         }
 
         [Fact]
