@@ -254,10 +254,20 @@ namespace Lormevik.Tests
                 {
                     Find<TextBox>(f, "txtAggregateCalculationName").Text = "Average";
                     Find<ComboBox>(f, "comboBoxAggregatedFunction").SelectedItem = Text("Calculation_TotalAverage");
+                    var fields = Find<ComboBox>(f, "comboBoxAggregatedFields");
+                    fields.SelectedIndex = fields.Items.Count - 1;
                     ClickLater(Find<Control>(f, "OKButton"));
                 }))
                     Handle(panel, "btnEditTag_Click");
-                Assert.Equal(Text("Calculation_TotalAverage"), Sources(s).Single(d => d.Name == "Orders").FindTagByName("OrdersSPS.Average").Calculation.AggregateFunction);
+                var average = Sources(s).Single(d => d.Name == "Orders").FindTagByName("OrdersSPS.Average").Calculation;
+                Assert.Equal(Text("Calculation_TotalAverage"), average.AggregateFunction);
+                Assert.Equal("OrdersSPS.Amount", average.AggregateField);
+
+                // Opened again, the average keeps its field.
+                Select(Tags(panel), Node(panel, "OrdersSPS.Average"));
+                using (new Modal(f => ClickLater(Find<Control>(f, "OKButton"))))
+                    Handle(panel, "btnEditTag_Click");
+                Assert.Equal("OrdersSPS.Amount", Sources(s).Single(d => d.Name == "Orders").FindTagByName("OrdersSPS.Average").Calculation.AggregateField);
 
                 Select(Tags(panel), Node(panel, "OrdersSPS.Average"));
                 using (new Modal(Yes))

@@ -207,8 +207,10 @@ namespace Lormevik.DocGen.Office.Dialogs
                         txtTableName.Tag = t.Name;
                         PopulateAvailableTotalFields(txtTableName.Tag.ToString());
                     }
-                    SelectComboxBoxItem(comboBoxAggregatedFields, calculation.AggregateField);
+                    // The function goes first: changing it refills the field list, which would drop
+                    // the stored field selected before it.
                     comboBoxAggregatedFunction.SelectedItem = calculation.AggregateFunction;
+                    SelectComboxBoxItem(comboBoxAggregatedFields, calculation.AggregateField);
                 }
             }
             catch (SoapException soapException)
