@@ -64,17 +64,16 @@ namespace Lormevik.DocGen.Office.Dialogs
 		{
 			try
 			{
+				// Throws LormevikBusinessException when a function in use is not allowed. The
+				// catch below shows it, and the rules and Save are left alone.
+				CheckStartupOptionAllowed();
+
 				// Rules only apply to the list-based option, so they are dropped for any other
-				// option. This happens before the permission check, so if the check fails the
-				// dialog stays open with the rules already removed from the in-memory definition.
+				// option. This happens after the permission check, so a refused choice keeps them.
 				if (comboBoxStartupOption.SelectedItem == null || comboBoxStartupOption.SelectedItem.ToString() != ResourceManager.GetGlobalResourceObject("StartupOption_SharePointList", CultureInfo.CurrentCulture))
 				{
 					_startupConditions.ConditionList.Clear();
 				}
-
-				// Throws LormevikBusinessException when a function in use is not allowed. The
-				// catch below shows it, and Save is skipped.
-				CheckStartupOptionAllowed();
 
 				Save();
 				return true;

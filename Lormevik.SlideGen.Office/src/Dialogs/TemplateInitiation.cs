@@ -136,21 +136,19 @@ namespace Lormevik.SlideGen.Office.Dialogs
         {
             try
             {
+                // This throws LormevikBusinessException when a feature that is in use is not
+                // allowed. Because it runs before the rules are cleared and Save, neither the
+                // rules nor the properties change in that case.
+                CheckStartupOptionAllowed();
+
                 // A null selection counts as a non-list option. Rules apply only to the list start
                 // mode, so any other choice removes every startup rule.
                 if(comboBoxStartupOption.SelectedItem == null ||comboBoxStartupOption.SelectedItem.ToString() != ResourceManager.GetGlobalResourceObject("StartupOption_SharePointList", CultureInfo.CurrentCulture))
                 {
                     // This empties the same Conditions instance that the template properties hold.
-                    // The rules are gone from the metadata even if the check below throws and
-                    // nothing is saved.
                     _startupConditions.Condition.Clear();
                 }
                 
-                // This throws LormevikBusinessException when a feature that is in use is not
-                // allowed. Because it runs before Save, the properties are not written in that
-                // case.
-                CheckStartupOptionAllowed();
-
                 Save();
                 return true;
             }
