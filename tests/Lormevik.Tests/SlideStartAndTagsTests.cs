@@ -350,6 +350,17 @@ namespace Lormevik.Tests
                     OfficeApplication.FormatTag(deck.Template);
                     Assert.Empty(modal.Shown);
                 }
+
+                // A tag that no data source knows shows its error, and the dialog can only be cancelled.
+                revenue.Tags.Add("TAG", "InputSPS.Gone");
+                revenue.Select(MsoTriState.msoTrue);
+                using (var modal = new Modal(Modal.Close, format => { Ok(format); if (format.DialogResult == DialogResult.None) format.Close(); }))
+                {
+                    OfficeApplication.FormatTag(deck.Template);
+                    Assert.Equal(2, modal.Shown.Count);
+                    Assert.StartsWith("ErrorDialog", modal.Shown[0]);
+                }
+                Assert.Equal("2", revenue.Tags["FORMATVALUE"]);
             }
         }
 

@@ -143,6 +143,9 @@ namespace Lormevik.DocGen.Office.Dialogs
             _templateMetadata = templateMetadata;
             _tagTitle = tagTitle.Split(':')[0].Trim();
 
+            // OK is enabled only once loading is complete, so a dialog whose stored format was not
+            // read back can only be cancelled, and the title keeps its format.
+            OKButton.Enabled = false;
             try
             {
                 // The service is fetched before the tabs are loaded because each Load*Tab sets
@@ -173,6 +176,7 @@ namespace Lormevik.DocGen.Office.Dialogs
                         TabControlMain.SelectedTab = tabItemNumeric;
                         break;
                 }
+                OKButton.Enabled = true;
             }
             catch (SoapException se)
             {

@@ -178,7 +178,9 @@ namespace Lormevik.SlideGen.Office.Dialogs
             InitializeComponent();
             _templateMetadata = templateMetadata;
             // Any failure here is shown to the user and the dialog is still created, in whatever
-            // state loading had reached.
+            // state loading had reached. OK is enabled only once loading is complete, so a dialog
+            // left without a format to read can only be cancelled.
+            OKButton.Enabled = false;
             try
             {
                 //Get engine web service
@@ -210,7 +212,7 @@ namespace Lormevik.SlideGen.Office.Dialogs
                 // This must run after the three Load*Tab calls, because it selects stored entries
                 // that have to be in the lists already.
                 this.LoadFormat();
-
+                OKButton.Enabled = true;
             }
             catch (SoapException ex)
             {
