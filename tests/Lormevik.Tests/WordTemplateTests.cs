@@ -84,6 +84,12 @@ namespace Lormevik.Tests
                 var control = Saved(s).MainDocumentPart.Document.Body.Descendants<W.SdtElement>().Single(c => c.SdtProperties.GetFirstChild<W.Tag>().Val == "WMLChart_" + chart.UniqueId);
                 Assert.Single(control.Descendants<DocumentFormat.OpenXml.Drawing.Charts.ChartReference>());
 
+                // A chart whose stored properties are gone is associated again under its own id.
+                typeof(UtilCustomXml).GetMethod("SaveProperties").Invoke(null, new object[] { s.Document, "TemplateTableProperties", Serialiser.SerializeToString(new TemplateDataProperties()) });
+                using (new Modal(f => { AssociateChart(f, "Order Number", "Amount"); if (f.DialogResult == DialogResult.None) f.Close(); }))
+                    OfficeApplication.FormatChart(template);
+                Assert.Equal(chart.UniqueId, TableProperties(s).ChartProperties.Single().UniqueId);
+
                 // Deleting the chart from the used tags list takes its properties with it.
                 var panel = s.InsertTags();
                 Call(panel, "UsedTagsTabItem_Click", null, EventArgs.Empty);

@@ -221,11 +221,13 @@ namespace Lormevik.DocGen.Office.Dialogs
                 }
                 
                 // If no stored entry has this id, the constructor returns with the dialog
-                // unpopulated and _chartProperties left null.
+                // unpopulated and new properties under the chart's id, as for a new chart, so
+                // that a table can be chosen and the chart stored again.
                 this._chartProperties = this._templateDataProperties.ChartProperties.FirstOrDefault(tp => tp.UniqueId == tableId);
 
                 if (this._chartProperties == null)
                 {
+                    this._chartProperties = new Lormevik.DocGen.Contracts.ChartProperties { UniqueId = tableId };
                     return;
                 }
 

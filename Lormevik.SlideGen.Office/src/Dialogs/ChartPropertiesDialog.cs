@@ -145,6 +145,12 @@ namespace Lormevik.SlideGen.Office.Dialogs
                     btnAssociate.Checked = true;
                     TabControlProperties.SelectedTab = AssociateTabItem;
                 }
+                else
+                {
+                    // New properties under the chart's id, as for a new chart, so that a table can
+                    // be chosen and the chart stored again.
+                    _chartProperties = new ChartProperties { UniqueId = tableId };
+                }
             }
             catch (SoapException soapException)
             {
