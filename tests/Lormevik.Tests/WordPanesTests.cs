@@ -320,6 +320,16 @@ namespace Lormevik.Tests
                 Assert.Contains("BoldChecked=\"true\"", styles);
 
                 var tree = Get<TreeView>(panel, "StylesTreeView");
+                // An instance opens on its saved style, and OK keeps the one style.
+                tree.SelectedNode = tree.Nodes["Highlight"].Nodes[0];
+                using (new Modal(form =>
+                {
+                    Assert.True(Get<RadioButton>(form, "ExistingStyleRadioButton").Checked, "existing style");
+                    Ok(form);
+                }))
+                    Click(panel, "btnEditStyle_Click");
+                Assert.Single(Serialiser.DeserializeString<TemplateStyleProperties>(letter.Part("TemplateStyleProperties")).StyleList);
+
                 tree.SelectedNode = tree.Nodes["Highlight"];
                 using (new Modal(form =>
                 {

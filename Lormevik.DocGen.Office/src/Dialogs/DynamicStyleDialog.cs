@@ -315,12 +315,12 @@ namespace Lormevik.DocGen.Office.Dialogs
         private void LoadDynamicStyle(DynamicStyle dynamicStyle)
         {
             NewStyleNameTextBox.Text = dynamicStyle.Name;
-            // The combo holds DynamicStyle objects, not strings. This string lookup only matches
-            // if the item type compares equal to its name.
-            if (ExistingStyleComboBox.Items.Contains(NewStyleNameTextBox.Text))
+            // The combo holds the saved DynamicStyle objects, the same ones the styles pane
+            // passes in, so a saved style is found and chosen as the existing style.
+            if (ExistingStyleComboBox.Items.Contains(dynamicStyle))
             {
                 ExistingStyleRadioButton.Checked = true;
-                ExistingStyleComboBox.SelectedItem = NewStyleNameTextBox.Text;
+                ExistingStyleComboBox.SelectedItem = dynamicStyle;
             }
             if (dynamicStyle.Condition == null)
                 AlwaysRadioButton.Checked = true;
