@@ -103,6 +103,20 @@ namespace Lormevik.Tests
                 Shape drawn = deck.Presentation.Slides[1].Shapes.Cast<Shape>().Single(s => s.HasTable == MsoTriState.msoTrue);
                 Assert.Equal(table.UniqueId.ToString(), drawn.Tags["TABLEID"]);
                 Assert.Equal(new[] { "Order Number", "╞OrdersSPS.Title╡", "Amount", "╞OrdersSPS.Amount╡" }, Cells(drawn));
+
+                // A table whose settings are not stored has nothing to save: OK is refused and the table stays.
+                drawn.Tags.Add("TABLEID", Guid.NewGuid().ToString());
+                drawn.Select(MsoTriState.msoTrue);
+                bool? accepted = null;
+                using (new Modal(dialog =>
+                {
+                    try { accepted = ((Lormevik.SlideGen.Dialogs.DialogParent)dialog).Okay(); }
+                    catch (NullReferenceException) { }
+                    dialog.Close();
+                }))
+                    OfficeApplication.FormatTable(deck.Template);
+                Assert.False(accepted);
+                Assert.Same(drawn, deck.Presentation.Slides[1].Shapes.Cast<Shape>().Single(s => s.HasTable == MsoTriState.msoTrue));
             }
         }
 

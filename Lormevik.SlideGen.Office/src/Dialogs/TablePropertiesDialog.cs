@@ -345,11 +345,12 @@ namespace Lormevik.SlideGen.Office.Dialogs
 
         /// <summary>
         /// OK is accepted when at least one column is selected. It is also accepted when no columns
-        /// are available at all, which is the dynamic case where there is nothing to pick.
+        /// are available at all, which is the dynamic case where there is nothing to pick. A table
+        /// whose stored settings were not found has nothing to save, so OK is refused.
         /// </summary>
         public override bool Okay()
         {
-            if (SelectedTagsListBox.Items.Count > 0 || _tableProperties.AvailableColumns.Count == 0)
+            if (_tableProperties != null && (SelectedTagsListBox.Items.Count > 0 || _tableProperties.AvailableColumns.Count == 0))
                 return true;
             else
                 return false;
