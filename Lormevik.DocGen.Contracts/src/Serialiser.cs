@@ -142,15 +142,16 @@ namespace Lormevik.DocGen.Contracts
 
     /// <summary>
     /// Lets the binary formatter build only the contracts' own types and the framework types that
-    /// they hold (text, numbers, dates, Guid, Type, DataTable with what it writes, and lists and
-    /// arrays of these), so bytes from the wire cannot make it create any other type.
+    /// they hold (text, Guid, Type, DataTable with what it writes, and lists and arrays of these;
+    /// numbers and dates need no binding), so bytes from the wire cannot make it create any other
+    /// type.
     /// </summary>
     internal sealed class ContractTypesBinder : SerializationBinder
     {
         private static readonly Type[] FrameworkTypes =
         {
-            typeof(object), typeof(string), typeof(Guid), typeof(DateTime), typeof(decimal), typeof(DBNull), typeof(List<>),
-            typeof(DataTable), typeof(SerializationFormat), typeof(Version), Type.GetType("System.UnitySerializationHolder")
+            typeof(string), typeof(Guid), typeof(List<>), typeof(DataTable), typeof(SerializationFormat), typeof(Version),
+            Type.GetType("System.UnitySerializationHolder")
         };
 
         public override Type BindToType(string assemblyName, string typeName)
